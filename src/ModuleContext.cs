@@ -81,7 +81,7 @@ namespace MELDADEX.RMS.Forms
         /// <summary>
         /// Contexts made here leave _vbapp null, so VBApp returns null for them.
         /// </summary>
-        internal ModuleContext(IModuleManager manager) : base(manager)
+        internal ModuleContext(IModuleManager manager) : base(manager, RmsHostTypeEnum.Default)
         {
             _cardm = new FormCardManager(this);
             _lookup = new FormLookupManager(this);
@@ -127,7 +127,7 @@ namespace MELDADEX.RMS.Forms
         //
         // Public Methods
         //
-        public override ILookupable LookupTable(string table, int subtype, ILookupFormRule rule, string code)
+        public override MELDADEX.APP.Forms.ILookupable LookupTable(string table, int subtype, ILookupFormRule rule, string code)
         {
             return _lookup.Table(table, subtype, rule, code);
         }
@@ -179,7 +179,7 @@ namespace MELDADEX.RMS.Forms
                 // fault, but the steps below still run.
                 if (Fault == null)
                 {
-                    if (_vbapp.Build(Context as IDatabaseContext, new NetGW()) == false)
+                    if (_vbapp?.Build(Context as IDatabaseContext, new NetGW()) == false)
                     {
                         Fault = new ModuleContextFault(ModuleContextFaultEnum.GetCompanyInfo, 10, "VB Dll");
                     }  

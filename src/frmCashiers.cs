@@ -10,10 +10,10 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using MELDADEX.POP.Common;
 using MELDADEX.APP.Forms;
-using MELDADEX.POP.Global.RP;
-using MELDADEX.POP.Global;
+using Contracts = MELDADEX.APP.Core.Shared.Contracts;
 using MELDADEX.RMS.BO;
 using MELDADEX.RMS.Common;
 using MELDADEX.RMSPOP.Common;
@@ -292,7 +292,7 @@ namespace MELDADEX.RMS.Forms
                     DateTime businessDate = DateTime.Now;
                     // Extra filter that keeps the ID 1 entry in the lookup results.
                     string whereString = "or A.ID = 1";
-                    if ((GlobalRMS.Lookup.POSTaskPad((ILookupable)record, businessDate, whereString)))
+                    if ((GlobalRMS.Lookup.POSTaskPad((RMSPOP.Common.ILookupable)record, businessDate, whereString)))
                     {
                         this.txtPOSTaskpad.Text = Convert.ToString(record.Name);
                         BOR.POSTaskpad = record.ID;

@@ -24,6 +24,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Win;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 

@@ -1,6 +1,7 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using MELDADEX.APP.BO;
 using MELDADEX.APP.Common;
 using MELDADEX.APP.Forms;

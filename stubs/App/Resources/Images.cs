@@ -1,0 +1,90 @@
+// Stand-in for the host framework's images and extra text holders (MELDADEX.APP.Resources, .Common, .Admin.Resource, .DB), written for this module.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Mono.Data.Sqlite;
+
+namespace MELDADEX.APP.Resources
+{
+    /// <summary>Blank placeholder images of the given size (there are no image files), one per name.</summary>
+    internal static class BlankImages
+    {
+        private static readonly Dictionary<string, Image> _images = new Dictionary<string, Image>();
+
+        public static Image Get(string name, int size)
+        {
+            Image image;
+            if (!_images.TryGetValue(name, out image))
+            {
+                image = new Bitmap(size, size);
+                _images[name] = image;
+            }
+            return image;
+        }
+    }
+
+    /// <summary>Images of the application's core screens (blank placeholders).</summary>
+    public static class ImgAppCore
+    {
+        public static Image FormulaLarge { get { return BlankImages.Get("FormulaLarge", 32); } }
+        public static Image FormulaSmall { get { return BlankImages.Get("FormulaSmall", 16); } }
+        public static Image Mail { get { return BlankImages.Get("Mail", 16); } }
+    }
+
+    /// <summary>Images of the application's menu entries (blank placeholders).</summary>
+    public static class ImgAppMenu
+    {
+        public static Image NumberSeries { get { return BlankImages.Get("NumberSeries", 16); } }
+    }
+}
+
+namespace MELDADEX.APP.Common
+{
+    /// <summary>Button texts for screens that do not import MELDADEX.APP.Resources: the key's own name (no text table).</summary>
+    public static class ResAppText
+    {
+        public static string ButtonTest { get { return "Test"; } }
+        public static string ButtonOK { get { return "OK"; } }
+        public static string ButtonCancel { get { return "Cancel"; } }
+    }
+}
+
+namespace MELDADEX.APP.Admin.Resource
+{
+    /// <summary>Texts of the administration screens (there is no text table: a key gives back its own name).</summary>
+    public static class AdminResource
+    {
+        public static string Text(string key)
+        {
+            return key;
+        }
+    }
+}
+
+namespace MELDADEX.APP.DB
+{
+    /// <summary>Captions of the database settings.</summary>
+    public static class rhConfigDatabase
+    {
+        public static string Name { get { return "Database"; } }
+
+        public static class Field
+        {
+            public static string Authentication { get { return "Authentication"; } }
+            public static string User { get { return "User"; } }
+            public static string Password { get { return "Password"; } }
+        }
+    }
+
+    public static class Helper
+    {
+        /// <summary>Opens and closes a connection with the connection string; throws when that fails.</summary>
+        public static void TestConnection(string connectionString)
+        {
+            using (var con = new SqliteConnection(connectionString))
+            {
+                con.Open();
+            }
+        }
+    }
+}

@@ -1,0 +1,91 @@
+// Stand-in for the host's POP engine object (MELDADEX.POP.Global), written for this module.
+using System;
+using Mono.Data.Sqlite;
+using MELDADEX.APP.BO;
+using MELDADEX.APP.DB;
+using MELDADEX.APP.Forms;
+using MELDADEX.POP.Common;
+using MELDADEX.RMSPOP.Common;
+
+namespace MELDADEX.POP
+{
+    /// <summary>
+    /// The POP engine as the module builds it: it keeps the database login and the cashier it is loaded with,
+    /// the security context, and gives the store's settings (POPSession.Store) read from that database.
+    /// Its screens are opened through the static FormApp, FormOnce and Report members.
+    /// </summary>
+    public partial class Global
+    {
+        private readonly PopSession _session;
+
+        public Global()
+        {
+            _session = new PopSession(this);
+        }
+
+        /// <summary>Main window that owns the engine's screens when a screen is opened without one.</summary>
+        public static IMDIController MDIController { get; set; }
+
+        /// <summary>The engine loaded last; its login and cashier are listed on every screen.</summary>
+        internal static Global Current { get; private set; }
+
+        /// <summary>Database login the engine was loaded with.</summary>
+        internal dbConnection Login { get; private set; }
+
+        /// <summary>Cashier the engine was loaded for; null when loaded for a utility without one (store admin).</summary>
+        internal string CashierId { get; private set; }
+
+        /// <summary>Security context given by LoadSecurity.</summary>
+        internal IBusinessContext Security { get; private set; }
+
+        /// <summary>The engine's session: the store's settings.</summary>
+        public PopSession POPSession
+        {
+            get { return _session; }
+        }
+
+        /// <summary>Loads the engine with a database login and no cashier (store-admin path).</summary>
+        public void LoadAppForUtility(RmsAppConfig config)
+        {
+            Load(null, config);
+        }
+
+        /// <summary>Loads the engine with a database login for the given cashier.</summary>
+        public void LoadAppForUtility(string cashierId, string password, RmsAppConfig config, bool utilityMode)
+        {
+            Load(cashierId, config);
+        }
+
+        /// <summary>Keeps the logged-on context, whose rights and database the engine works with.</summary>
+        public void LoadSecurity(IBusinessContext context)
+        {
+            Security = context;
+        }
+
+        /// <summary>
+        /// An open connection to the engine's database: the SQLite file named by the login it was loaded with
+        /// (its server), or else the database of the security context.
+        /// </summary>
+        internal SqliteConnection OpenDatabase()
+        {
+            string connectionString;
+            var database = Security as IDatabaseContext;
+            if (Login != null && !string.IsNullOrEmpty(Login.Server))
+                connectionString = new SqliteConnectionStringBuilder { DataSource = Login.Server }.ConnectionString;
+            else if (database != null && database.Database != null && !string.IsNullOrEmpty(database.Database.ConnectionString))
+                connectionString = database.Database.ConnectionString;
+            else
+                throw new InvalidOperationException("The POP engine has no database: load it with LoadAppForUtility first.");
+            var connection = new SqliteConnection(connectionString);
+            connection.Open();
+            return connection;
+        }
+
+        private void Load(string cashierId, RmsAppConfig config)
+        {
+            Login = config != null ? config.Database : null;
+            CashierId = cashierId;
+            Current = this;
+        }
+    }
+}
