@@ -35,7 +35,8 @@ namespace MELDADEX.RMS.BO
 
     /// <summary>
     /// The business context of the desktop application on one SQLite database. A database file with no tables gets the schema
-    /// (Schema.sql beside the module) and one administrator user (number "1", password "admin").
+    /// (Schema.sql beside the module) and one administrator user (number "1", password "admin"); without skipTableCheck an
+    /// existing database gets the schema's missing tables.
     /// </summary>
     public class DesktopContext : BusinessContext
     {
@@ -52,8 +53,10 @@ namespace MELDADEX.RMS.BO
             var scope = new RmsScope(connectionString);
             _database = new DesktopDatabase(scope);
             bool isNew = Convert.ToInt64(scope.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table'")) == 0;
-            if (isNew || !skipTableCheck)
+            if (isNew)
                 scope.RunScript(File.ReadAllText(FindSchema()));
+            else if (!skipTableCheck && FindSchemaOrNull() != null)
+                scope.RunScript(File.ReadAllText(FindSchemaOrNull()));
             if (isNew)
                 CreateFirstData(scope);
             MELDADEX.Store.Core.EntityFramework.MELDADEXStoreEntityFramework.Use(scope);
@@ -80,15 +83,22 @@ namespace MELDADEX.RMS.BO
             return new ContextAccessManagerRms(cashier);
         }
 
-        internal static string FindSchema()
+        /// <summary>Schema.sql in the application's folder, else in the folder of this assembly; null when in neither.</summary>
+        private static string FindSchemaOrNull()
         {
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SchemaFileName);
             if (File.Exists(path))
                 return path;
             path = Path.Combine(Path.GetDirectoryName(typeof(DesktopContext).Assembly.Location), SchemaFileName);
-            if (File.Exists(path))
-                return path;
-            throw new FileNotFoundException("The database schema " + SchemaFileName + " is not beside the module.", path);
+            return File.Exists(path) ? path : null;
+        }
+
+        private static string FindSchema()
+        {
+            string path = FindSchemaOrNull();
+            if (path == null)
+                throw new FileNotFoundException("The database schema " + SchemaFileName + " is not beside the module.", SchemaFileName);
+            return path;
         }
 
         private static void CreateFirstData(RmsScope scope)
