@@ -1,3 +1,4 @@
+// The start: a short host program that does the host's part (load, logon, menus, execute, lookups) and no more.
 using System;
 using System.Windows.Forms;
 using MELDADEX.APP.BO;

@@ -108,10 +108,10 @@ namespace MELDADEX.RMS.Forms
                         column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC1;
                         break;
                     case "SubDescription2":
-                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC1;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC2;
                         break;
                     case "SubDescription3":
-                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC1;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC3;
                         break;
                     case "BinLocation":
                         column.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_BINLOCATION;
@@ -135,9 +135,8 @@ namespace MELDADEX.RMS.Forms
                     case "Cost":
                         column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_CAPTION_COST;
                         column.CellAppearance.TextHAlign = HAlign.Right;
-                        // Cost takes its mask from GetCurrencyMaskForCost rather than from a
-                        // rounding-based format.
-                        column.Format = MELDADEX.APP.Forms.FormHelper.GetCurrencyMaskForCost(true);
+                        // Cost shows in the format of the cost rounding.
+                        column.Format = costFmt;
                         break;
                     case "Quantity":
                         column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_QTYAVAILABLE;

@@ -423,7 +423,7 @@ namespace MELDADEX.RMS.Forms
             subitems = new List<rrMainMenuItem>();
 
             // The flag is true only when the user is both an admin and has direct access.
-            subitems.Add(new rrMainMenuItem(CreateMenuKey(901003010), FormLoginManager.FORM_NAME, string.Empty, _module.Context.Access.IsAdmin && _module.Context.Access.IsDirect));
+            subitems.Add(new rrMainMenuItem(CreateMenuKey(frmLoginCashierListEdit.FORM_ID), FormLoginManager.FORM_NAME, string.Empty, _module.Context.Access.IsAdmin && _module.Context.Access.IsDirect));
 
             if (_module.CoreApplication)
             {

@@ -406,6 +406,12 @@ namespace MELDADEX.RMS.Forms
                         // For example, 2.5 becomes 2 and 3.5 becomes 4.
                         BOR.MaxOverShortAmount = Convert.ToInt32(drvRMHPOSRole["MaxOverShortAmount"]);
                         BOR.MaxOverShortPercent = Convert.ToInt32(drvRMHPOSRole["MaxOverShortPercent"]);
+                        // SaveRecord reads the over/short settings back from the radios and boxes.
+                        this.rdNoLimit.Checked = BOR.OverShortLimitType == 0;
+                        this.rdLimitAmount.Checked = BOR.OverShortLimitType == 1;
+                        this.rdLimitPercent.Checked = BOR.OverShortLimitType == 2;
+                        this.txtLimitAmount.Value = BOR.MaxOverShortAmount;
+                        this.txtLimitPercent.Value = BOR.MaxOverShortPercent;
                         // BindSecurity must run after Privileges is set, because the grid is
                         // rebuilt from PrivilegesOptions.
                         BindSecurity();

@@ -291,10 +291,10 @@ namespace MELDADEX.RMS.Forms //Project Name
                         col.Header.Caption = AppResource.SALESREP_COLUMN_TELEPHONE;
                         col.ValueList = vlTelephone;
                         break;
-                    case "PosRoleCode":
+                    case "POSCode":
                         col.Header.Caption = AppResource.LBL_RMHPOSROLE;
                         break;
-                    case "StoreManagerRoleCode":
+                    case "StoreManagerCode":
                         col.Header.Caption = AppResource.LBL_STOREMANAGERROLE;
                         break;
                     default:

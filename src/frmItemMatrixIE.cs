@@ -464,7 +464,7 @@ namespace MELDADEX.RMS.Forms
 						}
 						break;
 					case "PriceLowerBound":
-						_col.Header.Caption = MELDADEX.APP.Resources.AppResource.LOTMATRIX_PREV_PRICE_U_BOUND;
+						_col.Header.Caption = MELDADEX.APP.Resources.AppResource.LOTMATRIX_PREV_PRICE_L_BOUND;
 						_col.CellAppearance.TextHAlign = HAlign.Right;
 						_col.Nullable = Nullable.SetDBNull;
 						_col.Format = _fmtPrice;
@@ -473,7 +473,7 @@ namespace MELDADEX.RMS.Forms
 						_col.PromptChar = FormHelper.PROMPT_CHAR;
 						break;
 					case "PriceUpperBound":
-						_col.Header.Caption = MELDADEX.APP.Resources.AppResource.LOTMATRIX_PREV_PRICE_L_BOUND;
+						_col.Header.Caption = MELDADEX.APP.Resources.AppResource.LOTMATRIX_PREV_PRICE_U_BOUND;
 						_col.CellAppearance.TextHAlign = HAlign.Right;
 						_col.Nullable = Nullable.SetDBNull;
 						_col.Format = _fmtPrice;

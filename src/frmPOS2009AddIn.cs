@@ -98,7 +98,7 @@ namespace MELDADEX.RMS.Forms {
 		private void FieldChanged(object sender, FieldChangedEventArgs e) {
 			try {
 				// A null field name means the whole record changed.
-				if (e.FieldName == null || e.FieldName == "User") {
+				if (e.FieldName == null || e.FieldName == "CredentialUser") {
 					CredentialChanged();
 				}
 

@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using MELDADEX.APP.BO;
 using MELDADEX.APP.Forms;
 
+// The tests drive Windows Forms and share the open forms: they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MELDADEX.RMS.Forms.Tests
 {
     /// <summary>

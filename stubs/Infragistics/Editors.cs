@@ -496,8 +496,32 @@ namespace Infragistics.Win.UltraWinEditors
             set { combo.Enabled = !value; }
         }
 
-        public string DisplayMember { get; set; }
-        public string ValueMember { get; set; }
+        private string displayMember;
+        private string valueMember;
+
+        /// <summary>The property of the DataSource's items shown as text (the items are filled again when it changes).</summary>
+        public string DisplayMember
+        {
+            get { return displayMember; }
+            set
+            {
+                displayMember = value;
+                if (dataSource != null)
+                    FillFromDataSource();
+            }
+        }
+
+        /// <summary>The property of the DataSource's items that gives Value (the items are filled again when it changes).</summary>
+        public string ValueMember
+        {
+            get { return valueMember; }
+            set
+            {
+                valueMember = value;
+                if (dataSource != null)
+                    FillFromDataSource();
+            }
+        }
 
         /// <summary>A list (DataTable, list of objects) whose items fill the drop-down by ValueMember/DisplayMember.</summary>
         public object DataSource

@@ -106,6 +106,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         private void Bind()
         {
+            OnDataUnbinding();
             layoutSuspended++;
             try
             {
@@ -205,6 +206,13 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (rebinding)
                 return;
+            if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+            {
+                // The source's items changed kind (a BindingSource given its list later): the columns follow.
+                if (!initializing)
+                    Bind();
+                return;
+            }
             if (e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset)
                 PruneCache();
             rowList = null;
@@ -307,6 +315,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         // The view side: what the subclass does when data or layout change.
+        internal virtual void OnDataUnbinding() { }
         internal virtual void OnDataBound() { }
         internal virtual void RefreshView() { }
         internal virtual void OnRowsChanged() { }

@@ -158,6 +158,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         // ---- data to view
 
+        /// <summary>The view lets go of the rows before the source changes (a shorter list must not meet the old current row).</summary>
+        internal override void OnDataUnbinding()
+        {
+            view.DataSource = null;
+        }
+
         internal override void OnDataBound()
         {
             view.DataSource = null;
@@ -478,6 +484,9 @@ namespace Infragistics.Win.UltraWinGrid
                 if (view.CurrentCell == current && view.IsCurrentCellInEditMode)
                     view.EndEdit();
                 viewRow.Cells[viewColumn.Index] = wanted;
+                // Mono inserts the new cell instead of replacing the old one: the old one goes.
+                if (viewRow.Cells.Count > view.Columns.Count)
+                    viewRow.Cells.RemoveAt(viewColumn.Index + 1);
             }
             catch (Exception)
             {

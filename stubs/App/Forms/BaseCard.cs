@@ -198,11 +198,11 @@ namespace MELDADEX.APP.Common
             return true;
         }
 
-        /// <summary>Opens the active record of RecordList (Add: a new record).</summary>
+        /// <summary>Opens the active record of RecordList (Add: a new record copied from it).</summary>
         public bool OpenCurrent(CardFormAction action)
         {
             int id = 0;
-            if (action != CardFormAction.Add && RecordList != null)
+            if (RecordList != null)
             {
                 object record = RecordList.ActiveDataRowObject;
                 var rec = record as IRecord;

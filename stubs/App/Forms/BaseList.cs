@@ -63,7 +63,7 @@ namespace MELDADEX.APP.Forms
         protected ToolBase btnRecDel;
         protected ToolBase btnRefresh;
 
-        /// <summary>The loaded rows and their business object (null until the list is first loaded).</summary>
+        /// <summary>The loaded rows and their business object (no rows until the list is first loaded; null without a list business object).</summary>
         protected rrListData _list;
 
         /// <summary>The list business object whose rows the grid shows (set by GetObject).</summary>
@@ -194,7 +194,11 @@ namespace MELDADEX.APP.Forms
             T bo = ObjectFactory.GetObject<T>(context);
             var list = bo as IBusinessList;
             if (list != null)
+            {
                 _source = list;
+                if (_list == null)
+                    _list = new rrListData(list, new ArrayList());
+            }
             return bo;
         }
 
@@ -222,6 +226,7 @@ namespace MELDADEX.APP.Forms
             if (!_opened)
             {
                 ListConfig.Load(FormID);
+                ShowLookupButtons();
                 InitForm();
                 BindForm();
                 OpenList(_param);
@@ -250,14 +255,14 @@ namespace MELDADEX.APP.Forms
             return Open();
         }
 
-        /// <summary>Makes the row whose record's Code, Number or ID is key the active row (nothing when key is empty or not found).</summary>
+        /// <summary>Makes the row whose record's Code, Number, ID (or item code, account number, message title) is key the active row (nothing when key is empty or not found).</summary>
         public void FindByKey(string key)
         {
             if (string.IsNullOrEmpty(key))
                 return;
             foreach (UltraGridRow row in ListGrid.Rows)
             {
-                foreach (string name in new[] { "Code", "Number", "ID", "ItemLookupCode", "AccountNumber" })
+                foreach (string name in new[] { "Code", "Number", "ID", "ItemLookupCode", "AccountNumber", "Title" })
                 {
                     object value = rrFilterCondition.ValueOf(row.ListObject, name);
                     if (value != null && string.Equals(Convert.ToString(value), key, StringComparison.CurrentCultureIgnoreCase))
@@ -390,8 +395,13 @@ namespace MELDADEX.APP.Forms
         /// <summary>Right key of the screen (null: no right needed).</summary>
         protected virtual string GetManagerRightKey { get { return null; } }
 
-        /// <summary>First step of opening: the lookup buttons and the caption.</summary>
+        /// <summary>First step of opening (after the lookup buttons are set up).</summary>
         protected virtual void InitForm()
+        {
+        }
+
+        /// <summary>A lookup shows OK and Cancel (also for Enter and Escape).</summary>
+        private void ShowLookupButtons()
         {
             pnlCommand.Visible = IsLookup;
             _btnOK.Visible = _btnCancel.Visible = IsLookup;
@@ -492,10 +502,11 @@ namespace MELDADEX.APP.Forms
             ultraSB.Text = ListGrid.Rows.Count + " " + MELDADEX.APP.Resources.ResAppText.Text("RECORDS");
         }
 
-        /// <summary>Another row became active: the tools follow.</summary>
+        /// <summary>Another row became active: the tools follow, then the list status (which may narrow the tools further).</summary>
         protected virtual void DataRowActivated()
         {
             ValidateToolBarCommand();
+            UpdateListStatus();
         }
 
         /// <summary>A row was double-clicked: a lookup picks it, a list edits it.</summary>

@@ -78,12 +78,28 @@ namespace MELDADEX.APP.DB
 
     public static class Helper
     {
-        /// <summary>Opens and closes a connection with the connection string; throws when that fails.</summary>
+        /// <summary>
+        /// Logs on to the database of the connection string and off again; throws when that fails. The database is an SQLite file
+        /// (it must exist) whose logins are the rows of table Login: the User ID must be the Code of one (SQLite keeps no passwords).
+        /// </summary>
         public static void TestConnection(string connectionString)
         {
-            using (var con = new SqliteConnection(connectionString))
+            var given = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = connectionString };
+            object file;
+            if (!given.TryGetValue("Data Source", out file) || !System.IO.File.Exists(Convert.ToString(file)))
+                throw new InvalidOperationException("Cannot open the database \"" + file + "\".");
+            object user;
+            given.TryGetValue("User ID", out user);
+            using (var con = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = Convert.ToString(file), FailIfMissing = true }.ToString()))
             {
                 con.Open();
+                using (var cmd = con.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT COUNT(*) FROM Login WHERE Code = @p0";
+                    cmd.Parameters.AddWithValue("@p0", Convert.ToString(user));
+                    if (Convert.ToInt64(cmd.ExecuteScalar()) == 0)
+                        throw new InvalidOperationException("Login failed for user '" + user + "'.");
+                }
             }
         }
     }

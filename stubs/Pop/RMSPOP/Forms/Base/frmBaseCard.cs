@@ -58,6 +58,9 @@ namespace MELDADEX.RMSPOP.Forms.Base
 
         private void BaseToolClick(object sender, ToolClickEventArgs e)
         {
+            // A toolbar click leaves the focus where it is: the bound editors hand what they show to their records first.
+            if (e.Tool.Key.StartsWith("SAVE"))
+                WriteBoundValues(this);
             switch (e.Tool.Key)
             {
                 case "SAVE1":
@@ -73,6 +76,19 @@ namespace MELDADEX.RMSPOP.Forms.Base
                 case "CLOSE":
                     CloseWith(DialogResult.Cancel);
                     break;
+            }
+        }
+
+        private static void WriteBoundValues(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                foreach (Binding b in c.DataBindings)
+                {
+                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding)
+                        b.WriteValue();
+                }
+                WriteBoundValues(c);
             }
         }
 
