@@ -620,6 +620,11 @@ namespace MELDADEX.RMS.Forms
                         FormFactory.OpenList(this, typeof (frmItemMatrixList), 201203001);
                         return;
                     }
+                case 201203040:
+                    {
+                        FormFactory.OpenList(this, typeof (frmHQItemLinkWksh), 201203040);
+                        return;
+                    }
                 case 101113101:
                     {
                         using (frmEmailSettings frm = new frmEmailSettings())
@@ -637,6 +642,17 @@ namespace MELDADEX.RMS.Forms
                 case 901003095:
                     {
                         using (frmCommunication frm = new frmCommunication(this))
+                        {
+                            if (frm.Open())
+                            {
+                                MDIManager.OpenDialog(Manager.Controller, frm);
+                            }
+                        }
+                        break;
+                    }
+                case 901003094:
+                    {
+                        using (frmPOS2009AddIn frm = new frmPOS2009AddIn(this))
                         {
                             if (frm.Open())
                             {

@@ -139,27 +139,22 @@ namespace MELDADEX.RMS.Forms.Tests
             {
                 Sql(host, "INSERT OR REPLACE INTO POSAddIn (ID, CredentialUser, CredentialPassword) VALUES (1, 'pos', 'secret')");
                 Sql(host, "INSERT INTO Login (Code, Name) VALUES ('clerk', 'Clerk')");
-                using (var form = new frmPOS2009AddIn(host.Module))
+                TestHost.WhenShown<frmPOS2009AddIn>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(frmPOS2009AddIn.FORM_ID), null), f =>
                 {
-                    Assert.True(form.Open());
-                    TestHost.WhenShown<frmPOS2009AddIn>(() => MDIManager.OpenDialog(host.Main, form), f =>
-                    {
-                        Control user = Find(f, "txtUser"), password = Find(f, "txtPassword"), test = Find(f, "cmdTest");
-                        Assert.Equal("pos", user.Text);
-                        Assert.Equal("MELDADEX", AnswerMessageBox(() => Press(test)));
+                    Control user = Find(f, "txtUser"), password = Find(f, "txtPassword"), test = Find(f, "cmdTest");
+                    Assert.Equal("pos", user.Text);
+                    Assert.Equal("MELDADEX", AnswerMessageBox(() => Press(test)));
 
-                        // The Test button follows the user name as it is changed.
-                        Type(user, "");
-                        Type(password, "pw2");
-                        Assert.False(test.Enabled);
-                        Type(user, "clerk");
-                        Type(password, "pw2");
-                        Assert.True(test.Enabled);
-                        Assert.Equal(frmPOS2009AddIn.FORM_NAME, AnswerMessageBox(() => Press(test)));
-                        Press(Find(f, "cmdOK"));
-                    });
-                    Assert.Equal(DialogResult.OK, form.DialogResult);
-                }
+                    // The Test button follows the user name as it is changed.
+                    Type(user, "");
+                    Type(password, "pw2");
+                    Assert.False(test.Enabled);
+                    Type(user, "clerk");
+                    Type(password, "pw2");
+                    Assert.True(test.Enabled);
+                    Assert.Equal(frmPOS2009AddIn.FORM_NAME, AnswerMessageBox(() => Press(test)));
+                    Press(Find(f, "cmdOK"));
+                });
                 Assert.Equal("clerk", Scalar(host, "SELECT CredentialUser FROM POSAddIn WHERE ID = 1"));
                 Assert.Equal("pw2", Scalar(host, "SELECT CredentialPassword FROM POSAddIn WHERE ID = 1"));
             }

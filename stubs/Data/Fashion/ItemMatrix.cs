@@ -163,9 +163,17 @@ namespace MELDADEX.Fashion.BO
             MessageCode = message == null ? string.Empty : message.Title;
         }
 
-        /// <summary>Sets the field to the value (converted to the field's type).</summary>
+        /// <summary>Sets the field to the value (converted to the field's type); a message title gives the item that message.</summary>
         public void UpdateByValue(string property, object value)
         {
+            if (property == "MessageCode")
+            {
+                string title = Convert.ToString(value);
+                object id = string.IsNullOrEmpty(title) ? null : Scope.Scalar("SELECT ID FROM ItemMessage WHERE Title = @p0", title);
+                MessageID = id == null ? 0 : Convert.ToInt32(id);
+                MessageCode = id == null ? string.Empty : title;
+                return;
+            }
             FormulaMath.SetProperty(this, property, value);
         }
 
