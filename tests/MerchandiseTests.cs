@@ -12,7 +12,7 @@ using Xunit;
 
 namespace MELDADEX.RMS.Forms.Tests
 {
-    /// <summary>Schedules, token list, supplier/message/item class lookups and the item matrix screens (groups G4, G5).</summary>
+    /// <summary>Schedules, card tokens, supplier/message/item class lists, item matrices (G4, G5).</summary>
     public class MerchandiseTests
     {
         // ---- schedules
@@ -267,6 +267,9 @@ namespace MELDADEX.RMS.Forms.Tests
                         ((IButtonControl)list.AcceptButton).PerformClick();
                     });
                     Assert.Equal("Age,", Cells(grid, "MessageCode"));
+                    grid.ActiveCell = grid.Rows[0].Cells["MessageCode"];
+                    Click(card, "MENU_UPDATE");
+                    Assert.Equal("Age,Age", Cells(grid, "MessageCode"));
                 });
             }
         }
@@ -279,7 +282,7 @@ namespace MELDADEX.RMS.Forms.Tests
             return TestHost.Find<T>();
         }
 
-        /// <summary>Opens the Item Matrices list from its menu key and the first matrix's card, then runs act on it.</summary>
+        /// <summary>Item Matrices menu key, then the first matrix's card.</summary>
         private static void WithMatrixCard(TestHost host, Action<frmItemMatrixIE, UltraGrid> act)
         {
             var list = OpenList<frmItemMatrixList>(host, frmItemMatrixList.FORM_ID);
@@ -332,7 +335,6 @@ namespace MELDADEX.RMS.Forms.Tests
             return (UltraGrid)Find(parent, name);
         }
 
-        /// <summary>Clicks the toolbar tool with that key, as the user does.</summary>
         private static void Click(Form form, string key)
         {
             ToolStripItem item = All(form).OfType<ToolStrip>().SelectMany(s => s.Items.Find(key, false)).First();
@@ -340,7 +342,7 @@ namespace MELDADEX.RMS.Forms.Tests
             item.PerformClick();
         }
 
-        /// <summary>Selects the grid cells given as (row, column index) pairs.</summary>
+        /// <summary>Selects cells given as (row, column) pairs.</summary>
         private static void Select(UltraGrid grid, params int[] cells)
         {
             grid.View.ClearSelection();
@@ -365,14 +367,13 @@ namespace MELDADEX.RMS.Forms.Tests
             return string.Join(",", cell.Items.Cast<object>().Select(o => Convert.ToString(o.GetType().GetProperty("Text").GetValue(o, null))));
         }
 
-        /// <summary>A click on the cell's button (the grid view's content click).</summary>
         private static void PressCellButton(UltraGrid grid, int row, string key)
         {
             MethodInfo click = typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance);
             click.Invoke(grid.View, new object[] { new DataGridViewCellEventArgs(grid.View.Columns[key].Index, row) });
         }
 
-        /// <summary>Runs call and answers the message box it shows with the button of that result.</summary>
+        /// <summary>Runs call and answers its message box.</summary>
         private static void Answer(DialogResult answer, Action call)
         {
             bool answered = false;
@@ -392,38 +393,33 @@ namespace MELDADEX.RMS.Forms.Tests
             Assert.True(answered, "no message box was shown");
         }
 
+        private static SqliteCommand Command(SqliteConnection c, string sql, object[] values)
+        {
+            c.Open();
+            var cmd = c.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            return cmd;
+        }
+
         private static void Exec(TestHost host, string sql, params object[] values)
         {
             using (var c = new SqliteConnection(host.ConnectionString))
-            {
-                c.Open();
-                var cmd = c.CreateCommand();
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                cmd.ExecuteNonQuery();
-            }
+                Command(c, sql, values).ExecuteNonQuery();
         }
 
+        /// <summary>Rows as space-joined values (times as HH:mm:ss).</summary>
         private static string[] Query(TestHost host, string sql)
         {
             var result = new List<string>();
             using (var c = new SqliteConnection(host.ConnectionString))
-            {
-                c.Open();
-                var cmd = c.CreateCommand();
-                cmd.CommandText = sql;
-                using (var r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                        result.Add(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i =>
-                            r.GetValue(i) is DateTime ? ((DateTime)r.GetValue(i)).ToString("HH:mm:ss") : Convert.ToString(r.GetValue(i)))));
-                }
-            }
+            using (var r = Command(c, sql, new object[0]).ExecuteReader())
+                while (r.Read())
+                    result.Add(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i => r.GetValue(i) is DateTime ? ((DateTime)r.GetValue(i)).ToString("HH:mm:ss") : Convert.ToString(r.GetValue(i)))));
             return result.ToArray();
         }
 
-        /// <summary>The schedule's slots as "StartDay EndDay start end" (times of day).</summary>
         private static string[] Slots(TestHost host, int scheduleId)
         {
             return Query(host, "SELECT StartDay, EndDay, StartTime, EndTime FROM ScheduleEntry WHERE ScheduleID = " + scheduleId + " ORDER BY StartDay, StartTime");
