@@ -18,19 +18,19 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT INTO ICWItem (ItemLookupCode, Description, Price) VALUES ('B2', 'Blue shirt', 10), ('A1', 'Red shirt', 5)");
+                host.Sql("INSERT INTO ICWItem (ItemLookupCode, Description, Price) VALUES ('B2', 'Blue shirt', 10), ('A1', 'Red shirt', 5)");
                 host.Module.Execute(ModuleAppHelper.CreateFormKey(frmICWItemListEdit.FORM_ID), null);
                 var form = TestHost.Find<frmICWItemListEdit>();
-                var grid = (UltraGrid)Find(form, "ListGrid");
+                var grid = (UltraGrid)TestHost.Find(form, "ListGrid");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("A1", grid.Rows[0].Cells["ItemLookupCode"].Value);
 
                 grid.Rows[0].Cells["Description"].Value = "Red shirt XL";
                 grid.Rows[0].Cells["Price"].Value = 7.5m;
-                Click(form, "RecSave");
+                TestHost.Click(form, "RecSave");
 
-                Assert.Equal("Red shirt XL", Scalar(host, "SELECT Description FROM ICWItem WHERE ItemLookupCode = 'A1'"));
-                Assert.Equal(7.5, Convert.ToDouble(Scalar(host, "SELECT Price FROM ICWItem WHERE ItemLookupCode = 'A1'")));
+                Assert.Equal("Red shirt XL", host.Scalar("SELECT Description FROM ICWItem WHERE ItemLookupCode = 'A1'"));
+                Assert.Equal(7.5, Convert.ToDouble(host.Scalar("SELECT Price FROM ICWItem WHERE ItemLookupCode = 'A1'")));
             }
         }
 
@@ -42,24 +42,24 @@ namespace MELDADEX.RMS.Forms.Tests
                 string result = null;
                 TestHost.WhenShown<frmICWMaskEditor>(() => result = ICWMaskEditor.Open("0000IT{D:3}-"), form =>
                 {
-                    var grid = (UltraGrid)Find(form, "listGrid");
+                    var grid = (UltraGrid)TestHost.Find(form, "listGrid");
                     Assert.Equal(1, grid.Rows.Count);
-                    Press(Find(form, "cmdAdd"));
+                    Press(TestHost.Find(form, "cmdAdd"));
                     Assert.Equal(2, grid.Rows.Count);
                     Assert.Equal("N", grid.ActiveRow.Cells["Mask"].Value);
-                    Press(Find(form, "cmdUp"));
+                    Press(TestHost.Find(form, "cmdUp"));
                     Assert.Equal("N", grid.Rows[0].Cells["Mask"].Value);
                     // OK takes the length typed in the grid and the prefix being typed.
                     grid.View.CurrentCell = grid.View.Rows[0].Cells["Length"];
                     grid.View.BeginEdit(true);
                     grid.View.EditingControl.Text = "4";
-                    Type(Find(form, "txtPrefix"), "AB");
-                    Click(form, "SAVE1");
+                    Type(TestHost.Find(form, "txtPrefix"), "AB");
+                    TestHost.Click(form, "SAVE1");
                 });
                 Assert.Equal("1AB{N:4}{D:3}-", result);
 
                 Assert.Null(ICWMaskEditor.Open("0x00{N:5}"));
-                TestHost.WhenShown<frmICWMaskEditor>(() => result = ICWMaskEditor.Open("1000{N:5}"), form => Click(form, "CLOSE"));
+                TestHost.WhenShown<frmICWMaskEditor>(() => result = ICWMaskEditor.Open("1000{N:5}"), form => TestHost.Click(form, "CLOSE"));
                 Assert.Null(result);
             }
         }
@@ -69,26 +69,26 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT INTO Item (ItemLookupCode, Description, ItemType, Cost) VALUES ('A1', 'Red', 0, 2.5), ('B2', 'Blue', 0, 0), ('C3', 'Old', 0, 0), ('O4', 'Size', 4, 0)");
-                Sql(host, "UPDATE Item SET Inactive = 1 WHERE ItemLookupCode = 'C3'");
+                host.Sql("INSERT INTO Item (ItemLookupCode, Description, ItemType, Cost) VALUES ('A1', 'Red', 0, 2.5), ('B2', 'Blue', 0, 0), ('C3', 'Old', 0, 0), ('O4', 'Size', 4, 0)");
+                host.Sql("UPDATE Item SET Inactive = 1 WHERE ItemLookupCode = 'C3'");
                 object picked = null;
                 TestHost.WhenShown<frmItemList>(() => picked = host.Module.LookupTable("Item", 0, null, "b2"), form =>
                 {
-                    var grid = (UltraGrid)Find(form, "ListGrid");
+                    var grid = (UltraGrid)TestHost.Find(form, "ListGrid");
                     Assert.Equal(3, grid.Rows.Count);
                     Assert.Equal("B2", grid.ActiveRow.Cells["ItemLookupCode"].Value);
                     Assert.Equal(2.5m, decimal.Parse(grid.Rows[0].Cells["Cost"].Text));
                     Assert.Equal(MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC3, grid.DisplayLayout.Bands[0].Columns["SubDescription3"].Header.Caption);
-                    ((Button)Find(form, "btnOK")).PerformClick();
+                    ((Button)TestHost.Find(form, "btnOK")).PerformClick();
                 });
                 Assert.Equal("B2", ((borItemBase)picked).ItemLookupCode);
 
                 // Subtype 1 lists the option items only; Cancel picks nothing.
                 TestHost.WhenShown<frmItemList>(() => picked = host.Module.LookupTable("Item", 1, null, null), form =>
                 {
-                    var grid = (UltraGrid)Find(form, "ListGrid");
+                    var grid = (UltraGrid)TestHost.Find(form, "ListGrid");
                     Assert.Equal(new object[] { "O4" }, grid.Rows.Select(r => r.Cells["ItemLookupCode"].Value));
-                    ((Button)Find(form, "btnCancel")).PerformClick();
+                    ((Button)TestHost.Find(form, "btnCancel")).PerformClick();
                 });
                 Assert.Null(picked);
             }
@@ -99,14 +99,14 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT INTO Customer (AccountNumber, FirstName, LastName) VALUES ('C1', 'Ann', 'Lee'), ('C2', 'Bob', 'Ray')");
+                host.Sql("INSERT INTO Customer (AccountNumber, FirstName, LastName) VALUES ('C1', 'Ann', 'Lee'), ('C2', 'Bob', 'Ray')");
                 object picked = null;
                 TestHost.WhenShown<frmCustomerList>(() => picked = host.Module.LookupTable("Customer", 0, null, "C2"), form =>
                 {
-                    var grid = (UltraGrid)Find(form, "ListGrid");
+                    var grid = (UltraGrid)TestHost.Find(form, "ListGrid");
                     Assert.Equal(2, grid.Rows.Count);
                     Assert.Equal("C2", grid.ActiveRow.Cells["AccountNumber"].Value);
-                    ((Button)Find(form, "btnOK")).PerformClick();
+                    ((Button)TestHost.Find(form, "btnOK")).PerformClick();
                 });
                 Assert.Equal("C2", ((borCustomerBase)picked).AccountNumber);
             }
@@ -120,14 +120,14 @@ namespace MELDADEX.RMS.Forms.Tests
                 string key = ModuleAppHelper.CreateFormKey(101113051);
                 TestHost.WhenShown<frmPrinterSettings>(() => host.Module.Execute(key, null), form =>
                 {
-                    Find(form, "cmbPrinters").Text = "Zebra ZT410";
-                    Click(form, "SAVE1");
+                    TestHost.Find(form, "cmbPrinters").Text = "Zebra ZT410";
+                    TestHost.Click(form, "SAVE1");
                 });
-                Assert.Equal("Zebra ZT410", Scalar(host, "SELECT PrinterName FROM HostPrinterSetting WHERE ID = @p0", frmPrinterSettings.KEY));
+                Assert.Equal("Zebra ZT410", host.Scalar("SELECT PrinterName FROM HostPrinterSetting WHERE ID = @p0", frmPrinterSettings.KEY));
                 TestHost.WhenShown<frmPrinterSettings>(() => host.Module.Execute(key, null), form =>
                 {
-                    Assert.Equal("Zebra ZT410", Find(form, "cmbPrinters").Text);
-                    Click(form, "CLOSE");
+                    Assert.Equal("Zebra ZT410", TestHost.Find(form, "cmbPrinters").Text);
+                    TestHost.Click(form, "CLOSE");
                 });
             }
         }
@@ -137,13 +137,13 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT OR REPLACE INTO POSAddIn (ID, CredentialUser, CredentialPassword) VALUES (1, 'pos', 'secret')");
-                Sql(host, "INSERT INTO Login (Code, Name) VALUES ('clerk', 'Clerk')");
+                host.Sql("INSERT OR REPLACE INTO POSAddIn (ID, CredentialUser, CredentialPassword) VALUES (1, 'pos', 'secret')");
+                host.Sql("INSERT INTO Login (Code, Name) VALUES ('clerk', 'Clerk')");
                 TestHost.WhenShown<frmPOS2009AddIn>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(frmPOS2009AddIn.FORM_ID), null), f =>
                 {
-                    Control user = Find(f, "txtUser"), password = Find(f, "txtPassword"), test = Find(f, "cmdTest");
+                    Control user = TestHost.Find(f, "txtUser"), password = TestHost.Find(f, "txtPassword"), test = TestHost.Find(f, "cmdTest");
                     Assert.Equal("pos", user.Text);
-                    Assert.Equal("MELDADEX", AnswerMessageBox(() => Press(test)));
+                    Assert.Equal("MELDADEX", TestHost.AnswerMessageBox(() => Press(test)));
 
                     // The Test button follows the user name as it is changed.
                     Type(user, "");
@@ -152,11 +152,11 @@ namespace MELDADEX.RMS.Forms.Tests
                     Type(user, "clerk");
                     Type(password, "pw2");
                     Assert.True(test.Enabled);
-                    Assert.Equal(frmPOS2009AddIn.FORM_NAME, AnswerMessageBox(() => Press(test)));
-                    Press(Find(f, "cmdOK"));
+                    Assert.Equal(frmPOS2009AddIn.FORM_NAME, TestHost.AnswerMessageBox(() => Press(test)));
+                    Press(TestHost.Find(f, "cmdOK"));
                 });
-                Assert.Equal("clerk", Scalar(host, "SELECT CredentialUser FROM POSAddIn WHERE ID = 1"));
-                Assert.Equal("pw2", Scalar(host, "SELECT CredentialPassword FROM POSAddIn WHERE ID = 1"));
+                Assert.Equal("clerk", host.Scalar("SELECT CredentialUser FROM POSAddIn WHERE ID = 1"));
+                Assert.Equal("pw2", host.Scalar("SELECT CredentialPassword FROM POSAddIn WHERE ID = 1"));
             }
         }
 
@@ -168,11 +168,11 @@ namespace MELDADEX.RMS.Forms.Tests
                 string hq = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
                 try
                 {
-                    Sql("Data Source=" + hq, "CREATE TABLE Item (ID INTEGER PRIMARY KEY, HQID INTEGER NOT NULL DEFAULT 0, ItemLookupCode TEXT NOT NULL, ItemType INTEGER NOT NULL DEFAULT 0, "
+                    TestHost.SqlOn("Data Source=" + hq, "CREATE TABLE Item (ID INTEGER PRIMARY KEY, HQID INTEGER NOT NULL DEFAULT 0, ItemLookupCode TEXT NOT NULL, ItemType INTEGER NOT NULL DEFAULT 0, "
                         + "Description TEXT, SubDescription1 TEXT, SubDescription2 TEXT, SubDescription3 TEXT, Inactive BOOLEAN NOT NULL DEFAULT 0, Price DOUBLE NOT NULL DEFAULT 0, "
                         + "Cost DOUBLE NOT NULL DEFAULT 0, DepartmentID INTEGER NOT NULL DEFAULT 0, CategoryID INTEGER NOT NULL DEFAULT 0, LastUpdated DATETIME)");
-                    Sql("Data Source=" + hq, "INSERT INTO Item (ID, ItemLookupCode, Description, Price) VALUES (1, 'A1', 'Red shirt HQ', 9), (2, 'X9', 'Blue shirt', 8)");
-                    Sql(host, "INSERT INTO Item (ItemLookupCode, Description, Price) VALUES ('A1', 'Red shirt', 5), ('B2', 'Blue shirt', 6), "
+                    TestHost.SqlOn("Data Source=" + hq, "INSERT INTO Item (ID, ItemLookupCode, Description, Price) VALUES (1, 'A1', 'Red shirt HQ', 9), (2, 'X9', 'Blue shirt', 8)");
+                    host.Sql("INSERT INTO Item (ItemLookupCode, Description, Price) VALUES ('A1', 'Red shirt', 5), ('B2', 'Blue shirt', 6), "
                         + "('C3', 'Green shirt', 0), ('D4', 'Cap', 3), ('E5', 'Red shirt HQ', 4)");
 
                     // What the worksheet does on open, after the connection to HQ (which comes from the COM component).
@@ -184,12 +184,12 @@ namespace MELDADEX.RMS.Forms.Tests
                         Assert.True(form.Open());
                         TestHost.WhenShown<frmHQItemLinkWzrd>(() => wizard = form.ShowDialog(), f =>
                         {
-                            Press(Find(f, "cmdNext"));
-                            Control filter = Find(f, "ctlFilter");
+                            Press(TestHost.Find(f, "cmdNext"));
+                            Control filter = TestHost.Find(f, "ctlFilter");
                             int price = filter.Controls.Cast<Control>().ToList().FindIndex(c => c.Text == MELDADEX.RMS.Common.rhItem.Field.Price);
                             ((ComboBox)filter.Controls[price + 1]).SelectedItem = MELDADEX.APP.DB.rrFilterComparisionOperator.Greater;
                             Type(filter.Controls[price + 2], "0");
-                            Press(Find(f, "cmdFinish"));
+                            Press(TestHost.Find(f, "cmdFinish"));
                         });
                     }
                     Assert.Equal(DialogResult.OK, wizard);
@@ -201,12 +201,12 @@ namespace MELDADEX.RMS.Forms.Tests
 
                     // Post: the duplicates keep everything from being posted (Retry) until one of them is unlinked.
                     Assert.Equal(DialogResult.Retry, Post(bo));
-                    Assert.Equal(0L, Scalar(host, "SELECT COUNT(*) FROM Item WHERE HQID <> 0"));
+                    Assert.Equal(0L, host.Scalar("SELECT COUNT(*) FROM Item WHERE HQID <> 0"));
                     rows["E5"].HQItemLookupCode = "";
                     Assert.Equal(DialogResult.OK, Post(bo));
-                    Assert.Equal(1L, Scalar(host, "SELECT HQID FROM Item WHERE ItemLookupCode = 'A1'"));
-                    Assert.Equal(2L, Scalar(host, "SELECT HQID FROM Item WHERE ItemLookupCode = 'B2'"));
-                    Assert.Equal(0L, Scalar(host, "SELECT HQID FROM Item WHERE ItemLookupCode = 'E5'"));
+                    Assert.Equal(1L, host.Scalar("SELECT HQID FROM Item WHERE ItemLookupCode = 'A1'"));
+                    Assert.Equal(2L, host.Scalar("SELECT HQID FROM Item WHERE ItemLookupCode = 'B2'"));
+                    Assert.Equal(0L, host.Scalar("SELECT HQID FROM Item WHERE ItemLookupCode = 'E5'"));
                 }
                 finally
                 {
@@ -226,61 +226,6 @@ namespace MELDADEX.RMS.Forms.Tests
 
         // ---- helpers
 
-        private static void Sql(TestHost host, string sql, params object[] args)
-        {
-            Sql(host.ConnectionString, sql, args);
-        }
-
-        private static void Sql(string connectionString, string sql, params object[] args)
-        {
-            using (var con = new SqliteConnection(connectionString))
-            {
-                con.Open();
-                using (var cmd = con.CreateCommand())
-                {
-                    cmd.CommandText = sql;
-                    for (int i = 0; i < args.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
-
-        private static object Scalar(TestHost host, string sql, params object[] args)
-        {
-            using (var con = new SqliteConnection(host.ConnectionString))
-            {
-                con.Open();
-                using (var cmd = con.CreateCommand())
-                {
-                    cmd.CommandText = sql;
-                    for (int i = 0; i < args.Length; i++)
-                        cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                    return cmd.ExecuteScalar();
-                }
-            }
-        }
-
-        /// <summary>Runs the call and answers the message box it shows; gives back the box's caption (null: none shown).</summary>
-        private static string AnswerMessageBox(Action call)
-        {
-            string caption = null;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box == null)
-                    return;
-                timer.Stop();
-                caption = box.Text;
-                box.Close();
-            };
-            timer.Start();
-            try { call(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return caption;
-        }
-
         /// <summary>Types into the editor as a user does: it takes the focus, then its text changes.</summary>
         private static void Type(Control editor, string text)
         {
@@ -293,30 +238,6 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             button.Focus();
             ((IButtonControl)button).PerformClick();
-        }
-
-        private static Control Find(Control root, string name)
-        {
-            return root.Controls.Find(name, true).FirstOrDefault();
-        }
-
-        /// <summary>Clicks the toolbar button of that tool key as a user does (it must be shown and enabled).</summary>
-        private static void Click(Control root, string key)
-        {
-            ToolStripItem item = AllControls(root).OfType<ToolStrip>().SelectMany(s => s.Items.Find(key, false)).FirstOrDefault();
-            Assert.True(item != null, "tool " + key + " is not shown");
-            Assert.True(item.Enabled, "tool " + key + " is disabled");
-            item.PerformClick();
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (Control d in AllControls(c))
-                    yield return d;
-            }
         }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using MELDADEX.APP.Forms;
 using MELDADEX.RMS.BO;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace MELDADEX.RMS.Forms.Tests
@@ -22,30 +21,30 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                var list = OpenList<frmScheduleList>(host, frmScheduleList.FORM_ID);
-                TestHost.WhenShown<frmEventSchedule>(() => Click(list, "RecAdd"), card =>
+                var list = host.Open<frmScheduleList>(frmScheduleList.FORM_ID);
+                TestHost.WhenShown<frmEventSchedule>(() => TestHost.Click(list, "RecAdd"), card =>
                 {
-                    Find(card, "txtDescription").Text = "Mornings";
+                    TestHost.Find(card, "txtDescription").Text = "Mornings";
                     var grid = Grid(card, "grdSchedule");
                     Assert.Equal(96, grid.Rows.Count);
                     Select(grid, 36, 2, 37, 2);            // 09:00 and 09:15, Monday
-                    Click(card, "SET");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SET");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal("Mornings|0", Query(host, "SELECT Description || '|' || Increment FROM Schedule").Single());
                 Assert.Equal(new[] { "2 2 09:00:00 09:14:59", "2 2 09:15:00 09:29:59" }, Slots(host, 1));
                 Assert.Equal(1, Grid(list, "ListGrid").Rows.Count);
 
                 Grid(list, "ListGrid").ActiveRow = Grid(list, "ListGrid").Rows[0];
-                TestHost.WhenShown<frmEventSchedule>(() => Click(list, "RecEdit"), card =>
+                TestHost.WhenShown<frmEventSchedule>(() => TestHost.Click(list, "RecEdit"), card =>
                 {
                     var grid = Grid(card, "grdSchedule");
                     Assert.Equal(new[] { "36/Monday", "37/Monday" }, Checked(grid));
                     Select(grid, 36, 2);
-                    Click(card, "CLR");
+                    TestHost.Click(card, "CLR");
                     Select(grid, 40, 7);                   // 10:00, Saturday
-                    Click(card, "SET");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SET");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new[] { "2 2 09:15:00 09:29:59", "7 7 10:00:00 10:14:59" }, Slots(host, 1));
             }
@@ -56,31 +55,31 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Exec(host, "INSERT INTO Schedule (Description, Increment) VALUES ('Base', 0);"
+                host.Sql("INSERT INTO Schedule (Description, Increment) VALUES ('Base', 0);"
                     + "INSERT INTO ScheduleEntry (ScheduleID, StartDay, EndDay, StartTime, EndTime) VALUES (1, 3, 3, @p0, @p1)",
                     DateTime.Today.AddHours(8), DateTime.Today.AddHours(8).AddMinutes(15).AddSeconds(-1));
-                var list = OpenList<frmScheduleList>(host, frmScheduleList.FORM_ID);
+                var list = host.Open<frmScheduleList>(frmScheduleList.FORM_ID);
                 var rows = Grid(list, "ListGrid");
                 rows.ActiveRow = rows.Rows[0];
-                TestHost.WhenShown<frmEventSchedule>(() => Click(list, "RecCopy"), card =>
+                TestHost.WhenShown<frmEventSchedule>(() => TestHost.Click(list, "RecCopy"), card =>
                 {
                     var grid = Grid(card, "grdSchedule");
-                    Assert.Equal("", Find(card, "txtDescription").Text);
+                    Assert.Equal("", TestHost.Find(card, "txtDescription").Text);
                     Assert.Equal(new[] { "32/Tuesday" }, Checked(grid));
-                    Find(card, "txtDescription").Text = "Copy";
-                    ((UltraComboEditor)Find(card, "cmbIncrement")).SelectedIndex = 2;   // one hour
+                    TestHost.Find(card, "txtDescription").Text = "Copy";
+                    ((UltraComboEditor)TestHost.Find(card, "cmbIncrement")).SelectedIndex = 2;   // one hour
                     Assert.Equal(24, grid.Rows.Count);
                     Assert.Empty(Checked(grid));
                     Select(grid, 9, 4);                    // 09:00-10:00, Wednesday
-                    Click(card, "SET");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SET");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new[] { "Base|0", "Copy|2" }, Query(host, "SELECT Description || '|' || Increment FROM Schedule ORDER BY ID"));
                 Assert.Equal(new[] { "3 3 08:00:00 08:14:59" }, Slots(host, 1));
                 Assert.Equal(new[] { "4 4 09:00:00 09:59:59" }, Slots(host, 2));
 
                 rows.ActiveRow = rows.Rows.Cast<UltraGridRow>().First(r => r.Cells["Description"].Text == "Copy");
-                Answer(DialogResult.Yes, () => Click(list, "RecDel"));
+                TestHost.AnswerMessageBox(() => TestHost.Click(list, "RecDel"), DialogResult.Yes);
                 Assert.Equal(new[] { "Base" }, Query(host, "SELECT Description FROM Schedule"));
                 Assert.Empty(Slots(host, 2));
                 Assert.Equal(1, rows.Rows.Count);
@@ -97,13 +96,13 @@ namespace MELDADEX.RMS.Forms.Tests
                 AddTokens(host);
                 host.Module.Execute(ModuleAppHelper.CreateFormKey(941001220), null);
                 Form profile = Application.OpenForms.Cast<Form>().First(f => f.Name == "popOpenProfile");
-                Find(profile, "txtTokenList").Text = "1";
-                TestHost.WhenShown<frmTokenList>(() => ((Button)Find(profile, "btnTokenList")).PerformClick(), list =>
+                TestHost.Find(profile, "txtTokenList").Text = "1";
+                TestHost.WhenShown<frmTokenList>(() => ((Button)TestHost.Find(profile, "btnTokenList")).PerformClick(), list =>
                 {
                     var grid = Grid(list, "ListGrid");
                     Assert.Equal("4111111111111111,5500000000000004", Cells(grid, "CardNumber"));
                     grid.ActiveRow = grid.Rows[1];
-                    Answer(DialogResult.Yes, () => Click(list, "RecDel"));
+                    TestHost.AnswerMessageBox(() => TestHost.Click(list, "RecDel"), DialogResult.Yes);
                     Assert.Equal("4111111111111111", Cells(grid, "CardNumber"));
                     list.Close();
                 });
@@ -137,7 +136,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     var grid = Grid(list, "ListGrid");
                     Assert.Equal("S2", grid.ActiveRow.Cells["Code"].Text);
-                    Find(list, "txtSearch").Text = "Cra";
+                    TestHost.Find(list, "txtSearch").Text = "Cra";
                     Assert.Equal("S3", Cells(grid, "Code"));
                     ((IButtonControl)list.AcceptButton).PerformClick();
                 });
@@ -217,29 +216,29 @@ namespace MELDADEX.RMS.Forms.Tests
                 AddLookups(host);
                 WithMatrixCard(host, (card, grid) =>
                 {
-                    TestHost.WhenShown<frmItemMatrixFormula>(() => Click(card, "MENU_FORMULA"), dialog =>
+                    TestHost.WhenShown<frmItemMatrixFormula>(() => TestHost.Click(card, "MENU_FORMULA"), dialog =>
                     {
-                        ((UltraComboEditor)Find(dialog, "cmbField")).Value = "Price";
-                        ((UltraComboEditor)Find(dialog, "cmbFormula")).Value = "Cost";
-                        ((UltraComboEditor)Find(dialog, "cmbOperator")).SelectedIndex = 2;    // *
-                        ((UltraNumericEditor)Find(dialog, "numFormula")).Value = 3;
-                        Click(dialog, "SAVE1");
+                        ((UltraComboEditor)TestHost.Find(dialog, "cmbField")).Value = "Price";
+                        ((UltraComboEditor)TestHost.Find(dialog, "cmbFormula")).Value = "Cost";
+                        ((UltraComboEditor)TestHost.Find(dialog, "cmbOperator")).SelectedIndex = 2;    // *
+                        ((UltraNumericEditor)TestHost.Find(dialog, "numFormula")).Value = 3;
+                        TestHost.Click(dialog, "SAVE1");
                     });
                     Assert.Equal("60.00,66.00", Cells(grid, "Price"));
 
                     grid.ActiveCell = grid.Rows[1].Cells["Cost"];
-                    TestHost.WhenShown<frmItemMatrixFormula>(() => Click(card, "MENU_FORMULA"), dialog =>
+                    TestHost.WhenShown<frmItemMatrixFormula>(() => TestHost.Click(card, "MENU_FORMULA"), dialog =>
                     {
-                        Assert.Equal("Cost", ((UltraComboEditor)Find(dialog, "cmbField")).Value);
-                        ((RadioButton)Find(dialog, "optApplyTo1")).Checked = true;           // this row only
-                        ((UltraNumericEditor)Find(dialog, "numFormula")).Value = 1;          // Cost + 1
-                        Click(dialog, "SAVE1");
+                        Assert.Equal("Cost", ((UltraComboEditor)TestHost.Find(dialog, "cmbField")).Value);
+                        ((RadioButton)TestHost.Find(dialog, "optApplyTo1")).Checked = true;  // this row only
+                        ((UltraNumericEditor)TestHost.Find(dialog, "numFormula")).Value = 1; // Cost + 1
+                        TestHost.Click(dialog, "SAVE1");
                     });
                     Assert.Equal("20,23", string.Join(",", grid.Rows.Cast<UltraGridRow>().Select(r => Convert.ToDecimal(r.Cells["Cost"].Value).ToString("0"))));
 
                     grid.Rows[0].Cells["BinLocation"].Value = "A-1";
                     grid.ActiveCell = grid.Rows[0].Cells["BinLocation"];
-                    Click(card, "MENU_UPDATE");
+                    TestHost.Click(card, "MENU_UPDATE");
                     Assert.Equal("A-1,A-1", Cells(grid, "BinLocation"));
                 });
             }
@@ -268,7 +267,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     });
                     Assert.Equal("Age,", Cells(grid, "MessageCode"));
                     grid.ActiveCell = grid.Rows[0].Cells["MessageCode"];
-                    Click(card, "MENU_UPDATE");
+                    TestHost.Click(card, "MENU_UPDATE");
                     Assert.Equal("Age,Age", Cells(grid, "MessageCode"));
                 });
             }
@@ -276,35 +275,29 @@ namespace MELDADEX.RMS.Forms.Tests
 
         // ---- helpers
 
-        private static T OpenList<T>(TestHost host, int formId) where T : Form
-        {
-            host.Module.Execute(ModuleAppHelper.CreateFormKey(formId), null);
-            return TestHost.Find<T>();
-        }
-
         /// <summary>Item Matrices menu key, then the first matrix's card.</summary>
         private static void WithMatrixCard(TestHost host, Action<frmItemMatrixIE, UltraGrid> act)
         {
-            var list = OpenList<frmItemMatrixList>(host, frmItemMatrixList.FORM_ID);
+            var list = host.Open<frmItemMatrixList>(frmItemMatrixList.FORM_ID);
             var rows = Grid(list, "ListGrid");
             Assert.Equal("M1", Cells(rows, "ItemLookupCode"));    // matrix classes only
             rows.ActiveRow = rows.Rows[0];
-            TestHost.WhenShown<frmItemMatrixIE>(() => Click(list, "RecEdit"), card =>
+            TestHost.WhenShown<frmItemMatrixIE>(() => TestHost.Click(list, "RecEdit"), card =>
             {
-                act(card, ((RrAdvGrid)Find(card, "gridItem")).Grid);
+                act(card, ((RrAdvGrid)TestHost.Find(card, "gridItem")).Grid);
                 card.Close();
             });
         }
 
         private static void AddTokens(TestHost host)
         {
-            Exec(host, "INSERT INTO Token (ProfileID, AccountNumber, CardNumber) VALUES (1, 'A100', '4111111111111111'), "
+            host.Sql("INSERT INTO Token (ProfileID, AccountNumber, CardNumber) VALUES (1, 'A100', '4111111111111111'), "
                 + "(1, 'A100', '5500000000000004'), (2, 'B200', '4000000000000002')");
         }
 
         private static void AddLookups(TestHost host)
         {
-            Exec(host, "INSERT INTO Supplier (Code, Name) VALUES ('S1', 'Acme'), ('S2', 'Bolt'), ('S3', 'Crane');"
+            host.Sql("INSERT INTO Supplier (Code, Name) VALUES ('S1', 'Acme'), ('S2', 'Bolt'), ('S3', 'Crane');"
                 + "INSERT INTO ItemMessage (Title, Message) VALUES ('Age', 'Check age'), ('Fragile', 'Handle with care');"
                 + "INSERT INTO Department (Code, Name) VALUES ('D1', 'Shoes'), ('D2', 'Shirts');"
                 + "INSERT INTO Category (DepartmentID, Code, Name) VALUES (1, 'C1', 'Boots'), (1, 'C2', 'Sandals'), (2, 'C3', 'Polo');"
@@ -315,31 +308,9 @@ namespace MELDADEX.RMS.Forms.Tests
                 + "INSERT INTO ItemClassComponent (ItemClassID, ItemID, Detail1, Detail2) VALUES (1, 1, '40', 'Black'), (1, 2, '41', 'Black')");
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                    yield return d;
-            }
-        }
-
-        private static Control Find(Control parent, string name)
-        {
-            return All(parent).First(c => c.Name == name);
-        }
-
         private static UltraGrid Grid(Control parent, string name)
         {
-            return (UltraGrid)Find(parent, name);
-        }
-
-        private static void Click(Form form, string key)
-        {
-            ToolStripItem item = All(form).OfType<ToolStrip>().SelectMany(s => s.Items.Find(key, false)).First();
-            Assert.True(item.Enabled, key + " is disabled");
-            item.PerformClick();
+            return (UltraGrid)TestHost.Find(parent, name);
         }
 
         /// <summary>Selects cells given as (row, column) pairs.</summary>
@@ -373,51 +344,11 @@ namespace MELDADEX.RMS.Forms.Tests
             click.Invoke(grid.View, new object[] { new DataGridViewCellEventArgs(grid.View.Columns[key].Index, row) });
         }
 
-        /// <summary>Runs call and answers its message box.</summary>
-        private static void Answer(DialogResult answer, Action call)
-        {
-            bool answered = false;
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                if (box == null || answered)
-                    return;
-                answered = true;
-                timer.Stop();
-                All(box).OfType<Button>().First(b => b.Text.Replace("&", "") == answer.ToString()).PerformClick();
-            };
-            timer.Start();
-            try { call(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Assert.True(answered, "no message box was shown");
-        }
-
-        private static SqliteCommand Command(SqliteConnection c, string sql, object[] values)
-        {
-            c.Open();
-            var cmd = c.CreateCommand();
-            cmd.CommandText = sql;
-            for (int i = 0; i < values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            return cmd;
-        }
-
-        private static void Exec(TestHost host, string sql, params object[] values)
-        {
-            using (var c = new SqliteConnection(host.ConnectionString))
-                Command(c, sql, values).ExecuteNonQuery();
-        }
-
         /// <summary>Rows as space-joined values (times as HH:mm:ss).</summary>
         private static string[] Query(TestHost host, string sql)
         {
-            var result = new List<string>();
-            using (var c = new SqliteConnection(host.ConnectionString))
-            using (var r = Command(c, sql, new object[0]).ExecuteReader())
-                while (r.Read())
-                    result.Add(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i => r.GetValue(i) is DateTime ? ((DateTime)r.GetValue(i)).ToString("HH:mm:ss") : Convert.ToString(r.GetValue(i)))));
-            return result.ToArray();
+            return host.Sql(sql).Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray.Select(v =>
+                v is DateTime ? ((DateTime)v).ToString("HH:mm:ss") : Convert.ToString(v)))).ToArray();
         }
 
         private static string[] Slots(TestHost host, int scheduleId)

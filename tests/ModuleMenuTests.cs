@@ -10,7 +10,6 @@ using MELDADEX.APP.Forms;
 using MELDADEX.POP.FormMngApp;
 using MELDADEX.RMS.AddIn;
 using MELDADEX.RMS.BO;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace MELDADEX.RMS.Forms.Tests
@@ -88,7 +87,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 Assert.Equal(new[] { "F:941000155", "F:941000171", "W:101113050" }, admin.Where(i => !i.Enabled).Select(i => i.Key).OrderBy(k => k));
                 Assert.True(Security(host).Single(s => s.Caption == FormLoginManager.FORM_NAME).Enabled);
 
-                Sql(host, "INSERT INTO Cashier (Number, Name, Password, Privileges) VALUES ('2', 'Viewer', '', 0)");
+                host.Sql("INSERT INTO Cashier (Number, Name, Password, Privileges) VALUES ('2', 'Viewer', '', 0)");
                 Assert.True(((BusinessContext)host.Context).Logon("2", ""));
                 var viewer = Menu(host);
                 Assert.Empty(viewer.Where(i => i.Enabled));
@@ -123,9 +122,9 @@ namespace MELDADEX.RMS.Forms.Tests
             {
                 var screen = Show(host, "M:STORE_CONFIG");
                 Assert.Contains("details = System", Arguments(screen));
-                Find(screen, "txtMaskEditor").Text = "0000{N:5}";
-                TestHost.WhenShown<frmICWMaskEditor>(() => Press(screen, "btnMaskEditor"), f => ClickTool(f, "SAVE1"));
-                Assert.Equal("returned 1{N:5}", Find(screen, "lblMaskEditor").Text);
+                TestHost.Find(screen, "txtMaskEditor").Text = "0000{N:5}";
+                TestHost.WhenShown<frmICWMaskEditor>(() => Press(screen, "btnMaskEditor"), f => TestHost.Click(f, "SAVE1"));
+                Assert.Equal("returned 1{N:5}", TestHost.Find(screen, "lblMaskEditor").Text);
             }
         }
 
@@ -136,9 +135,9 @@ namespace MELDADEX.RMS.Forms.Tests
             {
                 var screen = Show(host, ModuleAppHelper.CreateFormKey(941000137));
                 TestHost.WhenShown<frmCashiersList>(() => Press(screen, "btnCashierPicker"), f => Press(f, "btnOK"));
-                Assert.Equal("returned 1:1:Administrator", Find(screen, "lblCashierPicker").Text);
+                Assert.Equal("returned 1:1:Administrator", TestHost.Find(screen, "lblCashierPicker").Text);
                 TestHost.WhenShown<frmCashiersList>(() => Press(screen, "btnCashierPicker"), f => f.Close());
-                Assert.Equal("returned (null)", Find(screen, "lblCashierPicker").Text);
+                Assert.Equal("returned (null)", TestHost.Find(screen, "lblCashierPicker").Text);
             }
         }
 
@@ -147,16 +146,16 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT INTO Token (ProfileID, AccountNumber) VALUES (7, 'T1'), (7, 'T2'), (8, 'T3')");
+                host.Sql("INSERT INTO Token (ProfileID, AccountNumber) VALUES (7, 'T1'), (7, 'T2'), (8, 'T3')");
                 var screen = Show(host, ModuleAppHelper.CreateFormKey(941001220));
-                Find(screen, "txtTokenList").Text = "7";
+                TestHost.Find(screen, "txtTokenList").Text = "7";
                 TestHost.WhenShown<frmTokenList>(() => Press(screen, "btnTokenList"), f =>
                 {
-                    var grid = (UltraGrid)Find(f, "ListGrid");
+                    var grid = (UltraGrid)TestHost.Find(f, "ListGrid");
                     Assert.Equal(new object[] { "T1", "T2" }, grid.Rows.Select(r => r.Cells["AccountNumber"].Value).ToArray());
                     f.Close();
                 });
-                Assert.Equal("token list of profile 7 closed", Find(screen, "lblTokenList").Text);
+                Assert.Equal("token list of profile 7 closed", TestHost.Find(screen, "lblTokenList").Text);
             }
         }
 
@@ -166,7 +165,7 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             {
                 var screen = Show(host, ModuleAppHelper.CreateFormKey(101119011));
-                Find(screen, "txtAccountRecord").Text = "42";
+                TestHost.Find(screen, "txtAccountRecord").Text = "42";
                 Press(screen, "btnAccountRecord"); // no accounts module loaded: nothing happens
                 var accounts = new AccountsModule(host.Manager);
                 host.Manager.Add(110, accounts);
@@ -174,21 +173,21 @@ namespace MELDADEX.RMS.Forms.Tests
 
                 var report = Show(host, "R:QRP_Sales", "77");
                 Assert.Contains("report = 77", Arguments(report));
-                Find(report, "txtDrillDownWithForm").Text = "ar_account:43";
+                TestHost.Find(report, "txtDrillDownWithForm").Text = "ar_account:43";
                 Press(report, "btnDrillDownWithForm");
-                Find(report, "txtDrillDownWithForm").Text = "customer:C1";
+                TestHost.Find(report, "txtDrillDownWithForm").Text = "customer:C1";
                 TestHost.WhenShown<MELDADEX.RMSPOP.Forms.frmCustomerCard>(() => Press(report, "btnDrillDownWithForm"), card =>
                 {
-                    Find(card, "txtAccountInfo").Text = "44";
+                    TestHost.Find(card, "txtAccountInfo").Text = "44";
                     Press(card, "btnAccountInfo");
                     card.Close();
                 });
                 Assert.Equal(new[] { "O:ACC 42", "O:ACC 43", "O:ACC 44" }, accounts.Calls);
 
-                Find(report, "txtDrillDown").Text = "Cashier:1";
+                TestHost.Find(report, "txtDrillDown").Text = "Cashier:1";
                 TestHost.WhenShown<frmCashiers>(() => Press(report, "btnDrillDown"), card =>
                 {
-                    Assert.Contains(AllControls(card), c => c.Text == "Administrator");
+                    Assert.Contains(TestHost.AllControls(card), c => c.Text == "Administrator");
                     card.Close();
                 });
             }
@@ -201,33 +200,23 @@ namespace MELDADEX.RMS.Forms.Tests
             {
                 TestHost.WhenShown<frmCustomFields>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(101100003), null), f =>
                 {
-                    var grid = AllControls(f).OfType<DataGridView>().First();
+                    var grid = TestHost.AllControls(f).OfType<DataGridView>().First();
                     grid.CurrentCell = grid.Rows[0].Cells["Caption"];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = "Shoe size";
                     grid.EndEdit();
                     Press(f, "btnOK");
                 });
-                Assert.Equal("Shoe size", Sql(host, "SELECT Caption FROM HostCustomField WHERE OwnerID = 101100003 AND Caption <> ''"));
+                Assert.Equal("Shoe size", host.Scalar("SELECT Caption FROM HostCustomField WHERE OwnerID = 101100003 AND Caption <> ''"));
 
-                bool told = false;
-                TestHost.WhenShown<frmEmailSettings>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(101113101), null), f =>
-                {
-                    Find(f, "txtSender").Text = "shop@example.com";
-                    var timer = new Timer { Interval = 50 };
-                    timer.Tick += (s, e) =>
+                string caption = TestHost.AnswerMessageBox(() =>
+                    TestHost.WhenShown<frmEmailSettings>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(101113101), null), f =>
                     {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.Visible && b.Text == "MELDADEX");
-                        if (box == null) return;
-                        timer.Stop();
-                        told = true;
-                        box.Close();
-                    };
-                    timer.Start();
-                    Press(f, "btnOK");
-                });
-                Assert.True(told);
-                Assert.Equal("shop@example.com", Sql(host, "SELECT SenderAddress FROM HostEmailSetting WHERE ID = 1"));
+                        TestHost.Find(f, "txtSender").Text = "shop@example.com";
+                        Press(f, "btnOK");
+                    }));
+                Assert.Equal("MELDADEX", caption);
+                Assert.Equal("shop@example.com", host.Scalar("SELECT SenderAddress FROM HostEmailSetting WHERE ID = 1"));
             }
         }
 
@@ -246,7 +235,7 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "INSERT INTO Item (ItemLookupCode, Description) VALUES ('A0', 'x'), ('A1', 'apple');"
+                host.Sql("INSERT INTO Item (ItemLookupCode, Description) VALUES ('A0', 'x'), ('A1', 'apple');"
                     + "INSERT INTO ItemMessage (Title, Message) VALUES ('M0', 'x'), ('M1', 'hello');"
                     + "INSERT INTO Customer (AccountNumber, FirstName) VALUES ('C0', 'x'), ('C1', 'Ann');"
                     + "INSERT INTO Supplier (Code, Name) VALUES ('S0', 'x'), ('S1', 'Sup')");
@@ -264,7 +253,7 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost("POS2"))
             {
-                Sql(host, "INSERT INTO PosCustomButton (ID, Caption, Command) VALUES (1, 'Gift', 'GIFT'), (2, 'Tip', 'TIP')");
+                host.Sql("INSERT INTO PosCustomButton (ID, Caption, Command) VALUES (1, 'Gift', 'GIFT'), (2, 'Tip', 'TIP')");
                 Assert.True(host.Module.Validate()); // loads the buttons into the context
                 IPOS2AddIn addIn = host.Module.QueryInterface<IPOS2AddIn>();
                 Assert.Same(addIn, host.Module.QueryInterface<IPOS2AddIn>());
@@ -299,11 +288,11 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Sql(host, "DROP TABLE Currency");
+                host.Sql("DROP TABLE Currency");
                 Assert.IsType<DesktopContext>(host.Builder.GetContext(new[] { host.ConnectionString, "1" }));
-                Assert.Equal(0L, Sql(host, "SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
+                Assert.Equal(0L, host.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
                 var context = (BusinessContext)host.Builder.GetContext(new[] { host.ConnectionString, "0" });
-                Assert.Equal(1L, Sql(host, "SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
+                Assert.Equal(1L, host.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
                 Assert.True(context.Logon("1", "admin"));
             }
         }
@@ -363,7 +352,7 @@ namespace MELDADEX.RMS.Forms.Tests
             return f.GetType().Name + ": " + f.Text + ": " + (f is PopScreen ? Arguments((PopScreen)f) : "");
         }
 
-        private static string Arguments(PopScreen screen) => string.Join("; ", ((ListBox)Find(screen, "lstArguments")).Items.Cast<object>());
+        private static string Arguments(PopScreen screen) => string.Join("; ", ((ListBox)TestHost.Find(screen, "lstArguments")).Items.Cast<object>());
 
         /// <summary>Runs the key and gives the POP window it opened.</summary>
         private static PopScreen Show(TestHost host, string key, string param = null)
@@ -410,47 +399,12 @@ namespace MELDADEX.RMS.Forms.Tests
             throw new InvalidOperationException("no program started from " + program);
         }
 
-        private static object Sql(TestHost host, string sql)
-        {
-            using (var c = new SqliteConnection(host.ConnectionString))
-            using (var cmd = c.CreateCommand())
-            {
-                c.Open();
-                cmd.CommandText = sql;
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static Control Find(Control root, string name)
-        {
-            Control c = root.Controls.Find(name, true).FirstOrDefault();
-            Assert.True(c != null, name + " not found on " + root.Text);
-            return c;
-        }
-
         /// <summary>Clicks the button as a user does (it must be shown and enabled).</summary>
         private static void Press(Control root, string name)
         {
-            var button = (Button)Find(root, name);
+            var button = (Button)TestHost.Find(root, name);
             Assert.True(button.Visible && button.Enabled, name + " is not clickable");
             button.PerformClick();
-        }
-
-        private static void ClickTool(Control root, string key)
-        {
-            ToolStripItem item = AllControls(root).OfType<ToolStrip>().SelectMany(s => s.Items.Find(key, false)).FirstOrDefault();
-            Assert.True(item != null && item.Enabled, "tool " + key + " is not clickable");
-            item.PerformClick();
-        }
-
-        private static IEnumerable<Control> AllControls(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (Control d in AllControls(c))
-                    yield return d;
-            }
         }
     }
 }

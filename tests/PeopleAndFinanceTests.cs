@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinToolbars;
 using MELDADEX.APP.BO;
 using MELDADEX.APP.Core;
 using MELDADEX.APP.Forms;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace MELDADEX.RMS.Forms.Tests
@@ -24,7 +23,7 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                var list = Open<frmCashiersList>(host, frmCashiersList.FORM_ID);
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 Assert.Equal(new[] { "Administrator" }, Column(list, "Name"));
                 Card<frmCashiers>(list, "RecAdd", card =>
                 {
@@ -33,7 +32,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Type(card, "txtPassword", "secret");
                     Privilege(card, 4).Value = (short)1;    // Allowed_ToGenerateXReports
                     Privilege(card, 17).Value = (short)1;   // Allowed_ToGenerateZAndZZReports
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 DataRow row = User(host, "7");
                 Assert.Equal((1L << 4) | (1L << 17), L(row["Privileges"]));
@@ -45,7 +44,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     Assert.Equal((short)1, Privilege(card, 17).Value);
                     Type(card, "txtName", "Mary Ann");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal("Mary Ann", User(host, "7")["Name"]);
                 Assert.Contains("Mary Ann", Column(list, "Name"));
@@ -56,7 +55,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.Equal("", Txt(card, "txtLoginID"));
                     Assert.Equal("Mary Ann", Txt(card, "txtName"));
                     Type(card, "txtLoginID", "8");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal((1L << 4) | (1L << 17), L(User(host, "8")["Privileges"]));
                 Assert.Equal(3, Column(list, "Name").Count);
@@ -70,29 +69,29 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var boxes = new Boxes())
             {
                 AddUser(host, 7, "Mary", 0);
-                var list = Open<frmCashiersList>(host, frmCashiersList.FORM_ID);
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 list.FindByKey("7");
-                Assert.False(Tool(list, "RecDel").Enabled);    // not a server database
+                Assert.False(TestHost.Tool(list, "RecDel").Enabled);    // not a server database
                 var setting = MELDADEX.APP.Core.Shared.AppSettings.Database;
                 var before = setting.DatabaseType;
                 setting.DatabaseType = MELDADEX.APP.Core.Shared.Contracts.DatabaseType.Server;
                 try
                 {
-                    Click(list, "Refresh");
+                    TestHost.Click(list, "Refresh");
                     list.FindByKey("1");
-                    Click(list, "RecDel");                       // oneself: refused
+                    TestHost.Click(list, "RecDel");              // oneself: refused
                     boxes.Saw("MSG_DELETE_RIGHTS");
                     list.FindByKey("7");
-                    Click(list, "RecDel");                       // asked, Yes deletes
+                    TestHost.Click(list, "RecDel");              // asked, Yes deletes
                     Assert.Equal(new[] { "Administrator" }, Column(list, "Name"));
                     Assert.Equal(1, Count(host, "Cashier"));
 
                     AddUser(host, 9, "Manager", 1 << 9, "pw");   // manager rights, no administrator rights
                     Assert.True(((BusinessContext)host.Context).Logon("9", "pw"));
-                    Click(list, "Refresh");
+                    TestHost.Click(list, "Refresh");
                     list.FindByKey("1");
-                    Click(list, "RecCopy");
-                    Click(list, "RecDel");
+                    TestHost.Click(list, "RecCopy");
+                    TestHost.Click(list, "RecDel");
                     boxes.Saw("MSG_COPY_RIGHTS");
                     boxes.Saw("MSG_DELETE_ADMINRIGHTS");
                     Assert.Equal(2, Count(host, "Cashier"));
@@ -110,18 +109,18 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                Sql(host, "UPDATE Store SET PasswordLength = 6, ComplexityRequired = 1, NoOfUpperCase = 1, NoOfNumeric = 1, KeepPasswordHistory = 2");
-                var list = Open<frmCashiersList>(host, frmCashiersList.FORM_ID);
+                host.Sql("UPDATE Store SET PasswordLength = 6, ComplexityRequired = 1, NoOfUpperCase = 1, NoOfNumeric = 1, KeepPasswordHistory = 2");
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 Card<frmCashiers>(list, "RecAdd", card =>
                 {
                     Type(card, "txtLoginID", "7");
                     Type(card, "txtPassword", "abc1");
-                    Click(card, "SAVE1");                       // too short: refused, the card stays
+                    TestHost.Click(card, "SAVE1");              // too short: refused, the card stays
                     Type(card, "txtPassword", "abcdef1");
-                    Click(card, "SAVE1");                       // no upper-case letter
+                    TestHost.Click(card, "SAVE1");              // no upper-case letter
                     Assert.Equal(1, Count(host, "Cashier"));
                     Type(card, "txtPassword", "Abcdef1");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 boxes.Saw("at least 6 characters");
                 boxes.Saw("upper-case");
@@ -131,10 +130,10 @@ namespace MELDADEX.RMS.Forms.Tests
                 Card<frmCashiers>(list, "RecEdit", card =>
                 {
                     Type(card, "txtPassword", "Abcdef1");
-                    Click(card, "SAVE1");                       // a recent password: refused
+                    TestHost.Click(card, "SAVE1");              // a recent password: refused
                     boxes.Saw("used recently");
                     Type(card, "txtPassword", "Xyzabc2");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(2L, L(Row(host, "SELECT COUNT(*) FROM PasswordHistory")[0]));
                 Assert.Equal(Cryptographer.Encrypt("Xyzabc2"), User(host, "7")["Password"]);
@@ -147,10 +146,10 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                Sql(host, "INSERT INTO UserRole (Code, Name, RoleType, Privileges, OverShortLimitType, MaxOverShortAmount) VALUES ('CASH', 'Cashier role', 1, @p0, 1, 20)", (1 << 17) | (1 << 2));
-                Sql(host, "INSERT INTO UserRole (Code, Name, RoleType) VALUES ('MGR', 'Managers', 0)");
+                host.Sql("INSERT INTO UserRole (Code, Name, RoleType, Privileges, OverShortLimitType, MaxOverShortAmount) VALUES ('CASH', 'Cashier role', 1, @p0, 1, 20)", (1 << 17) | (1 << 2));
+                host.Sql("INSERT INTO UserRole (Code, Name, RoleType) VALUES ('MGR', 'Managers', 0)");
                 AddUser(host, 7, "Mary", 1 << 4);
-                var list = Open<frmCashiersList>(host, frmCashiersList.FORM_ID);
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 list.FindByKey("7");
                 Card<frmCashiers>(list, "RecEdit", card =>
                 {
@@ -162,7 +161,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.Equal((short)1, Privilege(card, 4).Value);
                     EditorClick(posRole, "POSRole");
                     EditorClick(Ctl<UltraTextEditor>(card, "txtMELDADEXStoreManagerRole"), "StoreManagerRole");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 DataRow row = User(host, "7");
                 Assert.Equal(new[] { 1L, 2L, (1L << 17) | (1L << 2), 1L, 20L },
@@ -182,10 +181,10 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var boxes = new Boxes())
             {
                 // the administrator's full access comes from a store manager role only
-                Sql(host, "INSERT INTO UserRole (Code, Name, RoleType, Privileges) VALUES ('FULL', 'Full Access', 0, @p0)", 1 << 16);
-                Sql(host, "UPDATE Cashier SET Privileges = @p0, StoreManagerID = 1 WHERE ID = 1", 1 << 9);
+                host.Sql("INSERT INTO UserRole (Code, Name, RoleType, Privileges) VALUES ('FULL', 'Full Access', 0, @p0)", 1 << 16);
+                host.Sql("UPDATE Cashier SET Privileges = @p0, StoreManagerID = 1 WHERE ID = 1", 1 << 9);
                 AddUser(host, 7, "Mary", 0);
-                var list = Open<frmCashiersList>(host, frmCashiersList.FORM_ID);
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 list.FindByKey("1");
                 Card<frmCashiers>(list, "RecEdit", card =>
                 {
@@ -194,7 +193,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.False(inactive.Checked);
                     boxes.Saw("MSG_CASHIER_INACTIVE");
                     EditorClick(Ctl<UltraTextEditor>(card, "txtMELDADEXStoreManagerRole"), "Delete");
-                    Click(card, "SAVE1");                       // nobody would have full access: refused
+                    TestHost.Click(card, "SAVE1");              // nobody would have full access: refused
                     boxes.Saw("Full Access");
                     boxes.Answer = DialogResult.No;             // close without saving
                     card.Close();
@@ -207,7 +206,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     Ctl<UltraCheckEditor>(card, "chkInactive").Checked = true;
                     Assert.Equal("MSG_INACTIVE_USER", Txt(card, "lblUserStatus"));
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(1L, L(User(host, "7")["Inactive"]));
 
@@ -225,12 +224,12 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                Sql(host, "INSERT INTO Login (Code, Name) VALUES ('sa', 'System'), ('clerk', 'Clerk')");
+                host.Sql("INSERT INTO Login (Code, Name) VALUES ('sa', 'System'), ('clerk', 'Clerk')");
                 TestHost.WhenShown<frmLoginCashierListEdit>(() => host.Module.Execute(ModuleAppHelper.CreateMenuKey(100, frmLoginCashierListEdit.FORM_ID), null), form =>
                 {
                     Assert.Equal(new[] { "1" }, Column(form, "Number"));
                     Ctl<UltraGrid>(form, "ListGrid").Rows[0].Cells["LoginID"].Value = 2;
-                    Click(form, "RecSave");
+                    TestHost.Click(form, "RecSave");
                     form.Close();
                 });
                 Assert.Equal(2L, L(Row(host, "SELECT LoginID FROM Cashier WHERE ID = 1")[0]));
@@ -243,8 +242,8 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                Sql(host, "INSERT INTO Currency (Code, Description, ExchangeRate, ConversionRate, LocaleID) VALUES ('EUR', 'Euro', 0.5, 2, 1031)");
-                var list = Open<frmCurrenciesList>(host, frmCurrenciesList.FORM_ID);
+                host.Sql("INSERT INTO Currency (Code, Description, ExchangeRate, ConversionRate, LocaleID) VALUES ('EUR', 'Euro', 0.5, 2, 1031)");
+                var list = host.Open<frmCurrenciesList>(frmCurrenciesList.FORM_ID);
                 Assert.Equal(new System.Globalization.CultureInfo(1031).DisplayName, Ctl<UltraGrid>(list, "ListGrid").Rows[0].Cells["LocaleID"].Text);
                 Card<frmCurrency>(list, "RecAdd", card =>
                 {
@@ -252,7 +251,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Type(card, "txtCode", "USD");
                     Ctl<UltraComboEditor>(card, "cmbLocale").Value = 1033;
                     Ctl<UltraNumericEditor>(card, "txtConversionRate").Text = "4";
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new object[] { 1033L, 4.0, 0.25 }, Row(host, "SELECT LocaleID, ConversionRate, ExchangeRate FROM Currency WHERE Code = 'USD'").ItemArray);
                 Assert.Contains("Dollar", Column(list, "Description"));
@@ -263,7 +262,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.Equal(1031, Ctl<UltraComboEditor>(card, "cmbLocale").Value);
                     Ctl<UltraNumericEditor>(card, "txtConversionRate").Text = "5";
                     Ctl<UltraComboEditor>(card, "cmbLocale").Value = 1036;
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new object[] { 1036L, 5.0, 0.2 }, Row(host, "SELECT LocaleID, ConversionRate, ExchangeRate FROM Currency WHERE Code = 'EUR'").ItemArray);
 
@@ -273,12 +272,12 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.Equal("", Txt(card, "txtCurDescription"));
                     Type(card, "txtCurDescription", "Franc");
                     Type(card, "txtCode", "FRF");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new object[] { 1036L, 5.0 }, Row(host, "SELECT LocaleID, ConversionRate FROM Currency WHERE Code = 'FRF'").ItemArray);
 
                 list.FindByKey("EUR");
-                Click(list, "RecDel");
+                TestHost.Click(list, "RecDel");
                 Assert.Equal(new[] { "Dollar", "Franc" }, Column(list, "Description"));
                 Assert.Equal(2, Count(host, "Currency"));
             }
@@ -290,7 +289,7 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                var list = Open<frmAccountTypeList>(host, 941000139);
+                var list = host.Open<frmAccountTypeList>(941000139);
                 Assert.Empty(Column(list, "Description"));
                 Card<frmAccountType>(list, "RecAdd", card =>
                 {
@@ -299,10 +298,10 @@ namespace MELDADEX.RMS.Forms.Tests
                     Ctl<RadioButton>(card, "rdClosingDate").Checked = true;
                     Assert.False(Ctl<Control>(card, "txtInvoiceDate").Enabled);
                     Type(card, "txtClosingDate", "25");
-                    Click(card, "SAVE1");                       // a negative minimum payment is refused
+                    TestHost.Click(card, "SAVE1");              // a negative minimum payment is refused
                     boxes.Saw("VAL_MIN_PAYMENT_MUST_POSITIVE");
                     Ctl<UltraNumericEditor>(card, "txtMinimumPayment").Value = 10m;
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new object[] { 1L, 25L, 10.0 }, Row(host, "SELECT DateDueType, GracePeriod, MinimumPayment FROM AccountType").ItemArray);
                 Assert.Equal(new[] { "Net 25" }, Column(list, "Description"));
@@ -314,7 +313,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Assert.Equal("25", Txt(card, "txtClosingDate"));
                     Ctl<RadioButton>(card, "rdInvoiceDate").Checked = true;
                     Type(card, "txtInvoiceDate", "30");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(new object[] { 2L, 30L }, Row(host, "SELECT DateDueType, GracePeriod FROM AccountType WHERE ID = 1").ItemArray);
 
@@ -323,12 +322,12 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     Assert.Equal("30", Txt(card, "txtInvoiceDate"));
                     Type(card, "txtDescription", "Net 30");
-                    Click(card, "SAVE1");
+                    TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal(30L, L(Row(host, "SELECT GracePeriod FROM AccountType WHERE Description = 'Net 30'")[0]));
 
                 list.FindByKey("1");
-                Click(list, "RecDel");
+                TestHost.Click(list, "RecDel");
                 Assert.Equal(new[] { "Net 30" }, Column(list, "Description"));
                 Assert.Equal(1, Count(host, "AccountType"));
             }
@@ -340,7 +339,7 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             using (var boxes = new Boxes())
             {
-                Sql(host, "UPDATE Communication SET SmtpServer = 'mail.old', SmtpPort = 26 WHERE ID = 1");
+                host.Sql("UPDATE Communication SET SmtpServer = 'mail.old', SmtpPort = 26 WHERE ID = 1");
                 TestHost.WhenShown<frmCommunication>(() => host.Module.Execute(ModuleAppHelper.CreateFormKey(frmCommunication.FORM_ID), null), form =>
                 {
                     var user = Ctl<UltraTextEditor>(form, "txtUser");
@@ -354,7 +353,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     user.Focus();
                     user.Text = "clerk";
                     Ctl<Control>(form, "txtEMail").Focus();
-                    Click(form, "SAVE1");
+                    TestHost.Click(form, "SAVE1");
                 });
                 Assert.Equal(new object[] { "mail.new", "clerk", 1L }, Row(host, "SELECT SmtpServer, SmtpUser, SmtpAuthentication FROM Communication").ItemArray);
             }
@@ -362,22 +361,14 @@ namespace MELDADEX.RMS.Forms.Tests
 
         // ---- helpers ----
 
-        private static T Open<T>(TestHost host, int formId) where T : Form
-        {
-            host.Module.Execute(ModuleAppHelper.CreateFormKey(formId), null);
-            T list = TestHost.Find<T>();
-            Assert.NotNull(list);
-            return list;
-        }
-
         private static void Card<T>(Form list, string tool, Action<T> act) where T : Form
         {
-            TestHost.WhenShown<T>(() => Click(list, tool), act);
+            TestHost.WhenShown<T>(() => TestHost.Click(list, tool), act);
         }
 
         private static void AddUser(TestHost host, int number, string name, int privileges, string password = "")
         {
-            Sql(host, "INSERT INTO Cashier (Number, Name, Privileges, Password) VALUES (@p0, @p1, @p2, @p3)", number.ToString(), name, privileges, Cryptographer.Encrypt(password));
+            host.Sql("INSERT INTO Cashier (Number, Name, Privileges, Password) VALUES (@p0, @p1, @p2, @p3)", number.ToString(), name, privileges, Cryptographer.Encrypt(password));
         }
 
         private static T Ctl<T>(object form, string name)
@@ -401,43 +392,11 @@ namespace MELDADEX.RMS.Forms.Tests
             Ctl<UltraTextEditor>(form, editor).Text = text;
         }
 
-        private static ToolStripItem Tool(Control parent, string key)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                var strip = c as ToolStrip;
-                ToolStripItem item = strip != null ? strip.Items[key] : Tool(c, key);
-                if (item != null)
-                    return item;
-            }
-            return null;
-        }
-
-        /// <summary>Clicks the tool as a user does (only an enabled, shown tool).</summary>
-        private static void Click(Control form, string key)
-        {
-            ToolStripItem item = Tool(form, key);
-            Assert.True(item != null && item.Enabled, "tool " + key + " is not there or not enabled");
-            item.PerformClick();
-        }
-
         private static void EditorClick(UltraTextEditor editor, string key)
         {
             int index = editor.ButtonsRight.Cast<EditorButtonBase>().ToList().FindIndex(b => b.Key == key);
             Assert.True(index >= 0, "no button " + key);
-            Buttons(editor)[index].PerformClick();
-        }
-
-        private static List<Button> Buttons(Control parent)
-        {
-            var all = new List<Button>();
-            foreach (Control c in parent.Controls)
-            {
-                if (c is Button)
-                    all.Add((Button)c);
-                all.AddRange(Buttons(c));
-            }
-            return all;
+            TestHost.AllControls(editor).OfType<Button>().ElementAt(index).PerformClick();
         }
 
         private static List<object> Column(Form list, string key)
@@ -462,28 +421,12 @@ namespace MELDADEX.RMS.Forms.Tests
 
         private static int Count(TestHost host, string table)
         {
-            return Sql(host, "SELECT * FROM " + table).Rows.Count;
+            return host.Sql("SELECT * FROM " + table).Rows.Count;
         }
 
         private static DataRow Row(TestHost host, string sql, params object[] args)
         {
-            return Sql(host, sql, args).Rows[0];
-        }
-
-        private static DataTable Sql(TestHost host, string sql, params object[] args)
-        {
-            using (var c = new SqliteConnection(host.ConnectionString))
-            using (var cmd = c.CreateCommand())
-            {
-                c.Open();
-                cmd.CommandText = sql;
-                for (int i = 0; i < args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                var t = new DataTable();
-                using (var a = new SqliteDataAdapter(cmd))
-                    a.Fill(t);
-                return t;
-            }
+            return host.Sql(sql, args).Rows[0];
         }
 
         /// <summary>Answers every message box shown meanwhile (with Answer), keeping their texts, and takes the first row of the POS engine's pick lists.</summary>
@@ -504,7 +447,7 @@ namespace MELDADEX.RMS.Forms.Tests
                         f.DialogResult = Answer;
                     }
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Text.StartsWith("POP - ")).ToList())
-                        Buttons(f).First(b => b.Name == "btnOK").PerformClick();
+                        TestHost.AllControls(f).OfType<Button>().First(b => b.Name == "btnOK").PerformClick();
                 };
                 _timer.Start();
             }
