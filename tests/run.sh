@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/MELDADEX.RMS.Forms.Tests.csproj -nologo -v q
 cd tests/bin/Debug
-MONO_IOMAP=all xvfb-run -a mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" MELDADEX.RMS.Forms.Tests.dll "$@"
+MONO_IOMAP=all xvfb-run -a mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" MELDADEX.RMS.Forms.Tests.dll "$@"
