@@ -1,6 +1,7 @@
 // The start: a short host program that does the host's part (load, logon, menus, execute, lookups) and no more.
 using System;
 using System.Windows.Forms;
+using MELDADEX.APP.Admin.Core;
 using MELDADEX.APP.BO;
 using MELDADEX.APP.Forms;
 using MELDADEX.RMS.Forms;
@@ -17,14 +18,14 @@ namespace MELDADEX.Start
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            var builder = new ModuleBuilder();
+            IModuleBuilder builder = new ModuleBuilder();
             IBusinessContext context = builder.GetContext(new string[0]);
             if (context == null)
                 return;
 
             var manager = new ModuleManager(context);
             var main = new frmMain(manager);
-            ModuleContextBase module = builder.GetModule(manager, args.Length > 0 ? args[0] : null);
+            ModuleContextBase module = ((IModuleBuilderCore)builder).GetModule(manager, args.Length > 0 ? args[0] : null);
             manager.Add(builder.Descriptor.Number, module);
             if (!module.Validate())
             {

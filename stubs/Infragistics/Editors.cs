@@ -48,26 +48,13 @@ namespace Infragistics.Win.UltraWinEditors
 
         internal event EventHandler Changed;
 
-        public int Count { get { return buttons.Count; } }
-
         public EditorButtonBase this[int index] { get { return buttons[index]; } }
-
-        public EditorButtonBase this[string key]
-        {
-            get { return buttons.Find(b => string.Equals(b.Key, key, StringComparison.OrdinalIgnoreCase)); }
-        }
 
         public int Add(EditorButtonBase button)
         {
             buttons.Add(button);
             Changed?.Invoke(this, EventArgs.Empty);
             return buttons.Count - 1;
-        }
-
-        public void Clear()
-        {
-            buttons.Clear();
-            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         public IEnumerator<EditorButtonBase> GetEnumerator()
@@ -105,7 +92,7 @@ namespace Infragistics.Win.UltraWinEditors
             ButtonsRight = new EditorButtonsCollection();
             ButtonsRight.Changed += (s, e) => BuildButtons();
             textBox.Dock = DockStyle.Fill;
-            textBox.TextChanged += (s, e) => { OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); };
+            textBox.TextChanged += (s, e) => OnTextChanged(e);
             textBox.KeyDown += (s, e) => OnKeyDown(e);
             textBox.KeyPress += (s, e) => OnKeyPress(e);
             textBox.KeyUp += (s, e) => OnKeyUp(e);
@@ -122,7 +109,6 @@ namespace Infragistics.Win.UltraWinEditors
             Size = new Size(100, 21);
         }
 
-        public event EventHandler ValueChanged;
         public event EditorButtonEventHandler EditorButtonClick;
 
         public EditorButtonsCollection ButtonsRight { get; }

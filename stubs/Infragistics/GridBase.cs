@@ -1,5 +1,4 @@
 // Stand-in for the data side shared by the Infragistics grid, combo and drop-down (Infragistics.Win.UltraWinGrid).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -299,21 +298,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal bool LayoutSuspended { get { return layoutSuspended > 0 || initializing; } }
 
-        /// <summary>Runs an action with view refreshes held back, then refreshes once.</summary>
-        internal void WithLayoutSuspended(Action action)
-        {
-            layoutSuspended++;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                layoutSuspended--;
-            }
-            RefreshView();
-        }
-
         // The view side: what the subclass does when data or layout change.
         internal virtual void OnDataUnbinding() { }
         internal virtual void OnDataBound() { }
@@ -325,12 +309,9 @@ namespace Infragistics.Win.UltraWinGrid
         internal virtual void OnRowChanged(UltraGridRow row) { }
         internal virtual void OnCellChanged(UltraGridCell cell) { }
         internal virtual void OnCellValueSet(UltraGridCell cell) { }
-        internal virtual bool IsRowSelected(UltraGridRow row) { return false; }
-        internal virtual void SelectRow(UltraGridRow row, bool selected) { }
         internal virtual void ClearSelection() { }
         internal virtual List<UltraGridRow> SelectedRowList() { return new List<UltraGridRow>(); }
         internal virtual List<UltraGridCell> SelectedCellList() { return new List<UltraGridCell>(); }
-        internal virtual bool IsCellSelected(UltraGridCell cell) { return false; }
         internal virtual void ActivateCell(UltraGridCell cell) { ActiveRowInternal = cell.Row; }
         internal virtual void CancelCellEdit(UltraGridCell cell) { }
         internal virtual string EditingText(UltraGridCell cell) { return null; }

@@ -235,8 +235,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridLayout Layout { get; internal set; }
 
-        public int Index { get { return 0; } }
-
         public ColumnsCollection Columns { get; }
 
         public SortedColumnsCollection SortedColumns { get; }
@@ -258,8 +256,6 @@ namespace Infragistics.Win.UltraWinGrid
                 return setting(overrideValue);
             return Layout == null ? DefaultableBoolean.Default : setting(Layout.Override);
         }
-
-        internal UltraGridOverride OwnOverride { get { return overrideValue; } }
 
         /// <summary>The data rows of this band.</summary>
         public IEnumerable GetRowEnumerator(GridRowType rowType)
@@ -285,8 +281,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal UltraGridBand Band { get; }
 
-        public int Count { get { return columns.Count; } }
-
         public UltraGridColumn this[int index] { get { return columns[index]; } }
 
         public UltraGridColumn this[string key]
@@ -308,22 +302,6 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Exists(string key)
         {
             return Find(key) != null;
-        }
-
-        /// <summary>Adds an unbound column (its values live in the rows).</summary>
-        public UltraGridColumn Add(string key)
-        {
-            UltraGridColumn column = new UltraGridColumn(key);
-            Insert(column);
-            Band.Grid?.OnColumnsChanged();
-            return column;
-        }
-
-        public UltraGridColumn Add(string key, string caption)
-        {
-            UltraGridColumn column = Add(key);
-            column.Header.Caption = caption;
-            return column;
         }
 
         /// <summary>The designer's way of adding columns: UltraGridColumn objects or keys.</summary>
@@ -408,8 +386,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             this.band = band;
         }
-
-        public int Count { get { return sorted.Count; } }
 
         public void Add(string key, bool descending)
         {

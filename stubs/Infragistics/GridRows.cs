@@ -36,7 +36,6 @@ namespace Infragistics.Win.UltraWinGrid
     {
         private readonly Dictionary<string, UltraGridCell> cells = new Dictionary<string, UltraGridCell>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, object> unboundValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-        private Appearance appearance;
         private bool hidden;
 
         internal UltraGridRow(UltraGridBand band, object listObject)
@@ -65,34 +64,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public bool IsFilteredOut { get { return false; } }
-
-        public bool Selected
-        {
-            get { return Grid != null && Grid.IsRowSelected(this); }
-            set { Grid?.SelectRow(this, value); }
-        }
-
-        public Appearance Appearance
-        {
-            get
-            {
-                if (appearance == null)
-                {
-                    appearance = new Appearance();
-                    appearance.Changed += (s, e) => Grid?.OnRowChanged(this);
-                }
-                return appearance;
-            }
-            set
-            {
-                appearance = value;
-                if (value != null)
-                    value.Changed += (s, e) => Grid?.OnRowChanged(this);
-                Grid?.OnRowChanged(this);
-            }
-        }
-
-        internal Appearance OwnAppearance { get { return appearance; } }
 
         /// <summary>Makes this the active row.</summary>
         public bool Activate()
@@ -199,18 +170,11 @@ namespace Infragistics.Win.UltraWinGrid
             this.row = row;
         }
 
-        public int Count { get { return row.Band.Columns.Count; } }
-
         public UltraGridCell this[int index] { get { return row.GetCell(row.Band.Columns[index]); } }
 
         public UltraGridCell this[string key] { get { return row.GetCell(row.Band.Columns[key]); } }
 
         public UltraGridCell this[UltraGridColumn column] { get { return row.GetCell(column); } }
-
-        public bool Exists(string key)
-        {
-            return row.Band.Columns.Exists(key);
-        }
 
         public IEnumerator<UltraGridCell> GetEnumerator()
         {
@@ -243,8 +207,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow Row { get; }
 
         public UltraGridColumn Column { get; }
-
-        public UltraGridBand Band { get { return Row.Band; } }
 
         /// <summary>The cell's value as the data source holds it.</summary>
         public object Value
@@ -315,11 +277,6 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>True while the user edits this cell.</summary>
         public bool IsInEditMode { get { return Row.Grid != null && Row.Grid.IsEditing(this); } }
 
-        public bool Selected
-        {
-            get { return Row.Grid != null && Row.Grid.IsCellSelected(this); }
-        }
-
         /// <summary>Makes this the active cell (and its row the active row).</summary>
         public bool Activate()
         {
@@ -362,15 +319,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         private List<UltraGridRow> Current { get { return grid.SelectedRowList(); } }
 
-        public int Count { get { return Current.Count; } }
-
-        public UltraGridRow this[int index] { get { return Current[index]; } }
-
-        public void Add(UltraGridRow row)
-        {
-            grid.SelectRow(row, true);
-        }
-
         public void Clear()
         {
             grid.ClearSelection();
@@ -398,10 +346,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         private List<UltraGridCell> Current { get { return grid.SelectedCellList(); } }
 
-        public int Count { get { return Current.Count; } }
-
-        public UltraGridCell this[int index] { get { return Current[index]; } }
-
         public IEnumerator<UltraGridCell> GetEnumerator()
         {
             return Current.GetEnumerator();
@@ -417,8 +361,6 @@ namespace Infragistics.Win.UltraWinGrid
     public class SelectedColsCollection : IEnumerable<ColumnHeader>
     {
         private readonly List<ColumnHeader> headers = new List<ColumnHeader>();
-
-        public int Count { get { return headers.Count; } }
 
         public IEnumerator<ColumnHeader> GetEnumerator()
         {

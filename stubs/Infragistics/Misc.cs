@@ -50,7 +50,6 @@ namespace Infragistics.Win.Misc
         }
 
         public UIElementBorderStyle BorderStyleInner { get; set; }
-        public UIElementBorderStyle BorderStyleOuter { get; set; }
         public ImageList ImageList { get; set; }
 
         public override string Text

@@ -35,17 +35,9 @@ namespace Infragistics.Win.UltraWinTabControl
         {
         }
 
-        public UltraTab(string key, string text)
-        {
-            Key = key;
-            Text = text;
-        }
-
         public string Key { get; set; }
 
         public UltraTabControl TabControl { get; internal set; }
-
-        public int Index { get { return TabControl == null ? -1 : TabControl.Tabs.IndexOf(this); } }
 
         public string Text
         {
@@ -90,8 +82,6 @@ namespace Infragistics.Win.UltraWinTabControl
             this.owner = owner;
         }
 
-        public int Count { get { return tabs.Count; } }
-
         public UltraTab this[int index] { get { return tabs[index]; } }
 
         public UltraTab this[string key]
@@ -103,23 +93,6 @@ namespace Infragistics.Win.UltraWinTabControl
                     throw new KeyNotFoundException("No tab with key " + key);
                 return tab;
             }
-        }
-
-        public int IndexOf(UltraTab tab)
-        {
-            return tabs.IndexOf(tab);
-        }
-
-        public bool Exists(string key)
-        {
-            return tabs.Exists(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase));
-        }
-
-        public UltraTab Add(string key, string text)
-        {
-            UltraTab tab = new UltraTab(key, text);
-            AddRange(new[] { tab });
-            return tab;
         }
 
         public void AddRange(UltraTab[] newTabs)

@@ -126,8 +126,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
         public InstanceProps InstanceProps { get; }
 
-        public bool Enabled { get { return SharedProps.Enabled; } set { SharedProps.Enabled = value; } }
-
         /// <summary>The manager the tool belongs to (set when added to its Tools).</summary>
         public UltraToolbarsManager ToolbarsManager { get; internal set; }
 
@@ -214,21 +212,6 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
 
-        public ValueListItem SelectedItem
-        {
-            get { return selectedIndex >= 0 && selectedIndex < ValueList.ValueListItems.Count ? ValueList.ValueListItems[selectedIndex] : null; }
-        }
-
-        public object Value
-        {
-            get { return SelectedItem == null ? null : SelectedItem.DataValue; }
-            set
-            {
-                ValueListItem item = ValueList.FindByDataValue(value);
-                SelectedIndex = item == null ? -1 : ValueList.ValueListItems.IndexOf(item);
-            }
-        }
-
         internal override ToolStripItem CreateItem()
         {
             ToolStripComboBox combo = new ToolStripComboBox();
@@ -303,8 +286,6 @@ namespace Infragistics.Win.UltraWinToolbars
             }
         }
 
-        public int Count { get { return tools.Count; } }
-
         public ToolBase this[int index] { get { return tools[index]; } }
 
         public ToolBase this[string key]
@@ -365,18 +346,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 AddTool(key);
         }
 
-        public void Remove(ToolBase tool)
-        {
-            tools.Remove(tool);
-            Manager?.Invalidate();
-        }
-
-        public void Clear()
-        {
-            tools.Clear();
-            Manager?.Invalidate();
-        }
-
         public IEnumerator<ToolBase> GetEnumerator()
         {
             return tools.GetEnumerator();
@@ -429,10 +398,6 @@ namespace Infragistics.Win.UltraWinToolbars
             this.tab = tab;
         }
 
-        public int Count { get { return groups.Count; } }
-
-        public RibbonGroup this[int index] { get { return groups[index]; } }
-
         public RibbonGroup this[string key]
         {
             get
@@ -442,11 +407,6 @@ namespace Infragistics.Win.UltraWinToolbars
                     throw new KeyNotFoundException("No ribbon group with key " + key);
                 return group;
             }
-        }
-
-        public bool Exists(string key)
-        {
-            return groups.Exists(g => string.Equals(g.Key, key, StringComparison.OrdinalIgnoreCase));
         }
 
         public RibbonGroup Add(string key)
@@ -529,10 +489,6 @@ namespace Infragistics.Win.UltraWinToolbars
             this.manager = manager;
         }
 
-        public int Count { get { return tabs.Count; } }
-
-        public RibbonTab this[int index] { get { return tabs[index]; } }
-
         public RibbonTab this[string key]
         {
             get
@@ -542,11 +498,6 @@ namespace Infragistics.Win.UltraWinToolbars
                     throw new KeyNotFoundException("No ribbon tab with key " + key);
                 return tab;
             }
-        }
-
-        public bool Exists(string key)
-        {
-            return tabs.Exists(t => string.Equals(t.Key, key, StringComparison.OrdinalIgnoreCase));
         }
 
         public RibbonTab Add(string key)
@@ -685,9 +636,6 @@ namespace Infragistics.Win.UltraWinToolbars
                 Invalidate();
             }
         }
-
-        /// <summary>The ToolStrip that shows the tools (null until DockWithinContainer is set).</summary>
-        internal ToolStrip ToolStrip { get { return strip; } }
 
         public void BeginInit()
         {

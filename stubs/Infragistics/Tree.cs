@@ -1,5 +1,4 @@
 // Stand-in for the Infragistics tree (Infragistics.Win.UltraWinTree), built on a WinForms TreeView.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,11 +9,8 @@ namespace Infragistics.Win.UltraWinTree
     /// <summary>Look settings of a node.</summary>
     public class Override
     {
-        private readonly UltraTreeNode node;
-
         internal Override(UltraTreeNode node)
         {
-            this.node = node;
             NodeAppearance = new Appearance();
             NodeAppearance.Changed += (s, e) => node.ApplyAppearance();
         }
@@ -36,8 +32,6 @@ namespace Infragistics.Win.UltraWinTree
             Name = key ?? string.Empty;
             Nodes = new TreeNodesCollection(base.Nodes);
         }
-
-        public string Key { get { return Name; } }
 
         public new TreeNodesCollection Nodes { get; }
 
@@ -98,22 +92,11 @@ namespace Infragistics.Win.UltraWinTree
             this.nodes = nodes;
         }
 
-        public int Count { get { return nodes.Count; } }
-
-        public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index]; } }
-
-        public UltraTreeNode this[string key] { get { return (UltraTreeNode)nodes[key]; } }
-
         public UltraTreeNode Add(string key, string text)
         {
             UltraTreeNode node = new UltraTreeNode(key, text);
             nodes.Add(node);
             return node;
-        }
-
-        public void Clear()
-        {
-            nodes.Clear();
         }
 
         public IEnumerator<UltraTreeNode> GetEnumerator()

@@ -1,7 +1,6 @@
 // Stand-in for the Infragistics multi-column combo and grid drop-down (Infragistics.Win.UltraWinGrid.UltraCombo/UltraDropDown).
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,25 +10,16 @@ namespace Infragistics.Win.UltraWinGrid
     public class UltraCombo : UltraGridBase
     {
         private readonly ComboBox combo = new ComboBox();
-        private bool filling;
 
         public UltraCombo()
         {
             combo.Dock = DockStyle.Fill;
             combo.DropDownStyle = ComboBoxStyle.DropDown;
-            combo.SelectedIndexChanged += (s, e) =>
-            {
-                if (filling)
-                    return;
-                ValueChanged?.Invoke(this, EventArgs.Empty);
-            };
             combo.TextChanged += (s, e) => OnTextChanged(e);
             combo.KeyDown += (s, e) => OnKeyDown(e);
             Controls.Add(combo);
             Size = new Size(150, 21);
         }
-
-        public event EventHandler ValueChanged;
 
         public string DisplayMember { get; set; }
         public string ValueMember { get; set; }
@@ -46,32 +36,6 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get { return combo.SelectedIndex >= 0 && combo.SelectedIndex < Rows.Count ? Rows[combo.SelectedIndex] : null; }
             set { combo.SelectedIndex = value == null ? -1 : value.Index; }
-        }
-
-        /// <summary>The ValueMember cell of the picked row.</summary>
-        [Bindable(true)]
-        public object Value
-        {
-            get
-            {
-                UltraGridRow row = SelectedRow;
-                if (row == null)
-                    return null;
-                return string.IsNullOrEmpty(ValueMember) ? row.ListObject : row.Cells[ValueMember].Value;
-            }
-            set
-            {
-                foreach (UltraGridRow row in Rows)
-                {
-                    object rowValue = string.IsNullOrEmpty(ValueMember) ? row.ListObject : row.Cells[ValueMember].Value;
-                    if (Infragistics.Win.ValueList.SameValue(rowValue, value))
-                    {
-                        combo.SelectedIndex = row.Index;
-                        return;
-                    }
-                }
-                combo.SelectedIndex = -1;
-            }
         }
 
         public override string Text
@@ -98,19 +62,11 @@ namespace Infragistics.Win.UltraWinGrid
         private void FillItems()
         {
             int selected = combo.SelectedIndex;
-            filling = true;
-            try
-            {
-                combo.Items.Clear();
-                foreach (UltraGridRow row in Rows)
-                    combo.Items.Add(RowText(row));
-                if (selected < combo.Items.Count)
-                    combo.SelectedIndex = selected;
-            }
-            finally
-            {
-                filling = false;
-            }
+            combo.Items.Clear();
+            foreach (UltraGridRow row in Rows)
+                combo.Items.Add(RowText(row));
+            if (selected < combo.Items.Count)
+                combo.SelectedIndex = selected;
         }
 
         private string RowText(UltraGridRow row)

@@ -531,9 +531,6 @@ namespace Infragistics.Win.UltraWinGrid
                 e.Value = cell.Column.FormatValue(e.Value, cell.OwnValueList);
                 e.FormattingApplied = true;
             }
-            Appearance row = cell.Row.OwnAppearance;
-            if (row != null)
-                row.ApplyTo(e.CellStyle);
             Appearance own = cell.OwnAppearance;
             if (own != null)
                 own.ApplyTo(e.CellStyle);
@@ -810,17 +807,6 @@ namespace Infragistics.Win.UltraWinGrid
 
         // ---- selection and activation
 
-        internal override bool IsRowSelected(UltraGridRow row)
-        {
-            return row.Index < view.Rows.Count && view.Rows[row.Index].Selected;
-        }
-
-        internal override void SelectRow(UltraGridRow row, bool selected)
-        {
-            if (row.Index < view.Rows.Count)
-                view.Rows[row.Index].Selected = selected;
-        }
-
         internal override void ClearSelection()
         {
             view.ClearSelection();
@@ -848,13 +834,6 @@ namespace Infragistics.Win.UltraWinGrid
                     cells.Add(cell);
             }
             return cells;
-        }
-
-        internal override bool IsCellSelected(UltraGridCell cell)
-        {
-            DataGridViewColumn viewColumn;
-            return cell.Row.Index < view.Rows.Count && viewColumns.TryGetValue(cell.Column.Key, out viewColumn)
-                && view.Rows[cell.Row.Index].Cells[viewColumn.Index].Selected;
         }
 
         internal override void ActivateCell(UltraGridCell cell)

@@ -93,9 +93,6 @@ namespace MELDADEX.APP.Common
         /// <summary>The list the card was opened from; it loads its rows again after a save.</summary>
         public frmBaseList RecordList { get; set; }
 
-        /// <summary>The action the card was opened for.</summary>
-        protected CardFormAction Action { get { return _action; } }
-
         protected virtual string GetManagerRightKey { get { return null; } }
 
         /// <summary>ID of the open record.</summary>

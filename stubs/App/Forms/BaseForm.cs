@@ -26,9 +26,6 @@ namespace MELDADEX.APP.Forms
         /// <summary>Number of the screen.</summary>
         public int FormID { get; set; }
 
-        /// <summary>The module the screen belongs to (null for the designer's constructor).</summary>
-        protected IModuleContext Module { get { return _module; } }
-
         /// <summary>The logged-on session (null without a module).</summary>
         protected IBusinessContext BusinessCtx { get { return _module == null ? null : _module.Context; } }
 

@@ -61,7 +61,6 @@ namespace MELDADEX.APP.Forms
         protected ToolBase btnRecEdit;
         protected ToolBase btnRecCopy;
         protected ToolBase btnRecDel;
-        protected ToolBase btnRefresh;
 
         /// <summary>The loaded rows and their business object (no rows until the list is first loaded; null without a list business object).</summary>
         protected rrListData _list;
@@ -137,7 +136,7 @@ namespace MELDADEX.APP.Forms
             btnRecDel = AddTool("RecDel", "Delete");
             AddTool("RecSave", "Save");
             AddTool("RecUndo", "Undo");
-            btnRefresh = AddTool("Refresh", "Refresh");
+            AddTool("Refresh", "Refresh");
             AddTool("GridSave", "Save layout");
             AddTool("GridView", "Fit columns");
             AddTool("GridOpt", "Columns");
@@ -627,10 +626,6 @@ namespace MELDADEX.APP.Forms
     /// <summary>A list that shows records and opens a card to change them.</summary>
     public class frmBaseListView : frmBaseList
     {
-        public frmBaseListView()
-        {
-        }
-
         public frmBaseListView(IModuleContext context) : base(context)
         {
         }
@@ -639,10 +634,6 @@ namespace MELDADEX.APP.Forms
     /// <summary>A list whose rows are edited in the grid; RecSave stores them through the business object (IBusinessListSave).</summary>
     public class frmBaseListEdit : frmBaseList
     {
-        public frmBaseListEdit()
-        {
-        }
-
         public frmBaseListEdit(IModuleContext context) : base(context)
         {
         }

@@ -53,7 +53,6 @@ namespace MELDADEX.APP.Forms
         public int SupplierID;
         public int ItemID;
 
-        private readonly IModuleContext _context;
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<KeyValuePair<DataTable, rrCustomFieldDat[]>> _pages = new List<KeyValuePair<DataTable, rrCustomFieldDat[]>>();
         private bool _editable;
@@ -62,7 +61,6 @@ namespace MELDADEX.APP.Forms
 
         public frmCustomFields(IModuleContext context)
         {
-            _context = context;
             Controls.Add(_tabs);
             _tabs.BringToFront();
             btnOK.Click += delegate { Save(); };

@@ -114,9 +114,6 @@ namespace MELDADEX.APP.Forms
 
         public Form Form { get { return this; } }
 
-        /// <summary>The menu tree (one root per application of each module).</summary>
-        public TreeView MenuTree { get { return _tree; } }
-
         public void ChildStatusChanged(object sender, StatusChangeEventArgs e)
         {
             _statusText.Text = string.Join(" ", new[] { e.Text, e.Text2, e.Text3 }.Where(t => !string.IsNullOrEmpty(t)).ToArray());

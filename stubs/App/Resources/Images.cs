@@ -51,13 +51,9 @@ namespace MELDADEX.APP.Common
 
 namespace MELDADEX.APP.Admin.Resource
 {
-    /// <summary>Texts of the administration screens (there is no text table: a key gives back its own name).</summary>
-    public static class AdminResource
+    /// <summary>Names the administration-resource namespace (src imports it; nothing in it is used).</summary>
+    internal static class AdminResource
     {
-        public static string Text(string key)
-        {
-            return key;
-        }
     }
 }
 

@@ -23,8 +23,6 @@ namespace MELDADEX.RMS.BO
             _scope = RmsData.ScopeOf(context);
         }
 
-        protected BusinessContext BusinessContext { get { return _context; } }
-
         protected RmsScope Scope { get { return _scope; } }
 
         /// <summary>The right (ManagerRights.*) that editing these records needs.</summary>

@@ -75,16 +75,6 @@ namespace MELDADEX.RMS.DB
             var f = (DbFieldAttribute)p.GetCustomAttributes(typeof(DbFieldAttribute), true)[0];
             return f.Name ?? p.Name;
         }
-
-        /// <summary>The stored column named by a property or column name (case-insensitive), or null.</summary>
-        public string Column(string name)
-        {
-            if (string.Equals(name, "ID", StringComparison.OrdinalIgnoreCase))
-                return "ID";
-            var p = Stored.FirstOrDefault(x => string.Equals(x.Name, name, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(ColumnOf(x), name, StringComparison.OrdinalIgnoreCase));
-            return p == null ? null : ColumnOf(p);
-        }
     }
 
     /// <summary>
