@@ -25,6 +25,8 @@ namespace MELDADEX.Start
 
             var manager = new ModuleManager(context);
             var main = new frmMain(manager);
+            // An error that a screen's event handler lets out is shown in the host's error dialog, and the program goes on.
+            Application.ThreadException += (s, e) => Dialog.HandleError(main, e.Exception);
             ModuleContextBase module = ((IModuleBuilderCore)builder).GetModule(manager, args.Length > 0 ? args[0] : null);
             manager.Add(builder.Descriptor.Number, module);
             if (!module.Validate())

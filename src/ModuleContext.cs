@@ -1004,12 +1004,12 @@ namespace MELDADEX.RMS.Forms
                         var cashier = tm._Cashier.ID;
                         bool viewright = tm.CheckHasViewOnlyAccess(ManagerRights.InventoryAndPurchase.INV_PHYSICALINVENTORY);
                         // Example: cashier 12 with view-only access gives "12 True". A custom
-                        // config that exists adds " -c " and the file name.
+                        // config that exists adds " -c " and the quoted file name.
                         string args = cashier.ToString() + " " + viewright;
                         if (ConfigurationManagement.loadedWithCustomCommandLineArgs
                             && ConfigurationManagement.ConfigFileExists(ConfigurationManagement.currentConfigFileName))
                         {
-                            args += " -c " + ConfigurationManagement.currentConfigFileName;
+                            args += " -c \"" + ConfigurationManagement.currentConfigFileName + "\"";
                         }
                         // The executable path is relative to the application base directory.
                         // Process.Start throws if the file is missing, and nothing here catches
@@ -1072,7 +1072,7 @@ namespace MELDADEX.RMS.Forms
                         if (ConfigurationManagement.loadedWithCustomCommandLineArgs
                             && ConfigurationManagement.ConfigFileExists(ConfigurationManagement.currentConfigFileName))
                         {
-                            params1 = "-c" + " " + ConfigurationManagement.currentConfigFileName;
+                            params1 = "-c" + " \"" + ConfigurationManagement.currentConfigFileName + "\"";
                             System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, snapin), params1);
 
                         }

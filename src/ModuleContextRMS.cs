@@ -22,6 +22,7 @@ namespace MELDADEX.RMS.Forms
             : base(manager)
         {
             _hosttype = hosttype;
+            VBAppHelper.AddinMode = hosttype == RmsHostTypeEnum.AddIn;
         }
 
         /*********************************************************************************************************/

@@ -141,12 +141,13 @@ namespace MELDADEX.RMS.Forms
             rrListLayout layout = new rrListLayout();
             rrGridBand band0 = layout.AddBand();
 
-            band0.AddColumn("TranDate", 20, true, true, false);
-            band0.AddColumn("AccountNumber", 50, true, true, false);
+            band0.AddColumn("CardType", 50, true, true, false);
             band0.AddColumn("CardNumber", 50, true, true, false);
-            band0.AddColumn("Store", 50, true, true, false);
-            band0.AddColumn("CardTypeId", 50, true, true, false);
-            band0.AddColumn("TokenType", 50, true, true, false);
+            band0.AddColumn("ExpDate", 50, true, true, false);
+            band0.AddColumn("FirstName", 50, true, true, false);
+            band0.AddColumn("LastName", 50, true, true, false);
+            band0.AddColumn("AccountNumber", 50, true, true, false);
+            band0.AddColumn("ProfileID", 50, true, true, false);
             return layout;
         }
 

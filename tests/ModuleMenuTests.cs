@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using MELDADEX.APP.BO;
+using MELDADEX.APP.Common;
 using MELDADEX.APP.Forms;
 using MELDADEX.POP.FormMngApp;
 using MELDADEX.RMS.AddIn;
@@ -100,6 +101,31 @@ namespace MELDADEX.RMS.Forms.Tests
         }
 
         [Fact]
+        public void MainWindowKeyFieldRunsKeysThatOnlyTheHostsOtherMenusOffer()
+        {
+            using (var host = new TestHost())
+            {
+                host.Main.Show();
+                TestHost.Find(host.Main, "txtKey").Text = "F:941000139";
+                Press(host.Main, "btnExecute");
+                Assert.True(TestHost.Find<frmAccountTypeList>().Visible);
+                int open = Application.OpenForms.Count;
+                TestHost.Find(host.Main, "txtKey").Text = "F:999999999";
+                Press(host.Main, "btnExecute");
+                Assert.Equal(open, Application.OpenForms.Count);
+            }
+        }
+
+        [Fact]
+        public void AddInHostTypeSetsAddInModeForTheMaskEditorGateway()
+        {
+            using (var host = new TestHost("ADDIN"))
+                Assert.Equal("1", new NetGW().GetData(10));
+            using (var host = new TestHost())
+                Assert.Null(new NetGW().GetData(10));
+        }
+
+        [Fact]
         public void SecurityMenuOfPointOfSaleHostOpensLoginsAndRoleEditors()
         {
             using (var host = new TestHost())
@@ -153,6 +179,8 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     var grid = (UltraGrid)TestHost.Find(f, "ListGrid");
                     Assert.Equal(new object[] { "T1", "T2" }, grid.Rows.Select(r => r.Cells["AccountNumber"].Value).ToArray());
+                    Assert.Equal("AccountNumber CardNumber CardType ExpDate FirstName LastName ProfileID",
+                        string.Join(" ", grid.View.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).OrderBy(n => n)));
                     f.Close();
                 });
                 Assert.Equal("token list of profile 7 closed", TestHost.Find(screen, "lblTokenList").Text);
@@ -225,8 +253,24 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
-                Assert.Equal("1 False", Started(host, 951004201, "Inventory Count"));
-                Assert.Equal("-f StartFromManager", Started(host, 941000277, "Import Utility"));
+                Assert.Equal("1|False", Started(host, 951004201, "Inventory Count"));
+                Assert.Equal("-f|StartFromManager", Started(host, 941000277, "Import Utility"));
+                string config = Path.Combine(Path.GetTempPath(), "my settings", ConfigurationManagement.DefaultFileName);
+                Directory.CreateDirectory(Path.GetDirectoryName(config));
+                File.WriteAllText(config, "");
+                ConfigurationManagement.loadedWithCustomCommandLineArgs = true;
+                string current = ConfigurationManagement.currentConfigFileName;
+                ConfigurationManagement.currentConfigFileName = config;
+                try
+                {
+                    Assert.Equal("1|False|-c|" + config, Started(host, 951004201, "Inventory Count"));
+                    Assert.Equal("-c|" + config, Started(host, 941000277, "Import Utility"));
+                }
+                finally
+                {
+                    ConfigurationManagement.loadedWithCustomCommandLineArgs = false;
+                    ConfigurationManagement.currentConfigFileName = current;
+                }
             }
         }
 
@@ -392,7 +436,7 @@ namespace MELDADEX.RMS.Forms.Tests
                         continue;
                     p.Kill();
                     string[] parts = line.Substring(at).TrimEnd('\0').Split('\0');
-                    return string.Join(" ", parts.Skip(1));
+                    return string.Join("|", parts.Skip(1));
                 }
                 System.Threading.Thread.Sleep(50);
             }

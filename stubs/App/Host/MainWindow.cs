@@ -68,7 +68,8 @@ namespace MELDADEX.APP.Forms
     }
 
     /// <summary>The host's main window: the modules' menus as a tree (a pick runs Execute(key, null)), their main menu items in the
-    /// menu bar, and a field for a table name and code that opens the table's pick list and shows the record picked.</summary>
+    /// menu bar, a field for a table name and code that opens the table's pick list and shows the record picked, and a field for
+    /// a key that runs Execute(key, null) as the host's other menus do.</summary>
     public class frmMain : Form, IMDIController
     {
         private readonly ModuleManager _manager;
@@ -77,6 +78,8 @@ namespace MELDADEX.APP.Forms
         private readonly TextBox _txtTable = new TextBox { Name = "txtTable", Width = 120 };
         private readonly TextBox _txtCode = new TextBox { Name = "txtCode", Width = 120 };
         private readonly Button _btnLookup = new Button { Name = "btnLookup", Text = "Lookup", AutoSize = true };
+        private readonly TextBox _txtKey = new TextBox { Name = "txtKey", Width = 120 };
+        private readonly Button _btnExecute = new Button { Name = "btnExecute", Text = "Execute", AutoSize = true };
         private readonly TextBox _txtPicked = new TextBox { Name = "txtPicked", ReadOnly = true, Dock = DockStyle.Fill };
         private readonly StatusStrip _status = new StatusStrip { Name = "statusMain" };
         private readonly ToolStripStatusLabel _statusText = new ToolStripStatusLabel { Name = "lblStatus", Spring = true, TextAlign = ContentAlignment.MiddleLeft };
@@ -86,7 +89,7 @@ namespace MELDADEX.APP.Forms
             _manager = manager;
             _manager.Controller = this;
             Text = MELDADEX.APP.Common.ApplicationData.Name;
-            ClientSize = new Size(640, 560);
+            ClientSize = new Size(800, 560);
             StartPosition = FormStartPosition.CenterScreen;
 
             var lookup = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32, Name = "pnlLookup" };
@@ -95,6 +98,9 @@ namespace MELDADEX.APP.Forms
             lookup.Controls.Add(new Label { Text = "Code", AutoSize = true, Margin = new Padding(3, 8, 3, 0) });
             lookup.Controls.Add(_txtCode);
             lookup.Controls.Add(_btnLookup);
+            lookup.Controls.Add(new Label { Text = "Key", AutoSize = true, Margin = new Padding(3, 8, 3, 0) });
+            lookup.Controls.Add(_txtKey);
+            lookup.Controls.Add(_btnExecute);
             var picked = new Panel { Dock = DockStyle.Top, Height = 26 };
             picked.Controls.Add(_txtPicked);
 
@@ -109,6 +115,7 @@ namespace MELDADEX.APP.Forms
             _tree.NodeMouseDoubleClick += (s, e) => Run(e.Node);
             _tree.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Run(_tree.SelectedNode); };
             _btnLookup.Click += (s, e) => Lookup();
+            _btnExecute.Click += (s, e) => { foreach (var pair in _manager.Modules) Execute(pair.Value, _txtKey.Text.Trim()); };
             Load += (s, e) => BuildMenus();
         }
 
