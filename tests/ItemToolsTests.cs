@@ -77,6 +77,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     var grid = (UltraGrid)TestHost.Find(form, "ListGrid");
                     Assert.Equal(3, grid.Rows.Count);
                     Assert.Equal("B2", grid.ActiveRow.Cells["ItemLookupCode"].Value);
+                    Assert.False(TestHost.Tool(form, "RecDel").Enabled);    // a pick list deletes nothing
                     Assert.Equal(2.5m, decimal.Parse(grid.Rows[0].Cells["Cost"].Text));
                     Assert.Equal(MELDADEX.APP.Resources.AppResource.COL_CAP_SUB_DESC3, grid.DisplayLayout.Bands[0].Columns["SubDescription3"].Header.Caption);
                     ((Button)TestHost.Find(form, "btnOK")).PerformClick();

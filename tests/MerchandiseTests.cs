@@ -78,6 +78,20 @@ namespace MELDADEX.RMS.Forms.Tests
                 Assert.Equal(new[] { "3 3 08:00:00 08:14:59" }, Slots(host, 1));
                 Assert.Equal(new[] { "4 4 09:00:00 09:59:59" }, Slots(host, 2));
 
+                rows.ActiveRow = rows.Rows[0];
+                string next = null, previous = null;
+                TestHost.WhenShown<frmEventSchedule>(() => TestHost.Click(list, "RecEdit"), card =>
+                {
+                    TestHost.Click(card, "NEXT");              // the list's next schedule
+                    next = TestHost.Find(card, "txtDescription").Text + " " + string.Join(",", Checked(Grid(card, "grdSchedule")));
+                    TestHost.Click(card, "PREV");
+                    previous = TestHost.Find(card, "txtDescription").Text;
+                    TestHost.Click(card, "SAVE1");
+                });
+                Assert.Equal("Copy 9/Wednesday", next);
+                Assert.Equal("Base", previous);
+                Assert.Equal(new[] { "3 3 08:00:00 08:14:59" }, Slots(host, 1));
+
                 rows.ActiveRow = rows.Rows.Cast<UltraGridRow>().First(r => r.Cells["Description"].Text == "Copy");
                 TestHost.AnswerMessageBox(() => TestHost.Click(list, "RecDel"), DialogResult.Yes);
                 Assert.Equal(new[] { "Base" }, Query(host, "SELECT Description FROM Schedule"));
@@ -270,6 +284,30 @@ namespace MELDADEX.RMS.Forms.Tests
                     TestHost.Click(card, "MENU_UPDATE");
                     Assert.Equal("Age,Age", Cells(grid, "MessageCode"));
                 });
+            }
+        }
+
+        [Fact]
+        public void ItemMatrixFollowsTheSettingsFilesStoreType()
+        {
+            string before = MELDADEX.APP.Common.ConfigurationManagement.currentConfigFileName;
+            string file = System.IO.Path.GetTempFileName();
+            MELDADEX.APP.Common.ConfigurationManagement.currentConfigFileName = file;
+            try
+            {
+                using (var host = new TestHost())
+                {
+                    AddLookups(host);
+                    System.IO.File.WriteAllText(file, "StoreType=Online");
+                    WithMatrixCard(host, (card, grid) => Assert.False(TestHost.Tool(card, "MENU_UPDATE").Enabled));
+                    System.IO.File.WriteAllText(file, "StoreType=Cluster");    // edits: the fashion application (COM) is asked first
+                    Assert.Throws<NotImplementedException>(() => TestHost.Click(TestHost.Find<frmItemMatrixList>(), "RecEdit"));
+                }
+            }
+            finally
+            {
+                MELDADEX.APP.Common.ConfigurationManagement.currentConfigFileName = before;
+                System.IO.File.Delete(file);
             }
         }
 

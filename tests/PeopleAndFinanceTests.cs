@@ -330,6 +330,16 @@ namespace MELDADEX.RMS.Forms.Tests
                 TestHost.Click(list, "RecDel");
                 Assert.Equal(new[] { "Net 30" }, Column(list, "Description"));
                 Assert.Equal(1, Count(host, "AccountType"));
+
+                boxes.Answer = DialogResult.No;                 // closing keeps nothing
+                Card<frmAccountType>(list, "RecAdd", card =>
+                {
+                    Type(card, "txtInterestRate", "");
+                    TestHost.Click(card, "SAVE1");              // the empty rate stays unwritten; the card's own check fails on it
+                    boxes.Saw("Input string was not in a correct format");
+                    TestHost.Click(card, "CLOSE");
+                });
+                Assert.Equal(1, Count(host, "AccountType"));
             }
         }
 

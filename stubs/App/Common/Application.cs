@@ -108,7 +108,7 @@ namespace MELDADEX.APP.Common
     }
 
     /// <summary>Reads and edits the settings file beside the program (or the one named by "-c file" on the command line).
-    /// Lines are "Name=Value": ConnectionString, DatabaseType, Reports, ExceptionMode, PacketSize.</summary>
+    /// Lines are "Name=Value": ConnectionString, DatabaseType, StoreType, Reports, ExceptionMode, PacketSize.</summary>
     public static class ConfigurationManagement
     {
         public const string DefaultFileName = "MELDADEX.config";
@@ -179,6 +179,13 @@ namespace MELDADEX.APP.Common
             AppSettings.Database.ConnectionString = cfg.ConnectionString.ConnectionString;
             AppSettings.Database.DatabaseType = cfg.ConnectionString.DatabaseType;
             return cfg;
+        }
+
+        /// <summary>The settings file's StoreType (default Stand_Alone).</summary>
+        internal static StoreDatabaseType StoreType()
+        {
+            StoreDatabaseType type;
+            return Enum.TryParse(Value(ReadValues(), "StoreType", "Stand_Alone"), true, out type) ? type : StoreDatabaseType.Stand_Alone;
         }
 
         /// <summary>Lets the user edit the database settings; true when they were saved.</summary>
@@ -336,10 +343,10 @@ namespace MELDADEX.APP.Core.Shared
     /// <summary>Store configuration of the session.</summary>
     public class StoreConfiguration
     {
-        /// <summary>A desktop SQLite database is a stand-alone store.</summary>
+        /// <summary>The store type named by the settings file (default Stand_Alone).</summary>
         public StoreDatabaseType StoreType
         {
-            get { return StoreDatabaseType.Stand_Alone; }
+            get { return MELDADEX.APP.Common.ConfigurationManagement.StoreType(); }
         }
     }
 

@@ -13,7 +13,8 @@ namespace MELDADEX.APP.Common
     /// Base of the card screens (one record). It lives in MELDADEX.APP.Common so that files importing both MELDADEX.APP.Forms and
     /// MELDADEX.RMSPOP.Forms.Base see one frmBaseCard. OpenRecord runs InitForm, InitRecord and InitMode (read-only when the action
     /// reads, the user may only view, AccessOK refuses EDIT or BlockRecord is set); the tools "SAVE1" (save and close), "SAVE2"
-    /// (save and new), "SAVE3" (save) save through SaveRecord and refresh RecordList; closing with HasChanges asks first.
+    /// (save and new), "SAVE3" (save) save through SaveRecord and refresh RecordList; "PREV" and "NEXT" open the record before or
+    /// after it in RecordList; closing with HasChanges asks first.
     /// </summary>
     public class frmBaseCard : frmBase
     {
@@ -237,15 +238,21 @@ namespace MELDADEX.APP.Common
             return true;
         }
 
-        /// <summary>Writes what the bound controls show to their records (the value being typed has not been validated yet).</summary>
+        /// <summary>Writes what the bound controls show to their records (the value being typed has not been validated yet); a value that does not parse stays unwritten.</summary>
         private static void WriteBoundValues(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
                 foreach (Binding b in c.DataBindings)
                 {
-                    if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding)
-                        b.WriteValue();
+                    try
+                    {
+                        if (b.DataSourceUpdateMode != DataSourceUpdateMode.Never && b.IsBinding)
+                            b.WriteValue();
+                    }
+                    catch (Exception ex) when (ex is ArgumentException || ex is FormatException)
+                    {
+                    }
                 }
                 WriteBoundValues(c);
             }
@@ -275,6 +282,11 @@ namespace MELDADEX.APP.Common
                 case "RecCopy":
                     OpenRecord(CardFormAction.Add, RecordID);
                     break;
+                case "PREV":
+                case "NEXT":
+                    if (RecordList != null && RecordList.MoveActive(e.Tool.Key == "NEXT" ? 1 : -1))
+                        OpenCurrent(_action);
+                    break;
                 case "CLOSE":
                     Close();
                     break;
@@ -289,9 +301,12 @@ namespace MELDADEX.APP.Common
                 Close();
         }
 
-        /// <summary>Asks before closing a changed record: Yes saves (and stays open when that fails), No drops the changes, Cancel stays.</summary>
+        /// <summary>Asks before closing a changed record: Yes saves (and stays open when that fails), No drops the changes, Cancel stays.
+        /// A dialog closes without validating its controls first, as in Windows Forms (Mono validates them).</summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
+            if (Modal)
+                e.Cancel = false;
             if (!_closingChecked && !_readOnly && _initialized)
             {
                 WriteBoundValues(this);

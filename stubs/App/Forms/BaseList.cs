@@ -326,6 +326,16 @@ namespace MELDADEX.APP.Forms
             }
         }
 
+        /// <summary>Makes the row step rows after the active one (before it when negative) the active row; false when there is none.</summary>
+        internal bool MoveActive(int step)
+        {
+            int index = ListGrid.ActiveRow == null ? -1 : ListGrid.ActiveRow.Index + step;
+            if (index < 0 || index >= ListGrid.Rows.Count)
+                return false;
+            ListGrid.ActiveRow = ListGrid.Rows[index];
+            return true;
+        }
+
         /// <summary>Loads the rows again with the active record kept active.</summary>
         protected void RefreshRecord()
         {
@@ -351,7 +361,7 @@ namespace MELDADEX.APP.Forms
         }
 
         /// <summary>Enables each record tool when the screen handles it, the user holds the screen's right with more than view access,
-        /// and (for edit, copy and delete) a row is active.</summary>
+        /// and (for edit, copy and delete) a row is active. Delete: the screen enables the command or takes the toolbar's clicks itself.</summary>
         protected void ValidateToolBarCommand()
         {
             string right = GetManagerRightKey;
@@ -360,7 +370,7 @@ namespace MELDADEX.APP.Forms
             SetTool(btnRecAdd, change && (Overrides("AddRecord") || _commands.Contains(ToolbarCommand.Add) || _commands.Contains(ToolbarCommand.New)));
             SetTool(btnRecEdit, row && (Overrides("EditRecord") || IsLookup || _commands.Contains(ToolbarCommand.Edit) || _commands.Contains(ToolbarCommand.Open)));
             SetTool(btnRecCopy, change && row && (Overrides("CopyRecord") || _commands.Contains(ToolbarCommand.Copy)));
-            SetTool(btnRecDel, change && row && _source != null);
+            SetTool(btnRecDel, change && row && _source != null && (_commands.Contains(ToolbarCommand.Delete) || Overrides("ToolbarClicked", typeof(ToolClickEventArgs))));
         }
 
         private static void SetTool(ToolBase tool, bool enabled)
@@ -368,9 +378,9 @@ namespace MELDADEX.APP.Forms
             tool.SharedProps.Enabled = enabled;
         }
 
-        private bool Overrides(string method)
+        private bool Overrides(string method, params Type[] parameters)
         {
-            MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, Type.EmptyTypes, null);
+            MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, parameters, null);
             return m != null && m.DeclaringType != typeof(frmBaseList) && m.DeclaringType != typeof(frmBaseListView)
                 && m.DeclaringType != typeof(frmBaseListEdit) && m.DeclaringType != typeof(frmBaseListWksh);
         }
