@@ -285,7 +285,7 @@ namespace MELDADEX.APP.Common
                 case "PREV":
                 case "NEXT":
                     if (RecordList != null && RecordList.MoveActive(e.Tool.Key == "NEXT" ? 1 : -1))
-                        OpenCurrent(_action);
+                        OpenCurrent(_action == CardFormAction.Add ? CardFormAction.Edit : _action);
                     break;
                 case "CLOSE":
                     Close();
