@@ -25,12 +25,19 @@ namespace MELDADEX.RMS.Forms.Tests
             {
                 var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
                 Assert.Equal(new[] { "Administrator" }, Column(list, "Name"));
+                list.FindByKey("1");
+                Card<frmCashiers>(list, "RecEdit", card =>
+                {
+                    var rows = Ctl<UltraGrid>(card, "ultraGridSecurity").View.Rows.Cast<DataGridViewRow>();
+                    Assert.All(rows, r => Assert.Equal(true, r.Cells["Allowed"].FormattedValue));    // every right shows checked
+                    card.Close();
+                });
                 Card<frmCashiers>(list, "RecAdd", card =>
                 {
                     Type(card, "txtLoginID", "7");
                     Type(card, "txtName", "Mary");
                     Type(card, "txtPassword", "secret");
-                    Privilege(card, 4).Value = (short)1;    // Allowed_ToGenerateXReports
+                    Tick(card, 4);                          // Allowed_ToGenerateXReports
                     Privilege(card, 17).Value = (short)1;   // Allowed_ToGenerateZAndZZReports
                     TestHost.Click(card, "SAVE1");
                 });
@@ -44,9 +51,11 @@ namespace MELDADEX.RMS.Forms.Tests
                 {
                     Assert.Equal((short)1, Privilege(card, 17).Value);
                     Type(card, "txtName", "Mary Ann");
+                    Tick(card, 4);                          // unticked
                     TestHost.Click(card, "SAVE1");
                 });
                 Assert.Equal("Mary Ann", User(host, "7")["Name"]);
+                Assert.Equal(1L << 17, L(User(host, "7")["Privileges"]));
                 Assert.Contains("Mary Ann", Column(list, "Name"));
 
                 list.FindByKey("7");
@@ -57,7 +66,7 @@ namespace MELDADEX.RMS.Forms.Tests
                     Type(card, "txtLoginID", "8");
                     TestHost.Click(card, "SAVE1");
                 });
-                Assert.Equal((1L << 4) | (1L << 17), L(User(host, "8")["Privileges"]));
+                Assert.Equal(1L << 17, L(User(host, "8")["Privileges"]));
                 Assert.Equal(3, Column(list, "Name").Count);
             }
         }
@@ -137,6 +146,37 @@ namespace MELDADEX.RMS.Forms.Tests
                 });
                 Assert.Equal(2L, L(Row(host, "SELECT COUNT(*) FROM PasswordHistory")[0]));
                 Assert.Equal(Cryptographer.Encrypt("Xyzabc2"), User(host, "7")["Password"]);
+            }
+        }
+
+        [Fact]
+        public void UserPasswordIsShownPlainAndStoredEncrypted()
+        {
+            using (var host = new TestHost())
+            using (var boxes = new Boxes())
+            {
+                host.Sql("UPDATE Store SET PasswordLength = 8, ComplexityRequired = 1, NoOfNumeric = 1");
+                AddUser(host, 7, "Mary", 0, "summer24");
+                var list = host.Open<frmCashiersList>(frmCashiersList.FORM_ID);
+                list.FindByKey("7");
+                Card<frmCashiers>(list, "RecEdit", card =>
+                {
+                    Assert.Equal("summer24", Txt(card, "txtPassword"));
+                    Type(card, "txtTelephone", "555-0100");
+                    TestHost.Click(card, "SAVE1");              // the password is not typed again: it meets the policy
+                });
+                Assert.Equal(new object[] { "555-0100", Cryptographer.Encrypt("summer24") }, Row(host, "SELECT Telephone, Password FROM Cashier WHERE Number = '7'").ItemArray);
+
+                list.FindByKey("7");
+                Card<frmCashiers>(list, "RecEdit", card =>
+                {
+                    Type(card, "txtPassword", "short");
+                    TestHost.Click(card, "SAVE1");              // refused, the card stays
+                    boxes.Answer = DialogResult.No;             // close without saving
+                    card.Close();
+                });
+                boxes.Saw("at least 8 characters");
+                Assert.Equal(Cryptographer.Encrypt("summer24"), User(host, "7")["Password"]);
             }
         }
 
@@ -412,6 +452,15 @@ namespace MELDADEX.RMS.Forms.Tests
         private static List<object> Column(Form list, string key)
         {
             return Ctl<UltraGrid>(list, "ListGrid").Rows.Cast<UltraGridRow>().Select(r => r.Cells[key].Value).ToList();
+        }
+
+        /// <summary>Clicks the privilege's check box as a user does: its cell becomes the current one, then the box is clicked.</summary>
+        private static void Tick(Form card, int index)
+        {
+            DataGridView view = Ctl<UltraGrid>(card, "ultraGridSecurity").View;
+            view.CurrentCell = view.Rows[index].Cells["Allowed"];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.CurrentCell.ColumnIndex, index) });
         }
 
         private static UltraGridCell Privilege(Form card, int index)

@@ -258,6 +258,8 @@ namespace Infragistics.Win.UltraWinGrid
                     viewColumn.DataPropertyName = column.Descriptor.Name;
                 if (viewColumn is DataGridViewButtonColumn button)
                     button.UseColumnTextForButtonValue = false;
+                if (viewColumn is DataGridViewCheckBoxColumn check && (System.Nullable.GetUnderlyingType(column.DataType) ?? column.DataType) != typeof(bool))
+                    check.CellTemplate = new NumberCheckBoxCell();
                 ApplyColumn(column, viewColumn);
                 view.Columns.Add(viewColumn);
                 viewColumns[column.Key] = viewColumn;
@@ -295,6 +297,16 @@ namespace Infragistics.Win.UltraWinGrid
                 combo.ValueMember = "Value";
                 combo.DisplayMember = "Text";
                 FillCombo(combo.Items, column.ValueList, column.DataType);
+            }
+        }
+
+        /// <summary>A check box on a number: non-zero shows checked; a click writes true or false, which the data stores as 1 or 0.</summary>
+        private sealed class NumberCheckBoxCell : DataGridViewCheckBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                object value = base.GetValue(rowIndex);
+                return value == null || value is DBNull ? value : (object)(Convert.ToDecimal(value) != 0);
             }
         }
 

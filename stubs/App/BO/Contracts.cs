@@ -335,12 +335,21 @@ namespace MELDADEX.APP.Core
         /// <summary>Contract (host stand-in / business-object stand-in): encrypts text (null gives null); deterministic.</summary>
         public static string Encrypt(string text)
         {
-            if (text == null)
-                return null;
-            byte[] data = System.Text.Encoding.UTF8.GetBytes(text);
+            return text == null ? null : Convert.ToBase64String(Mask(System.Text.Encoding.UTF8.GetBytes(text)));
+        }
+
+        /// <summary>Contract (business-object stand-in): the text that Encrypt gave this value for (null gives null).</summary>
+        public static string Decrypt(string text)
+        {
+            return text == null ? null : System.Text.Encoding.UTF8.GetString(Mask(Convert.FromBase64String(text)));
+        }
+
+        /// <summary>The scheme's own step, which undoes itself: each byte mixed with the key and its place.</summary>
+        private static byte[] Mask(byte[] data)
+        {
             for (int i = 0; i < data.Length; i++)
                 data[i] = (byte)(data[i] ^ Key[i % Key.Length] ^ (i * 7));
-            return Convert.ToBase64String(data);
+            return data;
         }
     }
 }

@@ -58,15 +58,13 @@ namespace MELDADEX.RMS.BO
         [DbField(Joined = true)] public string StoreManagerCode { get { return Get<string>(); } internal set { Set(value); } }
         [DbField(Joined = true)] public string TaskpadName { get { return Get<string>(); } set { Set(value); } }
 
-        /// <summary>The password: as stored (encrypted) until a new one is typed; a typed one is encrypted when the record is saved.</summary>
+        /// <summary>The password in plain text: the stored one decrypted until a new one is typed; a typed one is encrypted when the record is saved.</summary>
         public string Password
         {
-            get { return _passwordTyped ? _typedPassword : StoredPassword; }
+            get { return _passwordTyped ? _typedPassword : MELDADEX.APP.Core.Cryptographer.Decrypt(StoredPassword); }
             set
             {
-                if (!_passwordTyped && value == StoredPassword)
-                    return;
-                if (_passwordTyped && value == _typedPassword)
+                if (value == Password)
                     return;
                 _typedPassword = value;
                 _passwordTyped = true;
@@ -74,7 +72,7 @@ namespace MELDADEX.RMS.BO
             }
         }
 
-        internal bool PasswordTyped { get { return _passwordTyped && (_typedPassword ?? "") != (StoredPassword ?? ""); } }
+        internal bool PasswordTyped { get { return _passwordTyped && (_typedPassword ?? "") != (MELDADEX.APP.Core.Cryptographer.Decrypt(StoredPassword) ?? ""); } }
 
         internal void TakePasswordOf(borCashiersBase other)
         {
