@@ -286,6 +286,12 @@ namespace MELDADEX.RMS.Forms.Tests
                 Assert.Equal("apple", Pick<frmItemList, borItemBase>(host, "Item", "A1").Description);
                 Assert.Equal("hello", Pick<frmItemMessageList, borItemMessage>(host, "ItemMessage", "2").Message);
                 Assert.Equal("C1", Pick<frmCustomerList, borCustomerBase>(host, "Customer", "C1").AccountNumber);
+                TestHost.WhenShown<frmCustomerList>(() => host.Module.LookupTable("Customer", 0, host.Module.LookupRule, "C1"), f =>
+                {
+                    Assert.Equal("customer = 0; form key = CUSTOMER; mode = A", CustomerCard(() => TestHost.Click(f, "RecAdd")));
+                    Assert.Equal("customer = 2; form key = CUSTOMER; mode = E", CustomerCard(() => TestHost.Click(f, "RecEdit")));
+                    f.Close();
+                });
                 Assert.Equal("Sup", Pick<frmSupplierList, borSupplierBase>(host, "Supplier", "S1").Name);
                 TestHost.WhenShown<frmSupplierList>(() => Assert.Null(host.Module.LookupTable("Supplier", 0, host.Module.LookupRule, "S1")), f => f.Close());
                 Assert.Null(host.Module.LookupTable("NoSuchTable", 0, host.Module.LookupRule, "x")); // handed to the host: no module has it
@@ -397,6 +403,14 @@ namespace MELDADEX.RMS.Forms.Tests
         }
 
         private static string Arguments(PopScreen screen) => string.Join("; ", ((ListBox)TestHost.Find(screen, "lstArguments")).Items.Cast<object>());
+
+        /// <summary>Runs call, which must open the POP engine's customer card; gives the card's arguments and closes it.</summary>
+        private static string CustomerCard(Action call)
+        {
+            string shown = null;
+            TestHost.WhenShown<MELDADEX.RMSPOP.Forms.frmCustomerCard>(call, card => { shown = Arguments(card); card.Close(); });
+            return shown;
+        }
 
         /// <summary>Runs the key and gives the POP window it opened.</summary>
         private static PopScreen Show(TestHost host, string key, string param = null)

@@ -378,19 +378,27 @@ namespace MELDADEX.APP.Core.Shared
         }
     }
 
-    /// <summary>Shared services of the application, by type: the application session; null for a type nothing provides.</summary>
+    /// <summary>
+    /// Shared services of the application, by type: the application session, and what the host's engines register (the POP
+    /// engine its customer card); null for a type nothing provides.
+    /// </summary>
     public class ServiceProvider
     {
         private static readonly ServiceProvider _instance = new ServiceProvider();
-        private readonly ApplicationSession _session = new ApplicationSession();
+        private readonly Dictionary<Type, object> _services = new Dictionary<Type, object> { { typeof(ApplicationSession), new ApplicationSession() } };
 
         public static ServiceProvider Instance { get { return _instance; } }
 
         public object GetObject(Type type)
         {
-            if (type == typeof(ApplicationSession))
-                return _session;
-            return null;
+            object service;
+            return _services.TryGetValue(type, out service) ? service : null;
+        }
+
+        /// <summary>Host side: provides service for its type from now on.</summary>
+        public void Register(Type type, object service)
+        {
+            _services[type] = service;
         }
     }
 }

@@ -548,10 +548,7 @@ namespace MELDADEX.APP.Forms
                     AddRecord();
                     break;
                 case "RecEdit":
-                    if (IsLookup)
-                        PickActiveRow();
-                    else
-                        EditRecord();
+                    EditRecord();
                     break;
                 case "RecCopy":
                     CopyRecord();

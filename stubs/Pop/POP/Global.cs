@@ -2,10 +2,12 @@
 using System;
 using Mono.Data.Sqlite;
 using MELDADEX.APP.BO;
+using MELDADEX.APP.Core.Shared;
 using MELDADEX.APP.DB;
 using MELDADEX.APP.Forms;
 using MELDADEX.POP.Common;
 using MELDADEX.RMSPOP.Common;
+using MELDADEX.RMSPOP.Forms;
 
 namespace MELDADEX.POP
 {
@@ -81,11 +83,24 @@ namespace MELDADEX.POP
             return connection;
         }
 
+        /// <summary>Keeps the login and cashier; the loaded engine hands the application its customer card dialog.</summary>
         private void Load(string cashierId, RmsAppConfig config)
         {
             Login = config != null ? config.Database : null;
             CashierId = cashierId;
             Current = this;
+            ServiceProvider.Instance.Register(typeof(Action<string, char, int>), new Action<string, char, int>(OpenCustomerCard));
+        }
+
+        /// <summary>The engine's customer card as a dialog, for a form key, a mode ('A' add, 'E' edit, 'C' copy, 'D' delete) and a customer ID.</summary>
+        private static void OpenCustomerCard(string formKey, char mode, int customerId)
+        {
+            using (var card = new frmCustomerCard(Convert.ToString(customerId)))
+            {
+                card.AddArgument("form key", formKey);
+                card.AddArgument("mode", mode);
+                card.ShowDialog();
+            }
         }
     }
 }
