@@ -61,7 +61,7 @@ namespace MELDADEX.RMS.BO
         /// <summary>The password in plain text: the stored one decrypted until a new one is typed; a typed one is encrypted when the record is saved.</summary>
         public string Password
         {
-            get { return _passwordTyped ? _typedPassword : MELDADEX.APP.Core.Cryptographer.Decrypt(StoredPassword); }
+            get { return _passwordTyped ? _typedPassword : StoredPlainPassword; }
             set
             {
                 if (value == Password)
@@ -72,7 +72,10 @@ namespace MELDADEX.RMS.BO
             }
         }
 
-        internal bool PasswordTyped { get { return _passwordTyped && (_typedPassword ?? "") != (MELDADEX.APP.Core.Cryptographer.Decrypt(StoredPassword) ?? ""); } }
+        /// <summary>The stored password decrypted.</summary>
+        private string StoredPlainPassword { get { return MELDADEX.APP.Core.Cryptographer.Decrypt(StoredPassword); } }
+
+        internal bool PasswordTyped { get { return _passwordTyped && (_typedPassword ?? "") != (StoredPlainPassword ?? ""); } }
 
         internal void TakePasswordOf(borCashiersBase other)
         {
