@@ -72,7 +72,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 string admin = Opened(host, "F:941000143", "ST_ADMIN!/CN:Data Source=store.db;User ID=sa");
                 Assert.Contains("engine login = sa@store.db", admin);
                 Assert.Contains("engine cashier = (none)", admin);
-                // Left open: closing it runs VB command 50 (COM), which throws under Mono, and Mono then ends the message loop.
+                // Left open: closing it runs VB command 50 (COM), which Mono cannot activate.
                 host.Module.Execute("F:201203010", null);
                 Assert.True(TestHost.Find<frmICWItemListEdit>().Visible);
             }

@@ -28,7 +28,7 @@ namespace MELDADEX.RMS.Forms.Tests
         public void StartShowsAnErrorThatAScreenLetsOutInTheErrorDialogAndGoesOn()
         {
             MethodInfo start = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../example/bin/Debug/MELDADEX.Start.exe")).EntryPoint;
-            string caption = null;
+            string caption = null, closeCaption = null;
             bool running = false;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -37,9 +37,23 @@ namespace MELDADEX.RMS.Forms.Tests
                 if (main == null || !main.Visible)
                     return;
                 timer.Stop();
-                // What the message loop does with an exception that a click handler lets out.
-                caption = TestHost.AnswerMessageBox(() => Application.OnThreadException(new InvalidOperationException("Unmanaged activation is not supported")));
-                running = main.Visible;
+                // The item screen's Create item opens the new item worksheet as a dialog; showing it runs COM call 51
+                // and closing it call 50, which Mono can't activate.
+                var screen = Execute(main, "F:941000110").OfType<MELDADEX.POP.FormMngApp.PopScreen>().Single();
+                var closer = new Timer { Interval = 50 };
+                closer.Tick += (s2, e2) =>
+                {
+                    var sheet = Application.OpenForms.OfType<frmICWItemListEdit>().FirstOrDefault(f => f.Visible);
+                    if (sheet == null || Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"))
+                        return;
+                    closer.Stop();
+                    closeCaption = TestHost.AnswerMessageBox(() => sheet.Close());
+                };
+                closer.Start();
+                caption = TestHost.AnswerMessageBox(() => ((Button)TestHost.Find(screen, "btnCreateItem")).PerformClick());
+                closer.Dispose();
+                running = TestHost.Find(screen, "lblCreateItem").Text == "create-item form closed"
+                    && Execute(main, "F:941000139").OfType<frmAccountTypeList>().Any();
                 main.Close();
             };
             timer.Start();
@@ -51,7 +65,17 @@ namespace MELDADEX.RMS.Forms.Tests
             });
             timer.Dispose();
             Assert.Equal("MELDADEX", caption);
+            Assert.Equal("MELDADEX", closeCaption);
             Assert.True(running);
+        }
+
+        /// <summary>Runs the key from the main window's Key field; gives the windows it opened.</summary>
+        private static Form[] Execute(frmMain main, string key)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            TestHost.Find(main, "txtKey").Text = key;
+            ((Button)TestHost.Find(main, "btnExecute")).PerformClick();
+            return Application.OpenForms.Cast<Form>().Except(before).ToArray();
         }
     }
 }

@@ -69,5 +69,15 @@ namespace MELDADEX.APP.Forms
                 return main != null && main.Visible ? main : null;
             }
         }
+
+        /// <summary>
+        /// Mono raises Shown inside ShowDialog before the dialog's loop runs; an exception a Shown handler lets out
+        /// goes to Application.ThreadException, as the .NET message loop hands it.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            try { base.OnShown(e); }
+            catch (Exception ex) { Application.OnThreadException(ex); }
+        }
     }
 }

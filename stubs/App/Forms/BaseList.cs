@@ -163,7 +163,8 @@ namespace MELDADEX.APP.Forms
 
             _gvm = new MELDADEX.APP.Forms.Controls.Grid.rrGridViewManager(ListGrid);
             Load += (s, e) => { if (!_opened) Open(); onFormLoadFinished(); };
-            FormClosed += (s, e) => FormUnloaded();
+            // The screen closes either way: an error that FormUnloaded lets out is shown through Application.ThreadException.
+            FormClosed += (s, e) => { try { FormUnloaded(); } catch (Exception ex) { Application.OnThreadException(ex); } };
         }
 
         private ToolBase AddTool(string key, string caption)
