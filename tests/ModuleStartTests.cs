@@ -54,6 +54,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 closer.Dispose();
                 running = TestHost.Find(screen, "lblCreateItem").Text == "create-item form closed"
                     && Execute(main, "F:941000139").OfType<frmAccountTypeList>().Any();
+                screen.Close();
                 main.Close();
             };
             timer.Start();
