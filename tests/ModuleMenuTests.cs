@@ -106,13 +106,9 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost())
             {
                 host.Main.Show();
-                TestHost.Find(host.Main, "txtKey").Text = "F:941000139";
-                Press(host.Main, "btnExecute");
+                TestHost.Execute(host.Main, "F:941000139");
                 Assert.True(TestHost.Find<frmAccountTypeList>().Visible);
-                int open = Application.OpenForms.Count;
-                TestHost.Find(host.Main, "txtKey").Text = "F:999999999";
-                Press(host.Main, "btnExecute");
-                Assert.Equal(open, Application.OpenForms.Count);
+                Assert.Empty(TestHost.Execute(host.Main, "F:999999999"));
             }
         }
 

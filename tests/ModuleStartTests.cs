@@ -39,7 +39,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 timer.Stop();
                 // The item screen's Create item opens the new item worksheet as a dialog; showing it runs COM call 51
                 // and closing it call 50, which Mono can't activate.
-                var screen = Execute(main, "F:941000110").OfType<MELDADEX.POP.FormMngApp.PopScreen>().Single();
+                var screen = TestHost.Execute(main, "F:941000110").OfType<MELDADEX.POP.FormMngApp.PopScreen>().Single();
                 var closer = new Timer { Interval = 50 };
                 closer.Tick += (s2, e2) =>
                 {
@@ -53,7 +53,7 @@ namespace MELDADEX.RMS.Forms.Tests
                 caption = TestHost.AnswerMessageBox(() => ((Button)TestHost.Find(screen, "btnCreateItem")).PerformClick());
                 closer.Dispose();
                 running = TestHost.Find(screen, "lblCreateItem").Text == "create-item form closed"
-                    && Execute(main, "F:941000139").OfType<frmAccountTypeList>().Any();
+                    && TestHost.Execute(main, "F:941000139").OfType<frmAccountTypeList>().Any();
                 screen.Close();
                 main.Close();
             };
@@ -68,15 +68,6 @@ namespace MELDADEX.RMS.Forms.Tests
             Assert.Equal("MELDADEX", caption);
             Assert.Equal("MELDADEX", closeCaption);
             Assert.True(running);
-        }
-
-        /// <summary>Runs the key from the main window's Key field; gives the windows it opened.</summary>
-        private static Form[] Execute(frmMain main, string key)
-        {
-            var before = Application.OpenForms.Cast<Form>().ToList();
-            TestHost.Find(main, "txtKey").Text = key;
-            ((Button)TestHost.Find(main, "btnExecute")).PerformClick();
-            return Application.OpenForms.Cast<Form>().Except(before).ToArray();
         }
     }
 }

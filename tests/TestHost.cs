@@ -129,6 +129,17 @@ namespace MELDADEX.RMS.Forms.Tests
             item.PerformClick();
         }
 
+        /// <summary>Runs the key from the main window's Key field; gives the windows it opened.</summary>
+        public static Form[] Execute(frmMain main, string key)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Find(main, "txtKey").Text = key;
+            var button = (Button)Find(main, "btnExecute");
+            Assert.True(button.Visible && button.Enabled, "btnExecute is not clickable");
+            button.PerformClick();
+            return Application.OpenForms.Cast<Form>().Except(before).ToArray();
+        }
+
         /// <summary>
         /// Runs act on the first form of type T that is shown while the call runs: for modal dialogs, which
         /// block the caller until act closes them. Throws when no such form was shown.
