@@ -19,10 +19,11 @@ namespace MELDADEX.RMS.Forms
     public const int Currencies           = 941000133;
     public const int TenderTypes          = 941000134;
     /// <summary>
-    /// These three use 9410012xx values even though they appear among the 941000xxx entries.
+    /// Check and GLAccount use 9410012xx values even though they appear among the 941000xxx
+    /// entries. SalesTax opens the same screen as SalesTaxes.
     /// </summary>
     public const int Check                = 941001216;
-    public const int SalesTax             = 941001217;
+    public const int SalesTax             = 941000132;
     public const int GLAccount            = 941001218;
     public const int Suppliers            = 941000151;
     public const int Shipping             = 941000152;

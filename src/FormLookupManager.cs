@@ -116,6 +116,7 @@ namespace MELDADEX.RMS.Forms
 					return selected;
 				}
 			}
+			frm.Dispose();
 			return null;
 		}
 		public borCashiersBase CashierList(ILookupFormRule rule, string key)
@@ -140,6 +141,7 @@ namespace MELDADEX.RMS.Forms
 					return selected;
 				}
 			}
+			frm.Dispose();
 			return null;
 		}
 

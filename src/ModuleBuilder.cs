@@ -71,12 +71,12 @@ namespace MELDADEX.RMS.Forms
 
         public IBusinessContext GetContext(string[] args)
         {
-            // With arguments, args[0] is the connection string and args[1] must also be present.
-            // It is read as a number, then as a flag: "0" gives false, any other number gives true
-            // and skips the table check.
+            // With arguments, args[0] is the connection string and args[1], when present, is read as
+            // a number, then as a flag: "0" gives false, any other number gives true and skips the
+            // table check. Without args[1] the table check runs.
             if (args != null && args.Length > 0)
             {
-                return GetContext(args[0], Convert.ToBoolean(Convert.ToInt16(args[1])));
+                return GetContext(args[0], args.Length > 1 && Convert.ToBoolean(Convert.ToInt16(args[1])));
             }
             else
             {

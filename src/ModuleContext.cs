@@ -61,8 +61,8 @@ namespace MELDADEX.RMS.Forms
 
         private raoPOS2 _aiPOS2;
         /// <summary>
-        /// Cached POP engine built by POPModule; popAdm is given the same instance after each
-        /// build.
+        /// Cached POP engines built by POPModule: pop with the normal login, popAdm with the admin
+        /// login.
         /// </summary>
         object pop;
         object popAdm;
@@ -243,17 +243,13 @@ namespace MELDADEX.RMS.Forms
         /// <summary>
         /// Returns the shared POP engine. With no admin login pending, it is built once and cached
         /// in pop. While storeAdmInvoked is true, every read builds a fresh engine from
-        /// _adminConnectionString and replaces the cache. A malformed connection string makes
+        /// _adminConnectionString and keeps it in popAdm. A malformed connection string makes
         /// SqlConnectionStringBuilder throw ArgumentException here.
         /// </summary>
         public MELDADEX.POP.Global POPModule
         {
             get
             {
-                if (storeAdmInvoked)
-                {
-                    pop = popAdm;
-                }
                 // Rebuild when nothing is cached yet or when an admin login is active, so an admin
                 // engine is never served from a cache built with the normal login.
                 if (pop == null || storeAdmInvoked)
@@ -306,11 +302,13 @@ namespace MELDADEX.RMS.Forms
                     // load security and app data for other app that uses POP
                     module.LoadSecurity(Context);
 
-                    // After every build pop and popAdm refer to the same engine.
-                    pop = module;
-                    popAdm = pop;
+                    // An admin engine is kept apart, so later normal calls get the normal login's engine.
+                    if (storeAdmInvoked)
+                        popAdm = module;
+                    else
+                        pop = module;
                 }
-                return (MELDADEX.POP.Global)pop;
+                return (MELDADEX.POP.Global)(storeAdmInvoked ? popAdm : pop);
             }
         }
 
@@ -419,6 +417,7 @@ namespace MELDADEX.RMS.Forms
             var frm = FormFactory.CreateCard<T>(this);
             frm.OpenRecord(CardFormAction.Read,Id);
             frm.ShowDialog(Manager.Controller.Form);
+            frm.Dispose();
         }
 
         private void ExecutePOPReport(string key)
@@ -1021,6 +1020,7 @@ namespace MELDADEX.RMS.Forms
                     {
                         frmProcessdisplay tm = new frmProcessdisplay();
                         tm.ShowDialog();
+                        tm.Dispose();
                         return;
                     }
                 case 951005013:

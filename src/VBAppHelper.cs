@@ -32,9 +32,8 @@ namespace MELDADEX.RMS.Forms
         }
 
         /// <summary>
-        /// Any exception here, including failure to create the component, is swallowed, and the
-        /// component's own Build result is discarded. So this always returns true and callers
-        /// cannot detect failure from it.
+        /// Gives the component's own Build result. Any exception here, including failure to create
+        /// the component, gives false.
         /// </summary>
         public bool Build(IDatabaseContext ctx, NetGW gw)
         {
@@ -44,14 +43,14 @@ namespace MELDADEX.RMS.Forms
                 // Positional values, not key=value pairs. For example, source "srv", catalog "db",
                 // user "u" and password "p" give "srv;db;u;p".
                 string strConn = string.Format("{0};{1};{2};{3}", strBuilder.DataSource, strBuilder.InitialCatalog , strBuilder.UserID , strBuilder.Password);
-                Convert.ToBoolean(fbApp.GetType().InvokeMember("Build",
+                return Convert.ToBoolean(fbApp.GetType().InvokeMember("Build",
                         BindingFlags.InvokeMethod, null,
                         fbApp, new object[] { strConn, gw}));
             }
             catch (Exception)
             {
+                return false;
             }
-            return true;
         }
 
         private void Init(int number, string value)

@@ -69,9 +69,13 @@ namespace MELDADEX.RMS.Forms.Tests
                     AssertOpens(host, entry.Substring(0, entry.IndexOf(' ')), null, entry.Substring(entry.IndexOf(' ') + 1));
                 Assert.Equal("", Opened(host, "M:NO_SUCH", null) + Opened(host, "R:Xyz_Sales", null));
                 // A store-admin launch loads the engine with the admin login and no cashier.
+                var engine = host.Module.POPModule;
                 string admin = Opened(host, "F:941000143", "ST_ADMIN!/CN:Data Source=store.db;User ID=sa");
                 Assert.Contains("engine login = sa@store.db", admin);
                 Assert.Contains("engine cashier = (none)", admin);
+                Opened(host, "F:941000143", null);
+                Assert.Same(engine, host.Module.POPModule); // the next normal call gets the normal login's engine again
+                AssertOpens(host, ModuleAppHelper.CreateFormKey(Database.SalesTax), null, "OpenSalesTax");
                 // Left open: closing it runs VB command 50 (COM), which Mono cannot activate.
                 host.Module.Execute("F:201203010", null);
                 Assert.True(TestHost.Find<frmICWItemListEdit>().Visible);
@@ -300,6 +304,7 @@ namespace MELDADEX.RMS.Forms.Tests
             using (var host = new TestHost("POS2"))
             {
                 host.Sql("INSERT INTO PosCustomButton (ID, Caption, Command) VALUES (1, 'Gift', 'GIFT'), (2, 'Tip', 'TIP')");
+                host.Module.Fault = null; // the fashion component's fault (no COM activation under Mono) would stop a second Validate
                 Assert.True(host.Module.Validate()); // loads the buttons into the context
                 IPOS2AddIn addIn = host.Module.QueryInterface<IPOS2AddIn>();
                 Assert.Same(addIn, host.Module.QueryInterface<IPOS2AddIn>());
@@ -315,6 +320,8 @@ namespace MELDADEX.RMS.Forms.Tests
         {
             using (var host = new TestHost())
             {
+                // The fashion component's build fails (no COM activation under Mono): a fault, and Validate goes on.
+                Assert.Equal(ModuleContextFaultEnum.GetCompanyInfo, host.Module.Fault.Type);
                 var context = host.Builder.GetContext(new[] { host.ConnectionString, "1" });
                 var manager = new ModuleManager(context);
                 using (new frmMain(manager))
@@ -340,6 +347,9 @@ namespace MELDADEX.RMS.Forms.Tests
                 var context = (BusinessContext)host.Builder.GetContext(new[] { host.ConnectionString, "0" });
                 Assert.Equal(1L, host.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
                 Assert.True(context.Logon("1", "admin"));
+                host.Sql("DROP TABLE Currency");
+                Assert.IsType<DesktopContext>(host.Builder.GetContext(new[] { host.ConnectionString })); // no flag: tables checked
+                Assert.Equal(1L, host.Scalar("SELECT COUNT(*) FROM sqlite_master WHERE name = 'Currency'"));
             }
         }
 
