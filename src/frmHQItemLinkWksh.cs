@@ -133,10 +133,14 @@ namespace MELDADEX.RMS.Forms
                                 e.Cell.CancelUpdate();
                                 return;
                             }
+                            e.Cell.Row.Cells["ItemLookupCode"].Activation = Activation.Disabled;
+                            e.Cell.Row.Cells["ItemLookupCode"].Appearance.BackColor = GridFormat.DISABLED_COLOR;
                             break;
                         default:
-                            // Any other action only moves focus to the store code and leaves it
-                            // locked.
+                            // Any other action locks the store code again, as the column has it,
+                            // and moves focus to it.
+                            e.Cell.Row.Cells["ItemLookupCode"].Activation = Activation.Disabled;
+                            e.Cell.Row.Cells["ItemLookupCode"].Appearance.BackColor = GridFormat.DISABLED_COLOR;
                             e.Cell.Row.Cells["ItemLookupCode"].Activate();
                             break;
                     }

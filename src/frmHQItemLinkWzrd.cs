@@ -120,8 +120,10 @@ namespace MELDADEX.RMS.Forms
 
         void cmdFinish_Click(object sender, EventArgs e)
         {
-            // Finish jumps straight to the progress step, then starts the job.
+            // Finish jumps straight to the progress step, then starts the job. The job counts as
+            // active from here, so a Cancel before the worker runs asks to cancel it.
             this.SetStep(2 /* Progress Step */, WizardStepDirection.Next);
+            this._jobActive = true;
             this.bgWorker.RunWorkerAsync();
         }
 
@@ -217,7 +219,6 @@ namespace MELDADEX.RMS.Forms
                 sender as System.ComponentModel.BackgroundWorker;
 
             // Run
-            this._jobActive = true;
             this.BO.Calculate(this.ctlRequest.ItemSelected, filter, worker);
 
             // Calculate receives the worker, so a cancel requested during the run is reported back

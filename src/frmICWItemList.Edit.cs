@@ -458,12 +458,13 @@ namespace MELDADEX.RMS.Forms
 						// Returning here skips the Commit re-evaluation at the end of the method.
 						return;
 					}
-					// The copy call takes the row ID as a string. A nonzero result refreshes only
-					// the current record, not the whole list.
+					// The copy call takes the row ID as a string. As with create, a nonzero result is
+					// the new record's ID, selected after the full refresh.
 					lnResult = CTX.VBApp.Execute(54, Convert.ToString(lxRow.ID));
 					if (lnResult != 0)
 					{
-						this.RefreshRecord();
+						this.RefreshData();
+						FindByID(lnResult);
 					}
 					break;
 				case TOOL_COMMIT:

@@ -271,9 +271,10 @@ namespace MELDADEX.RMS.Forms
                     this.Close();
                     break;
                 case "SAVE1":
-                    // Push any pending cell edit into BO before the caller reads FullMask. Setting
-                    // DialogResult on a modal form then closes it.
-                    listGrid.PerformAction(UltraGridAction.CommitRow);
+                    // Push any pending cell edit into BO before the caller reads FullMask; when that
+                    // fails the form stays open. Setting DialogResult on a modal form then closes it.
+                    if (!listGrid.PerformAction(UltraGridAction.CommitRow))
+                        break;
                     this.DialogResult = DialogResult.OK;
                     break;
             }

@@ -115,7 +115,7 @@ namespace MELDADEX.RMS.Forms
 
         #region Protected Methods
         /// <summary>
-        /// Returns true whenever a handler is set, whether or not the handler threw.
+        /// Returns true when a handler is set and did not throw.
         /// </summary>
         protected override bool SaveRecord(int action)
         {
@@ -133,6 +133,7 @@ namespace MELDADEX.RMS.Forms
             catch (Exception ex)
             {
                 Dialog.HandleError(this, ex);
+                return false;
             }
             return true;
         }
