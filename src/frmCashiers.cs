@@ -190,7 +190,7 @@ namespace MELDADEX.RMS.Forms
         /// </summary>
         private void chkInactive_CheckedChanged(object sender, EventArgs e)
         {
-            if (((DesktopContext)CTX.Context)._access._Cashier.Number == this.txtLoginID.Text)
+            if (chkInactive.Checked && ((DesktopContext)CTX.Context)._access._Cashier.Number == this.txtLoginID.Text)
             {
                 MessageBox.Show(AppResource.MSG_CASHIER_INACTIVE, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 chkInactive.Checked = false;
@@ -402,10 +402,8 @@ namespace MELDADEX.RMS.Forms
                         txtRMHPOSRole.Value = Convert.ToString(drvRMHPOSRole["Name"]);
                         BOR.Privileges = Convert.ToInt32(drvRMHPOSRole["Privileges"]);
                         BOR.OverShortLimitType = Convert.ToInt32(drvRMHPOSRole["OverShortLimitType"]);
-                        // Convert.ToInt32 rounds to the nearest whole number with ties to even.
-                        // For example, 2.5 becomes 2 and 3.5 becomes 4.
-                        BOR.MaxOverShortAmount = Convert.ToInt32(drvRMHPOSRole["MaxOverShortAmount"]);
-                        BOR.MaxOverShortPercent = Convert.ToInt32(drvRMHPOSRole["MaxOverShortPercent"]);
+                        BOR.MaxOverShortAmount = Convert.ToDecimal(drvRMHPOSRole["MaxOverShortAmount"]);
+                        BOR.MaxOverShortPercent = Convert.ToDecimal(drvRMHPOSRole["MaxOverShortPercent"]);
                         // SaveRecord reads the over/short settings back from the radios and boxes.
                         this.rdNoLimit.Checked = BOR.OverShortLimitType == 0;
                         this.rdLimitAmount.Checked = BOR.OverShortLimitType == 1;
@@ -459,10 +457,9 @@ namespace MELDADEX.RMS.Forms
         }
 
         /// <summary>
-        /// Static, so every open instance of this form shares one value. The most recent InitRecord
-        /// sets it.
+        /// The password of this form's record as InitRecord loaded it.
         /// </summary>
-        static string previousPassword;
+        string previousPassword;
 
         /// <summary>
         /// Validation runs first: password policy, e-mail, and then the manager-role rule. Any
@@ -680,6 +677,7 @@ namespace MELDADEX.RMS.Forms
                 if (ID != 0)
                 {
                     this.BOR = this.BO.Copy(ID, borCashiersEditMode.CopyID);
+                    if (this.BOR == null) return false;
                     // A copy gets an empty login ID so it cannot save under the source user's
                     // number.
                     this.BOR.Number = "";
@@ -696,9 +694,10 @@ namespace MELDADEX.RMS.Forms
             else
             {
                 this.BOR = this.BO.Edit(ID, borCashiersEditMode.CopyID);
+                if (this.BOR == null) return false;
                 this.Text = AppResource.REC_USER_TITLE1 + " : " + this.BOR.Name + " - " + this.BOR.Number;
             }
-            // The checks above dereference BOR before this null test.
+            // A record that cannot be loaded gives no card.
             if (this.BOR == null) return false;
 
             extendedObject = new CashierModelExt();

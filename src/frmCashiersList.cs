@@ -198,7 +198,7 @@ namespace MELDADEX.RMS.Forms //Project Name
         {
             base.FormUnloaded();
 
-            // Only the card form last created by InitCardForm is held here and disposed.
+            // The card form last created by InitCardForm is held here and disposed.
             if (frmCash != null)
             {
                 frmCash.Dispose();
@@ -397,7 +397,8 @@ namespace MELDADEX.RMS.Forms //Project Name
 
         private void InitCardForm()
         {
-            // Creates a new card form on every call and drops the reference to any earlier one.
+            // Creates a new card form on every call and disposes any earlier one.
+            if (frmCash != null) frmCash.Dispose();
             frmCash = FormFactory.CreateCard<frmCashiers>(CTX);
             frmCash.RecordList = this;
         }

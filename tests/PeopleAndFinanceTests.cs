@@ -68,6 +68,13 @@ namespace MELDADEX.RMS.Forms.Tests
                 });
                 Assert.Equal(1L << 17, L(User(host, "8")["Privileges"]));
                 Assert.Equal(3, Column(list, "Name").Count);
+
+                // The user is deleted elsewhere meanwhile: edit and copy open no card.
+                list.FindByKey("8");
+                host.Sql("DELETE FROM Cashier WHERE Number = '8'");
+                TestHost.Click(list, "RecEdit");
+                TestHost.Click(list, "RecCopy");
+                Assert.DoesNotContain(Application.OpenForms.OfType<frmCashiers>(), f => f.Visible);
             }
         }
 
