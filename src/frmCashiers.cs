@@ -421,6 +421,8 @@ namespace MELDADEX.RMS.Forms
                 case "Delete":
                     this.txtRMHPOSRole.Text = "";
                     BOR.POSRoleID = 0;
+                    this.txtLimitAmount.Value = Temp_MaxOverShortAmount;
+                    this.txtLimitPercent.Value = Temp_MaxOverShortPercent;
 
                     // OverShortLimitType: 0 is no limit, 1 is an amount and 2 is a percent. Any
                     // other value falls through to percent.

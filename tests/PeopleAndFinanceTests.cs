@@ -204,8 +204,9 @@ namespace MELDADEX.RMS.Forms.Tests
                     EditorClick(posRole, "POSRole");
                     Assert.Equal("Cashier role", posRole.Text);
                     Assert.Equal((short)0, Privilege(card, 4).Value);
-                    EditorClick(posRole, "Delete");             // back to the user's own privileges
+                    EditorClick(posRole, "Delete");             // back to the user's own privileges and limits
                     Assert.Equal((short)1, Privilege(card, 4).Value);
+                    Assert.Equal(0m, Convert.ToDecimal(Ctl<UltraNumericEditor>(card, "txtLimitAmount").Value));
                     EditorClick(posRole, "POSRole");
                     EditorClick(Ctl<UltraTextEditor>(card, "txtMELDADEXStoreManagerRole"), "StoreManagerRole");
                     TestHost.Click(card, "SAVE1");
