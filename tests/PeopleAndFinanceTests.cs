@@ -68,6 +68,13 @@ namespace MELDADEX.RMS.Forms.Tests
                 });
                 Assert.Equal(1L << 17, L(User(host, "8")["Privileges"]));
                 Assert.Equal(3, Column(list, "Name").Count);
+
+                // The user is deleted elsewhere meanwhile: edit and copy open no card.
+                list.FindByKey("8");
+                host.Sql("DELETE FROM Cashier WHERE Number = '8'");
+                TestHost.Click(list, "RecEdit");
+                TestHost.Click(list, "RecCopy");
+                Assert.DoesNotContain(Application.OpenForms.OfType<frmCashiers>(), f => f.Visible);
             }
         }
 
@@ -197,8 +204,9 @@ namespace MELDADEX.RMS.Forms.Tests
                     EditorClick(posRole, "POSRole");
                     Assert.Equal("Cashier role", posRole.Text);
                     Assert.Equal((short)0, Privilege(card, 4).Value);
-                    EditorClick(posRole, "Delete");             // back to the user's own privileges
+                    EditorClick(posRole, "Delete");             // back to the user's own privileges and limits
                     Assert.Equal((short)1, Privilege(card, 4).Value);
+                    Assert.Equal(0m, Convert.ToDecimal(Ctl<UltraNumericEditor>(card, "txtLimitAmount").Value));
                     EditorClick(posRole, "POSRole");
                     EditorClick(Ctl<UltraTextEditor>(card, "txtMELDADEXStoreManagerRole"), "StoreManagerRole");
                     TestHost.Click(card, "SAVE1");
