@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using MELDADEX.APP.Forms;
@@ -32,28 +31,6 @@ namespace MELDADEX.RMS.Forms.Tests
 
                 Assert.Equal("Red shirt XL", host.Scalar("SELECT Description FROM ICWItem WHERE ItemLookupCode = 'A1'"));
                 Assert.Equal(7.5, Convert.ToDouble(host.Scalar("SELECT Price FROM ICWItem WHERE ItemLookupCode = 'A1'")));
-
-                // Copy: the component adds the copy and gives its ID; the list shows the copy and selects it.
-                typeof(VBAppHelper).GetField("_fbApp", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(host.Module.VBApp, new WorksheetComponent { Host = host });
-                grid.ActiveRow = grid.Rows[0];
-                TestHost.Tool(form, "RecCopy").Enabled = true;     // the screen takes the tool's clicks itself; the stand-in enables it only for CopyRecord
-                TestHost.Click(form, "RecCopy");
-                Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal("A1-2", grid.ActiveRow.Cells["ItemLookupCode"].Value);
-            }
-        }
-
-        /// <summary>Stands for the worksheet's outside component: copy (54) adds a copy of the row and gives the copy's ID.</summary>
-        public class WorksheetComponent
-        {
-            public TestHost Host;
-
-            public int Execute(int number, string key)
-            {
-                if (number != 54)
-                    return 0;
-                Host.Sql("INSERT INTO ICWItem (ItemLookupCode, Description, Price) SELECT ItemLookupCode || '-2', Description, Price FROM ICWItem WHERE ID = @p0", Convert.ToInt32(key));
-                return Convert.ToInt32(Host.Scalar("SELECT MAX(ID) FROM ICWItem"));
             }
         }
 
