@@ -74,6 +74,8 @@ namespace MELDADEX.RMS.Forms
 
             txtDescription.ReadOnly = readOnly;
             txtMinimumPayment.ReadOnly = readOnly;
+            txtFinanceCharge.ReadOnly = readOnly;
+            txtInterestRate.ReadOnly = readOnly;
             txtInvoiceDate.ReadOnly = readOnly;
             txtClosingDate.ReadOnly = readOnly;
         }

@@ -101,8 +101,8 @@ namespace MELDADEX.RMS.Forms
 		}
 
 		/// <summary>
-		/// A load failure is reported, but the form still binds and returns true, so the card shows
-		/// whatever BO holds.
+		/// A load failure is reported and returns false, so the card is not shown over settings
+		/// that were not loaded.
 		/// </summary>
 		public bool Open()
 		{
@@ -113,6 +113,7 @@ namespace MELDADEX.RMS.Forms
 			catch (Exception ex)
 			{
 				Dialog.HandleError(this, ex);
+				return false;
 			}		
 			// Binds only after Load so the controls show loaded values. The read-only state is
 			// then set once, because otherwise it changes only on a field change.

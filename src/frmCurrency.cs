@@ -135,7 +135,7 @@ namespace MELDADEX.RMS.Forms
                     // so a new one is entered.
                     BOR = this.BO.Copy(ID, borCurrenciesEditMode.Current);
                     this.Text = APP.Resources.AppResource.CURRENCIES + " : " + APP.Resources.AppResource.TXT_NEW;
-                    BOR.Description = "";
+                    if (BOR != null) BOR.Description = "";
                 }
                 else
                 {
@@ -156,7 +156,7 @@ namespace MELDADEX.RMS.Forms
             else
             {
                 BOR = this.BO.Edit(ID, borCurrenciesEditMode.Current);
-                this.Text = APP.Resources.AppResource.CURRENCIES + " : " + BOR.Description + " - " + BOR.Code;
+                this.Text = APP.Resources.AppResource.CURRENCIES + " : " + BOR?.Description + " - " + BOR?.Code;
             }
 
             // Stops before base.InitRecord and binding when no record could be loaded or created.
@@ -253,7 +253,7 @@ namespace MELDADEX.RMS.Forms
             string convRate = this.txtConversionRate.Text.Trim();
             // The locale is written from the combo before the rates, so it is saved even when the
             // conversion rate is zero.
-            BOR.LocaleID = GetCultureId(Convert.ToInt32(cmbLocale.Value));
+            BOR.LocaleID = GetCultureId(cmbLocale.Value);
             if (Convert.ToDouble(convRate) != 0)
             {
                 // If the user typed an exchange rate, that text is saved as entered. Otherwise it
@@ -273,8 +273,8 @@ namespace MELDADEX.RMS.Forms
         }
 
         /// <summary>
-        /// Fills the locale list with specific cultures by English name, plus a "Euro" entry with
-        /// ID -2. Sorted by name; ID is bound to LocaleID.
+        /// Fills the locale list with specific cultures that have an LCID of their own, by English
+        /// name, plus a "Euro" entry with ID -2. Sorted by name; ID is bound to LocaleID.
         /// </summary>
         private void Locale()
         {
@@ -283,6 +283,8 @@ namespace MELDADEX.RMS.Forms
 
             foreach (System.Globalization.CultureInfo ci in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures))
             {
+                // 4096 is the LCID shared by cultures that have none of their own; LocaleID cannot tell them apart.
+                if (ci.LCID == 4096) continue;
 
                 try
                 {
@@ -367,9 +369,10 @@ namespace MELDADEX.RMS.Forms
                         label1.Text = String.Format("{0:C}", Convert.ToDecimal(unitValue, System.Globalization.CultureInfo.InvariantCulture));
                         label2.Text = inputText;
                         label4.Text = Convert.ToString(Convert.ToSingle(inputText) * Convert.ToSingle(converdec));
-                        var objLocaleID = Convert.ToInt32((cmbLocale.Value.ToString()).Replace("-", ""));
-                        myCIintl = new System.Globalization.CultureInfo(GetCultureId(objLocaleID), false);
-                        var localeCurrency = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
+                        var objLocaleID = Convert.ToInt32(cmbLocale.Value);
+                        // -2, the "Euro" entry, has no culture: the euro sign is prefixed by hand.
+                        myCIintl = objLocaleID == -2 ? null : new System.Globalization.CultureInfo(GetCultureId(objLocaleID), false);
+                        var localeCurrency = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                         label4.Text = localeCurrency;
 
                     }
@@ -467,8 +470,8 @@ namespace MELDADEX.RMS.Forms
                         label1.Text = String.Format("{0:C}", Convert.ToDouble(converdec));
                         label2.Text = this.txtExchangeRate.Text.Trim();
                         label4.Text = Convert.ToString(Convert.ToDouble(this.txtExchangeRate.Text.Trim()) * Convert.ToDouble(converdec));
-                        myCIintl = new System.Globalization.CultureInfo(GetCultureId(Convert.ToInt32(cmbLocale.Value)), false);
-                        var localeCurrency = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
+                        myCIintl = Convert.ToInt32(cmbLocale.Value) == -2 ? null : new System.Globalization.CultureInfo(GetCultureId(Convert.ToInt32(cmbLocale.Value)), false);
+                        var localeCurrency = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                         label4.Text = localeCurrency;
                     }
 

@@ -256,7 +256,7 @@ namespace MELDADEX.RMS.Forms
                 if (ID != 0)
                 {
                     BOR = BO.Copy(ID, borScheduleEditMode.AsCopy);
-                    BOR.Description = "";
+                    if (BOR != null) BOR.Description = "";
                 }
                 else
                 {
@@ -266,7 +266,7 @@ namespace MELDADEX.RMS.Forms
             else
             {
                 BOR = BO.Edit(ID, borScheduleEditMode.AsCopy);
-                Text = AppResource.FRM_NAME_SCHEDULE + " : " + BOR.Description;
+                Text = AppResource.FRM_NAME_SCHEDULE + " : " + BOR?.Description;
             }
 
 

@@ -35,8 +35,8 @@ namespace MELDADEX.RMS.Forms
         private readonly boScheduleList BO;
         private readonly ModuleContext CTX;
         /// <summary>
-        /// Detail dialog for the current add, copy or edit. InitCardForm replaces it on each of
-        /// those actions, and FormUnloaded disposes whichever instance is held last.
+        /// Detail dialog for the current add, copy or edit. InitCardForm disposes it and builds a
+        /// new one on each of those actions, and FormUnloaded disposes the one held last.
         /// </summary>
         private frmEventSchedule frmEvent;
 
@@ -150,6 +150,7 @@ namespace MELDADEX.RMS.Forms
                         break;
                     case "Increment":
                         col.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_INCREMENT;
+                        col.ValueList = vlIncrement;
                         break;
                     // Anything other than Description and Increment, such as HQID, is hidden and
                     // kept out of the column chooser, so the user cannot show it again.
@@ -245,8 +246,9 @@ namespace MELDADEX.RMS.Forms
 
         private void InitCardForm()
         {
-            // A new dialog is built for every call and linked back to this list through
-            // RecordList.
+            // A new dialog is built for every call, the previous one disposed, and linked back to
+            // this list through RecordList.
+            frmEvent?.Dispose();
             frmEvent = FormFactory.CreateCard<frmEventSchedule>(CTX);
             frmEvent.RecordList = this;
         }

@@ -64,6 +64,7 @@ namespace MELDADEX.RMS.Forms
             FormID = FORM_ID;
             this.CTX = context;
             this.BO = GetObject<boTokenList>(context.Context);
+            InitializeComponent();
             this.Mode = ListEditFormMode.Select;
             this.ListGrid.DisplayLayout.Override.AllowUpdate = DefaultableBoolean.True;
 
@@ -155,6 +156,8 @@ namespace MELDADEX.RMS.Forms
         public void PrepareFilter(int AccountNO)
         {
             rrFilterConditions fltrs = BO.View.CreateFilters();
+            // The profile given to the constructor stays a condition, as in InitForm.
+            fltrs.AddFilter("PROFILEID", rrFilterComparisionOperator.Equals, _profileId);
 
             // Zero means no account restriction, and the filter set then carries no account
             // condition.

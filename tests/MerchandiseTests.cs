@@ -97,6 +97,11 @@ namespace MELDADEX.RMS.Forms.Tests
                 Assert.Equal(new[] { "Base" }, Query(host, "SELECT Description FROM Schedule"));
                 Assert.Empty(Slots(host, 2));
                 Assert.Equal(1, rows.Rows.Count);
+
+                host.Sql("DELETE FROM Schedule");              // gone behind the list's back: no card opens, nothing throws
+                rows.ActiveRow = rows.Rows[0];
+                TestHost.Click(list, "RecEdit");
+                TestHost.Click(list, "RecCopy");
             }
         }
 
@@ -114,6 +119,8 @@ namespace MELDADEX.RMS.Forms.Tests
                 TestHost.WhenShown<frmTokenList>(() => ((Button)TestHost.Find(profile, "btnTokenList")).PerformClick(), list =>
                 {
                     var grid = Grid(list, "ListGrid");
+                    Assert.Equal("4111111111111111,5500000000000004", Cells(grid, "CardNumber"));
+                    list.PrepareFilter(0);                      // no account: still only the profile's tokens
                     Assert.Equal("4111111111111111,5500000000000004", Cells(grid, "CardNumber"));
                     grid.ActiveRow = grid.Rows[1];
                     TestHost.AnswerMessageBox(() => TestHost.Click(list, "RecDel"), DialogResult.Yes);

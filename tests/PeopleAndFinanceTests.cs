@@ -320,6 +320,27 @@ namespace MELDADEX.RMS.Forms.Tests
                 TestHost.Click(list, "RecDel");
                 Assert.Equal(new[] { "Dollar", "Franc" }, Column(list, "Description"));
                 Assert.Equal(2, Count(host, "Currency"));
+
+                host.Sql("DELETE FROM Currency WHERE Code = 'FRF'"); // gone behind the list's back: no card opens, nothing throws
+                list.FindByKey("FRF");
+                TestHost.Click(list, "RecEdit");
+                TestHost.Click(list, "RecCopy");
+
+                boxes.Answer = DialogResult.No;                 // closing keeps nothing
+                Card<frmCurrency>(list, "RecAdd", card =>
+                {
+                    Type(card, "txtCurDescription", "Euro");
+                    Type(card, "txtCode", "EUR");
+                    Ctl<UltraComboEditor>(card, "cmbLocale").Value = -2;
+                    Ctl<UltraNumericEditor>(card, "txtExchangeRate").Text = "0.5";
+                    card.SetValues();
+                    Assert.StartsWith("€", Txt(card, "label4"));
+                    Ctl<UltraComboEditor>(card, "cmbLocale").Value = "French";  // typed, no item: the first culture of that name
+                    TestHost.Click(card, "SAVE1");
+                    TestHost.Click(card, "CLOSE");
+                });
+                Assert.Equal(System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures).First(c => c.EnglishName.StartsWith("French")).LCID,
+                    L(Row(host, "SELECT LocaleID FROM Currency WHERE Code = 'EUR'")[0]));
             }
         }
 
