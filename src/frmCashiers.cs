@@ -459,9 +459,10 @@ namespace MELDADEX.RMS.Forms
         }
 
         /// <summary>
-        /// The password of this form's record as InitRecord loaded it.
+        /// Static, so every open instance of this form shares one value. The most recent InitRecord
+        /// sets it.
         /// </summary>
-        string previousPassword;
+        static string previousPassword;
 
         /// <summary>
         /// Validation runs first: password policy, e-mail, and then the manager-role rule. Any
