@@ -14,7 +14,7 @@ namespace MELDADEX.RMS.Forms
 {
     /// <summary>
     /// List screen for customer account types. Add, copy and edit all go through one frmAccountType
-    /// card, held in frmAccountt.
+    /// card, held in frmAccount.
     /// </summary>
     public class frmAccountTypeList : frmBaseListView
     {
@@ -24,7 +24,7 @@ namespace MELDADEX.RMS.Forms
 
         private readonly boAccountTypeList BO;
         private readonly ModuleContext CTX;
-        private frmAccountType frmAccountt;
+        private frmAccountType frmAccount;
         private PopupMenuTool pmtAccount;
         private ValueList vlDescription;
         private ValueList vlMinimumFinanceCharge;
@@ -65,10 +65,10 @@ namespace MELDADEX.RMS.Forms
         {
             base.FormUnloaded();
 
-            if (frmAccountt != null)
+            if (frmAccount != null)
             {
-                frmAccountt.Dispose();
-                frmAccountt = null;
+                frmAccount.Dispose();
+                frmAccount = null;
             }
         }
 
@@ -205,9 +205,9 @@ namespace MELDADEX.RMS.Forms
         {
             this.InitCardForm();
 
-            if (this.frmAccountt.OpenRecord(CardFormAction.Create, 0))
+            if (this.frmAccount.OpenRecord(CardFormAction.Create, 0))
             {
-                frmAccountt.ShowDialog();
+                frmAccount.ShowDialog();
             }
         }
 
@@ -219,9 +219,9 @@ namespace MELDADEX.RMS.Forms
         {
             InitCardForm();
 
-            if (this.frmAccountt.OpenCurrent(CardFormAction.Create))
+            if (this.frmAccount.OpenCurrent(CardFormAction.Create))
             {
-                this.frmAccountt.ShowDialog();
+                this.frmAccount.ShowDialog();
             }
         }
 
@@ -230,9 +230,9 @@ namespace MELDADEX.RMS.Forms
             // Returns with no message when no row is active.
             if (this.ActiveDataRowObject == null) return;
             InitCardForm();
-            if (this.frmAccountt.OpenCurrent(CardFormAction.Update))
+            if (this.frmAccount.OpenCurrent(CardFormAction.Update))
             {
-                frmAccountt.ShowDialog();
+                frmAccount.ShowDialog();
             }
         }
 
@@ -241,10 +241,10 @@ namespace MELDADEX.RMS.Forms
         /// </summary>
         private void InitCardForm()
         {
-            if (this.frmAccountt == null)
+            if (this.frmAccount == null)
             {
-                this.frmAccountt = FormFactory.CreateCard<frmAccountType>(CTX);
-                this.frmAccountt.RecordList = this;
+                this.frmAccount = FormFactory.CreateCard<frmAccountType>(CTX);
+                this.frmAccount.RecordList = this;
             }
         }
 
