@@ -118,8 +118,8 @@ namespace MELDADEX.RMS.Forms
 
             // Keeps the culture's display name up to the first "(", e.g. "English (United States)"
             // gives "English ".
-            int NoOfWord = systemCultureInfo.DisplayName.IndexOf("(");
-            lblEnglishState.Text = systemCultureInfo.DisplayName.Substring(0, NoOfWord);
+            int parenIndex = systemCultureInfo.DisplayName.IndexOf("(");
+            lblEnglishState.Text = systemCultureInfo.DisplayName.Substring(0, parenIndex);
 
             this.txtExchangeRate.SuspendLayout();
             this.txtConversionRate.SuspendLayout();
@@ -193,8 +193,7 @@ namespace MELDADEX.RMS.Forms
             {
                 // "f99" with trailing zeros trimmed keeps small rates out of exponent notation,
                 // e.g. 0.00001 shows as "0.00001" rather than "1E-05".
-                string hh = BOR.ExchangeRate.ToString("f99").TrimEnd('0');
-                this.txtExchangeRate.Text = hh;
+                this.txtExchangeRate.Text = BOR.ExchangeRate.ToString("f99").TrimEnd('0');
                 this.txtConversionRate.Text = BOR.ConversionRate.ToString();
                 this.cmbLocale.Value = BOR.LocaleID;
             }
@@ -213,8 +212,7 @@ namespace MELDADEX.RMS.Forms
         {
             try
             {
-                int localeID = Convert.ToInt32(value);
-                return localeID;
+                return Convert.ToInt32(value);
             }
             catch
             {
@@ -224,7 +222,7 @@ namespace MELDADEX.RMS.Forms
 
                if (cultureInfo != null)
                {
-                   return (int)(cultureInfo.LCID);
+                   return cultureInfo.LCID;
                }
             }
             return 0;
@@ -232,21 +230,19 @@ namespace MELDADEX.RMS.Forms
 
         protected override bool SaveRecord(int action)
         {
-            string inputText = this.txtExchangeRate.Text;
-            string inputText1 = this.txtConversionRate.Text;
-            string[] splitTxt = inputText.Split('.');
-            string[] splitTxt1 = inputText1.Split('.');
+            string exchangeText = this.txtExchangeRate.Text;
+            string conversionText = this.txtConversionRate.Text;
 
             // Text of 22 characters or more is refused, but only for the field that has focus. The
             // mask allows 10 digits on each side of the point, which is 21 characters.
-            if ((txtExchangeRate.Focused && inputText.Trim().Length >= 11 + 11))
+            if ((txtExchangeRate.Focused && exchangeText.Trim().Length >= 11 + 11))
             {
-                MessageBox.Show(string.Format(APP.Resources.AppResource.CURRENCY_MSG_INVALIDNUM, inputText), APP.Resources.AppResource.STORE_OPR_MANAGER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format(APP.Resources.AppResource.CURRENCY_MSG_INVALIDNUM, exchangeText), APP.Resources.AppResource.STORE_OPR_MANAGER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            if ((txtConversionRate.Focused && inputText1.Trim().Length >= 11 + 11))
+            if ((txtConversionRate.Focused && conversionText.Trim().Length >= 11 + 11))
             {
-                MessageBox.Show(string.Format(APP.Resources.AppResource.CURRENCY_MSG_INVALIDNUM, inputText1), APP.Resources.AppResource.STORE_OPR_MANAGER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format(APP.Resources.AppResource.CURRENCY_MSG_INVALIDNUM, conversionText), APP.Resources.AppResource.STORE_OPR_MANAGER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
            
@@ -294,12 +290,10 @@ namespace MELDADEX.RMS.Forms
                 {
                 }
 
-                LanguageList t = new LanguageList(ci.EnglishName, ci.LCID);
-                list.Add(t);
+                list.Add(new LanguageList(ci.EnglishName, ci.LCID));
             }
 
-            LanguageList l = new LanguageList("Euro", -2);
-            list.Add(l);
+            list.Add(new LanguageList("Euro", -2));
             list.Sort();
             this.cmbLocale.DataSource = list;
             this.cmbLocale.DisplayMember = "Name";
@@ -351,29 +345,26 @@ namespace MELDADEX.RMS.Forms
                             label1.Text = this.txtConversionRate.Text.Trim();
                             label4.Text = Convert.ToString(Convert.ToSingle(this.txtConversionRate.Text.Trim()) * Convert.ToSingle(label2.Text));
                             myCIintl = new System.Globalization.CultureInfo(Convert.ToInt32(cmbLocale.Value), false);
-                             string va = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
-                            label4.Text = va;
+                            label4.Text = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                             return;
                         }
                         if (Convert.ToDouble(this.txtExchangeRate.Text.Trim()) != 0)
                         {
                             // Writes the reciprocal in fixed-point digits with trailing zeros
                             // trimmed, e.g. exchange 4 gives conversion "0.25".
-                            string hh = Convert.ToDecimal(1 / Convert.ToDouble(this.txtExchangeRate.Text.Trim())).ToString("f99").TrimEnd('0');
-                            this.txtConversionRate.Text = hh;
+                            this.txtConversionRate.Text = Convert.ToDecimal(1 / Convert.ToDouble(this.txtExchangeRate.Text.Trim())).ToString("f99").TrimEnd('0');
                         }
-                        string converdec = "";
+                        string sampleAmount = "";
                         unitValue = "1";
-                        converdec = unitValue + ".00";
-                        converdec = Convert.ToDecimal(converdec, System.Globalization.CultureInfo.InvariantCulture).ToString();
+                        sampleAmount = unitValue + ".00";
+                        sampleAmount = Convert.ToDecimal(sampleAmount, System.Globalization.CultureInfo.InvariantCulture).ToString();
                         label1.Text = String.Format("{0:C}", Convert.ToDecimal(unitValue, System.Globalization.CultureInfo.InvariantCulture));
                         label2.Text = inputText;
-                        label4.Text = Convert.ToString(Convert.ToSingle(inputText) * Convert.ToSingle(converdec));
-                        var objLocaleID = Convert.ToInt32(cmbLocale.Value);
+                        label4.Text = Convert.ToString(Convert.ToSingle(inputText) * Convert.ToSingle(sampleAmount));
+                        var localeID = Convert.ToInt32(cmbLocale.Value);
                         // -2, the "Euro" entry, has no culture: the euro sign is prefixed by hand.
-                        myCIintl = objLocaleID == -2 ? null : new System.Globalization.CultureInfo(GetCultureId(objLocaleID), false);
-                        var localeCurrency = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
-                        label4.Text = localeCurrency;
+                        myCIintl = localeID == -2 ? null : new System.Globalization.CultureInfo(GetCultureId(localeID), false);
+                        label4.Text = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
 
                     }
                     else
@@ -393,15 +384,15 @@ namespace MELDADEX.RMS.Forms
         {
             try
             {
-                string converdec = "";
+                string sampleAmount = "";
                 // The sample amount is 1 followed by one more zero than the integer part of the
                 // conversion rate has digits. For conversion 250 that is "1000.00"; with exchange
                 // 0.004, label4 shows 4 in the locale's currency.
-                converdec = "1".PadRight(((int)Convert.ToSingle(this.txtConversionRate.Text)).ToString().Trim().Length + 1, '0') + ".00";
-                label1.Text = String.Format("{0:C}", Convert.ToDecimal(converdec));
+                sampleAmount = "1".PadRight(((int)Convert.ToSingle(this.txtConversionRate.Text)).ToString().Trim().Length + 1, '0') + ".00";
+                label1.Text = String.Format("{0:C}", Convert.ToDecimal(sampleAmount));
                 if (cmbLocale.SelectedIndex > -1)
                 {
-                    label4.Text = Convert.ToString(Convert.ToSingle(this.txtExchangeRate.Text) * Convert.ToSingle(converdec));
+                    label4.Text = Convert.ToString(Convert.ToSingle(this.txtExchangeRate.Text) * Convert.ToSingle(sampleAmount));
                     label3.Text = cmbLocale.SelectedItem.DisplayText;
                     var localeCurrency = string.Empty;
                     // -2 is the "Euro" entry added in Locale(). It has no culture, so the euro
@@ -415,7 +406,7 @@ namespace MELDADEX.RMS.Forms
                         myCIintl = new System.Globalization.CultureInfo(GetCultureId(Convert.ToInt32(cmbLocale.Value)), false);
                         localeCurrency = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                     }
-                    label4.Text = localeCurrency.ToString();
+                    label4.Text = localeCurrency;
                 }
             }
             catch
@@ -450,8 +441,7 @@ namespace MELDADEX.RMS.Forms
                         label1.Text = String.Format("{0:C}", this.txtConversionRate.Text);
                         label4.Text = Convert.ToString(Convert.ToSingle(inputText) * Convert.ToSingle(label2.Text));
                         myCIintl = new System.Globalization.CultureInfo(GetCultureId(Convert.ToInt32(cmbLocale.Value)), false);
-                        var localeCurrency = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
-                        label4.Text = localeCurrency;
+                        label4.Text = String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                     }
                     else
                     {
@@ -460,19 +450,17 @@ namespace MELDADEX.RMS.Forms
                         {
                             // Reciprocal shown in fixed-point digits, e.g. conversion 8 gives
                             // exchange "0.125".
-                            string hh = (Convert.ToDecimal(1 / Convert.ToDouble(inputText))).ToString("f99").TrimEnd('0');
-                            this.txtExchangeRate.Text = hh;
+                            this.txtExchangeRate.Text = (Convert.ToDecimal(1 / Convert.ToDouble(inputText))).ToString("f99").TrimEnd('0');
                         }
-                        string converdec = "";
+                        string sampleAmount = "";
                         // Same sample amount as the locale handler, e.g. conversion 250 gives
                         // "1000". label4 is the exchange rate times that amount.
-                        converdec = string.Format("{0:f}", "1".PadRight(((int)Convert.ToDouble(this.txtConversionRate.Text)).ToString().Trim().Length + 1, '0'));
-                        label1.Text = String.Format("{0:C}", Convert.ToDouble(converdec));
+                        sampleAmount = string.Format("{0:f}", "1".PadRight(((int)Convert.ToDouble(this.txtConversionRate.Text)).ToString().Trim().Length + 1, '0'));
+                        label1.Text = String.Format("{0:C}", Convert.ToDouble(sampleAmount));
                         label2.Text = this.txtExchangeRate.Text.Trim();
-                        label4.Text = Convert.ToString(Convert.ToDouble(this.txtExchangeRate.Text.Trim()) * Convert.ToDouble(converdec));
+                        label4.Text = Convert.ToString(Convert.ToDouble(this.txtExchangeRate.Text.Trim()) * Convert.ToDouble(sampleAmount));
                         myCIintl = Convert.ToInt32(cmbLocale.Value) == -2 ? null : new System.Globalization.CultureInfo(GetCultureId(Convert.ToInt32(cmbLocale.Value)), false);
-                        var localeCurrency = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
-                        label4.Text = localeCurrency;
+                        label4.Text = myCIintl == null ? "€ " + Convert.ToDouble(label4.Text) : String.Format(myCIintl, "{0:C}", Convert.ToDouble(label4.Text));
                     }
 
                 }
@@ -498,9 +486,6 @@ namespace MELDADEX.RMS.Forms
         {
             try
             {
-                string inputText1 = this.txtConversionRate.Text;
-                string[] splitTxt1 = inputText1.Split('.');
-
                 if (txtConversionRate.Text.Trim().Length >= 11 + 11)
                 {
                     MessageBox.Show(string.Format(APP.Resources.AppResource.CURRENCY_MSG_INVALIDNUM, this.txtConversionRate.Text), APP.Resources.AppResource.APP_PRODCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -909,15 +894,15 @@ namespace MELDADEX.RMS.Forms
             public string Name { get; set; }
             public int ID { get; set; }
 
-            public LanguageList(string n, int r)
+            public LanguageList(string name, int id)
             {
-                this.Name = n;
-                this.ID = r;
+                this.Name = name;
+                this.ID = id;
             }
 
-            public int CompareTo(LanguageList _list)
+            public int CompareTo(LanguageList other)
             {
-                return this.Name.CompareTo(_list.Name);
+                return this.Name.CompareTo(other.Name);
 
             }
         }
