@@ -71,15 +71,15 @@ namespace MELDADEX.RMS.Forms //Project Name
             public Int32 ID
             { get; set; }
 
-            public LanguageList(string n, int r)
+            public LanguageList(string name, int id)
             {
-                Name = n;
-                ID = r;
+                Name = name;
+                ID = id;
             }
 
-            public int CompareTo(LanguageList _list)
+            public int CompareTo(LanguageList other)
             {
-                return this.Name.CompareTo(_list.Name);
+                return this.Name.CompareTo(other.Name);
             }
         }
 
@@ -227,15 +227,15 @@ namespace MELDADEX.RMS.Forms //Project Name
         protected override rrListLayout GetGridLayout(int index)
         {
             var layout = new rrListLayout();
-            rrGridBand pmsBand = layout.AddBand();
+            rrGridBand band = layout.AddBand();
 
-            pmsBand.AddColumn("ID", 100, false, false, false);
-            pmsBand.AddColumn("Description", 100, true, false, false);
-            pmsBand.AddColumn("ExchangeRateStr", 150, true, false, false);
-            pmsBand.AddColumn("Code", 200, false, false, false);
-            pmsBand.AddColumn("HQID", 100, false, false, false);
-            pmsBand.AddColumn("LocaleID", 200, false, false, false);
-            pmsBand.AddColumn("ConversionRateStr", 150, true, false, false);
+            band.AddColumn("ID", 100, false, false, false);
+            band.AddColumn("Description", 100, true, false, false);
+            band.AddColumn("ExchangeRateStr", 150, true, false, false);
+            band.AddColumn("Code", 200, false, false, false);
+            band.AddColumn("HQID", 100, false, false, false);
+            band.AddColumn("LocaleID", 200, false, false, false);
+            band.AddColumn("ConversionRateStr", 150, true, false, false);
             return layout;
         }
 
