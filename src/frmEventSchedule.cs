@@ -67,8 +67,8 @@ namespace MELDADEX.RMS.Forms
         public DateTime start;
         public DateTime end;
 
-        string st;
-        string ed;
+        string startText;
+        string endText;
 
         private const string RES_PREFIX = "FRM_SCHEDULE_";
 
@@ -146,14 +146,14 @@ namespace MELDADEX.RMS.Forms
         {
             strStartTime = "12.00 AM";
             m_lngHour = 0;
-            st = "00:00 AM";
-            ed = "23:59 PM";
+            startText = "00:00 AM";
+            endText = "23:59 PM";
 
             // Both parse to today's date. The loop below stops before 23:59, so the last slot at
             // 15 minutes is "11:45 PM-12:00 AM", giving 96, 48 or 24 rows for 15, 30 or 60
             // minutes.
-            start = DateTime.ParseExact(st, "HH:mm tt", CultureInfo.InvariantCulture);
-            end = DateTime.ParseExact(ed, "HH:mm tt", CultureInfo.InvariantCulture);
+            start = DateTime.ParseExact(startText, "HH:mm tt", CultureInfo.InvariantCulture);
+            end = DateTime.ParseExact(endText, "HH:mm tt", CultureInfo.InvariantCulture);
 
             DataTable dt = new DataTable();
 
@@ -298,8 +298,8 @@ namespace MELDADEX.RMS.Forms
                     Int32 startdayindex;
                     Int32 enddayindex;
 
-                    DateTime Strt;
-                    DateTime Eind;
+                    DateTime rangeStart;
+                    DateTime rangeEnd;
 
                     // Column order matches the table built in SaveRecord: ID, HQID, StartDay,
                     // EndDay, StartTime, EndTime.
@@ -308,21 +308,21 @@ namespace MELDADEX.RMS.Forms
 
                     // Round-tripping through text keeps only the time of day on today's date, so
                     // ranges stored with any date compare against today's slot times.
-                    Strt = Convert.ToDateTime(Convert.ToDateTime(row[4]).ToString("HH:mm tt"));
-                    Eind = Convert.ToDateTime(Convert.ToDateTime(row[5]).ToString("HH:mm tt"));
+                    rangeStart = Convert.ToDateTime(Convert.ToDateTime(row[4]).ToString("HH:mm tt"));
+                    rangeEnd = Convert.ToDateTime(Convert.ToDateTime(row[5]).ToString("HH:mm tt"));
 
                     // A stored range of 09:00:00 to 09:14:59 reads as 09:00 to 09:14 and runs
                     // once, marking the "09:00 AM-09:15 AM" row.
-                    for (var lTime = Strt; lTime < Eind; lTime = lTime.AddMinutes(intInterval))
+                    for (var lTime = rangeStart; lTime < rangeEnd; lTime = lTime.AddMinutes(intInterval))
                     {
-                        foreach (UltraGridRow groupItem in this.grdSchedule.Rows)
+                        foreach (UltraGridRow gridRow in this.grdSchedule.Rows)
                         {
 
                             // A slot whose label matches no row of the current increment marks
                             // nothing; for example, a 09:15 slot is absent from the hourly grid.
-                            if (Convert.ToString(groupItem.Cells[0].Value) == Convert.ToString(lTime.ToString("hh:mm tt") + "-" + lTime.AddMinutes(intInterval).ToString("hh:mm tt")))
+                            if (Convert.ToString(gridRow.Cells[0].Value) == lTime.ToString("hh:mm tt") + "-" + lTime.AddMinutes(intInterval).ToString("hh:mm tt"))
                             {
-                                foreach (var cell in groupItem.Cells)
+                                foreach (var cell in gridRow.Cells)
                                 {
                                     // Days are an inclusive column range, and column 0 (Time) is
                                     // never marked.
@@ -356,23 +356,23 @@ namespace MELDADEX.RMS.Forms
 
             // Adjacent checked slots are not merged. Each checked cell becomes its own row with
             // StartDay equal to EndDay.
-            foreach (UltraGridRow groupItem in this.grdSchedule.Rows)
+            foreach (UltraGridRow gridRow in this.grdSchedule.Rows)
             {
-                foreach (var cell in groupItem.Cells)
+                foreach (var cell in gridRow.Cells)
                 {
 
                     if ((cell.Column.Index != 0) && Convert.ToBoolean(cell.Value) == true)
                     {
-                        Int32 StartColIndex = Convert.ToInt32(cell.Column.Index);
-                        Int32 EndColIndex = Convert.ToInt32(cell.Column.Index);
+                        Int32 StartColIndex = cell.Column.Index;
+                        Int32 EndColIndex = cell.Column.Index;
 
-                        String strStartDateTime = ((string)cell.Row.Cells[0].Value);
-                        var str = strStartDateTime.Split('-');
+                        String slotLabel = ((string)cell.Row.Cells[0].Value);
+                        var slotTimes = slotLabel.Split('-');
 
-                        DateTime StartTime = Convert.ToDateTime(str[0]);
+                        DateTime StartTime = Convert.ToDateTime(slotTimes[0]);
                         DateTime EndTime;
 
-                        EndTime = Convert.ToDateTime(str[1]);
+                        EndTime = Convert.ToDateTime(slotTimes[1]);
                         // Ending one second early keeps ranges from touching: "09:00 AM-09:15 AM"
                         // saves 09:00:00 to 09:14:59. For the last slot, "12:00 AM" parses as
                         // today's midnight, so the end becomes 23:59:59 on the previous day.
@@ -417,10 +417,10 @@ namespace MELDADEX.RMS.Forms
             {
                 if (column.Column.Key != "Time")
                 {
-                    foreach (UltraGridRow groupItem in this.grdSchedule.Rows)
+                    foreach (UltraGridRow gridRow in this.grdSchedule.Rows)
                     {
-                        this.grdSchedule.ActiveRow = groupItem;
-                        foreach (UltraGridCell cell in groupItem.Cells)
+                        this.grdSchedule.ActiveRow = gridRow;
+                        foreach (UltraGridCell cell in gridRow.Cells)
                         {
                             if (cell.Column.Key == column.Column.Key)
                             {
@@ -494,17 +494,17 @@ namespace MELDADEX.RMS.Forms
                 if (cel.Column.Key != "Time")
                 {
 
-                    StartColIndex = Convert.ToInt32(cel.Column.Index);
-                    EndColIndex = Convert.ToInt32(cel.Column.Index);
+                    StartColIndex = cel.Column.Index;
+                    EndColIndex = cel.Column.Index;
 
 
-                    String strStartDateTime = ((string)cel.Row.Cells[0].Value);
-                    var str = strStartDateTime.Split('-');
+                    String slotLabel = ((string)cel.Row.Cells[0].Value);
+                    var slotTimes = slotLabel.Split('-');
 
-                    DateTime StartTime = Convert.ToDateTime(str[0]);
+                    DateTime StartTime = Convert.ToDateTime(slotTimes[0]);
                     DateTime EndTime;
 
-                    EndTime = Convert.ToDateTime(str[1]);
+                    EndTime = Convert.ToDateTime(slotTimes[1]);
                     var tEndTime = EndTime.AddSeconds(-1);
 
 
@@ -519,26 +519,26 @@ namespace MELDADEX.RMS.Forms
             {
                 if (column.Column.Key != "Time")
                 {
-                    foreach (UltraGridRow groupItem in this.grdSchedule.Rows)
+                    foreach (UltraGridRow gridRow in this.grdSchedule.Rows)
                     {
 
-                        foreach (UltraGridCell cell in groupItem.Cells)
+                        foreach (UltraGridCell cell in gridRow.Cells)
                         {
 
                             if (cell.Column.Key == column.Column.Key)
                             {
                                 cell.Value = false;
 
-                                StartColIndex = Convert.ToInt32(cell.Column.Index);
-                                EndColIndex = Convert.ToInt32(cell.Column.Index);
+                                StartColIndex = cell.Column.Index;
+                                EndColIndex = cell.Column.Index;
 
 
-                                String strStartDateTime = ((string)cell.Row.Cells[0].Value);
-                                var str = strStartDateTime.Split('-');
+                                String slotLabel = ((string)cell.Row.Cells[0].Value);
+                                var slotTimes = slotLabel.Split('-');
 
-                                DateTime StartTime = Convert.ToDateTime(str[0]);
+                                DateTime StartTime = Convert.ToDateTime(slotTimes[0]);
                                 DateTime EndTime;
-                                EndTime = Convert.ToDateTime(str[1]);
+                                EndTime = Convert.ToDateTime(slotTimes[1]);
                                 var tEndTime = EndTime.AddSeconds(-1);
 
 
