@@ -136,7 +136,7 @@ namespace MELDADEX.RMS.Forms
 
         protected override void LayoutGrid(Infragistics.Win.UltraWinGrid.UltraGridLayout layout)
         {
-            string format = FormHelper.GetCurrencyFormat((int)BO.CH.Settings.General.Rounding.Amount);
+            string format = FormHelper.GetCurrencyFormat(BO.CH.Settings.General.Rounding.Amount);
             base.LayoutGrid(layout);
             // The last visible column takes up any width left over in the grid.
             layout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
@@ -261,7 +261,6 @@ namespace MELDADEX.RMS.Forms
         protected override void DataRowActivated()
         {
             base.DataRowActivated();
-            object empl = this.ActiveDataRowObject;
         }
 
         public void Prepare(bool active, bool account)
