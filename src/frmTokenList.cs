@@ -117,12 +117,12 @@ namespace MELDADEX.RMS.Forms
             toolGroup.Visible = false;
 
 
-            ButtonTool ViewH = new ButtonTool("TOOL_VHIS");
-            ViewH.SharedProps.AppearancesLarge.Appearance.Image = Resources.view_history_1_48;
+            ButtonTool toolViewHistory = new ButtonTool("TOOL_VHIS");
+            toolViewHistory.SharedProps.AppearancesLarge.Appearance.Image = Resources.view_history_1_48;
            
                 
-            ViewH.SharedProps.AppearancesSmall.Appearance.Image = Resources.view_history_1_24;
-            ToolBar.Tools.Add(ViewH);
+            toolViewHistory.SharedProps.AppearancesSmall.Appearance.Image = Resources.view_history_1_24;
+            ToolBar.Tools.Add(toolViewHistory);
            
             toolGroup.Tools.AddTool("TOOL_VHIS");
 
@@ -161,7 +161,7 @@ namespace MELDADEX.RMS.Forms
 
             // Zero means no account restriction, and the filter set then carries no account
             // condition.
-            if (Convert.ToInt32(AccountNO) != 0)
+            if (AccountNO != 0)
             {
                 fltrs.AddFilter("AccountNumber", rrFilterComparisionOperator.Equals, AccountNO);
             }
@@ -283,9 +283,9 @@ namespace MELDADEX.RMS.Forms
             if (ListGrid.ActiveRow == null)
                 return;
 
-            foreach (UltraGridRow ur in ListGrid.Rows)
+            foreach (UltraGridRow gridRow in ListGrid.Rows)
             {
-                ur.Cells["IsDefault"].Value = false;
+                gridRow.Cells["IsDefault"].Value = false;
             }
             ListGrid.ActiveRow.Cells["IsDefault"].Value = true;
 
