@@ -67,7 +67,7 @@ namespace MELDADEX.RMS.Forms
 			BE = new BindingSrcExt(recSource1);
 			BE.ChangeNotification = true;
 			BE.FieldChanged += new FieldChangedEventHandler(FieldChanged);
-			KeyUp += frmConfiguration_KeyUp;
+			KeyUp += frmCommunication_KeyUp;
 			// Fills the authentication list from the SmtpAuthenticationMethod enum, so the bound
 			// SmtpAuthentication value has a matching item.
 			FormOptionText.StringToValueListCollection(typeof(SmtpAuthenticationMethod), cmbAuth.Items, Option.Text.SmtpAuthentication(false));
@@ -151,10 +151,10 @@ namespace MELDADEX.RMS.Forms
 		/// </summary>
 		private void SmtpAuthenticationChanged()
 		{
-			var mod = BO.SmtpAuthentication != SmtpAuthenticationMethod.LOGIN;
-			txtUser.ReadOnly = mod;
-			txtPassword.ReadOnly = mod;
-			txtDomain.ReadOnly = mod;
+			var readOnly = BO.SmtpAuthentication != SmtpAuthenticationMethod.LOGIN;
+			txtUser.ReadOnly = readOnly;
+			txtPassword.ReadOnly = readOnly;
+			txtDomain.ReadOnly = readOnly;
 		}
 
 		private void FieldChanged(object sender, FieldChangedEventArgs e)
@@ -174,7 +174,7 @@ namespace MELDADEX.RMS.Forms
 			}		
 		}
 
-		private void frmConfiguration_KeyUp(object sender, KeyEventArgs e)
+		private void frmCommunication_KeyUp(object sender, KeyEventArgs e)
 		{
 			FormHelper.HandleEscapeKey(this, e);
 		}
