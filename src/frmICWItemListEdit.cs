@@ -90,7 +90,7 @@ namespace MELDADEX.RMS.Forms
 			if (this.Modal) {
 				VBAppHelper vbApp = new VBAppHelper();
 				vbApp.Build(CTX.Context as IDatabaseContext, new NetGW());
-				if (vbApp.Execute(51) != 0) {
+				if (vbApp.Execute(VBAppCommand.CreateOpen) != 0) {
 					this.RefreshData();
 				}
 			}
@@ -105,7 +105,7 @@ namespace MELDADEX.RMS.Forms
 		{
 			base.FormUnloaded();
 			// Call 50 runs after the base class has finished unloading.
-			CTX.VBApp.Execute(50);
+			CTX.VBApp.Execute(VBAppCommand.CreateClose);
 		}
 		// EXICW - Layout the form
 		protected override void LayoutForm(ListFormAction action)
@@ -444,7 +444,7 @@ namespace MELDADEX.RMS.Forms
 				// record's ID, so FindByID can select the new row after the full refresh.
 				case TOOL_CREATE: case "RecAdd":
 					CTX.VBApp.Build(CTX.Context as IDatabaseContext, new NetGW());
-                    lnResult = CTX.VBApp.Execute(51);
+                    lnResult = CTX.VBApp.Execute(VBAppCommand.CreateOpen);
 					if (lnResult != 0)
 					{
 						this.RefreshData ();
@@ -460,7 +460,7 @@ namespace MELDADEX.RMS.Forms
 					}
 					// The copy call takes the row ID as a string. As with create, a nonzero result is
 					// the new record's ID, selected after the full refresh.
-					lnResult = CTX.VBApp.Execute(54, Convert.ToString(lxRow.ID));
+					lnResult = CTX.VBApp.Execute(VBAppCommand.CreateCopy, Convert.ToString(lxRow.ID));
 					if (lnResult != 0)
 					{
 						this.RefreshData();
@@ -470,14 +470,14 @@ namespace MELDADEX.RMS.Forms
 				case TOOL_COMMIT:
 					// Commit and Clear batch affect every staged row, so a nonzero result reloads
 					// the full list.
-					lnResult = CTX.VBApp.Execute(52);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.CreateCommit);
 					if (lnResult != 0)
 					{
 						this.RefreshData();
 					} 
 					break;
 				case TOOL_DELETE:
-					lnResult = CTX.VBApp.Execute(53);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.CreateDelete);
 					if (lnResult != 0)
 					{
 						this.RefreshData();
@@ -485,22 +485,22 @@ namespace MELDADEX.RMS.Forms
 					break;
 				case TOOL_OPTIONS:
 					// Setup commands ignore their result and never refresh the list.
-					lnResult = CTX.VBApp.Execute(20);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionOption);
 					break;
 				case TOOL_PROFILES:
-					lnResult = CTX.VBApp.Execute(23);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionProfile);
 					break;
 				case TOOL_DIMNS:
-					lnResult = CTX.VBApp.Execute(22);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionDimension);
 					break;
 				case TOOL_EXP_DIMS:
-					lnResult = CTX.VBApp.Execute(25);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionExport);
 					break;
 				case TOOL_IMP_DIMS:
-					lnResult = CTX.VBApp.Execute(24);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionImport);
 					break;
 				case TOOL_USER_FIELDS:
-					lnResult = CTX.VBApp.Execute(26);
+					lnResult = CTX.VBApp.Execute(VBAppCommand.FashionUserFiled);
 					break;
 				default:
 					base.ToolbarClicked (e);
@@ -521,7 +521,7 @@ namespace MELDADEX.RMS.Forms
 			// Pending grid edits are saved before the same call 51 as Create runs, this time with
 			// the row ID, so the call does not see stale values.
 			SaveRecord();
-			if (CTX.VBApp.Execute(51, Convert.ToString(lxRow.ID)) != 0) 
+			if (CTX.VBApp.Execute(VBAppCommand.CreateOpen, Convert.ToString(lxRow.ID)) != 0) 
 			{	RefreshRecord();	}
 		}
 		#endregion TOOLBAR SECTION

@@ -303,11 +303,11 @@ namespace MELDADEX.RMS.Forms
 				// Without an active record the quantity command does nothing. Otherwise the record
 				// ID is passed as a string.
 				if (rec == null) break;
-				CTX.VBApp.Execute(11, Convert.ToString(rec.ID));
+				CTX.VBApp.Execute(VBAppCommand.MatrixQtyView, Convert.ToString(rec.ID));
 				break;
 			case TOOL_LAYOUT:
 				// The layout command needs no selected row, so it also works on an empty list.
-				CTX.VBApp.Execute(12);
+				CTX.VBApp.Execute(VBAppCommand.MatrixLayout);
 				break;
 			default:
 				// Unhandled keys go to the base class, which keeps the standard toolbar commands
