@@ -26,20 +26,20 @@ namespace MELDADEX.RMS.Forms
             if (!byte.TryParse(param.Substring(1, 1), out bitOption))
                 return null;
 
-            byte mainModule;
-            if (!byte.TryParse(param.Substring(2, 1), out mainModule))
+            byte matrix;
+            if (!byte.TryParse(param.Substring(2, 1), out matrix))
                 return null;
 
-            byte moduleOpt;
-            if (!byte.TryParse(param.Substring(3, 1), out moduleOpt))
+            byte dimCount;
+            if (!byte.TryParse(param.Substring(3, 1), out dimCount))
                 return null;
 
-            using (frmICWMaskEditor fs = new frmICWMaskEditor(param.Substring(4), boolMemberOrEmp, bitOption, mainModule, moduleOpt))
+            using (frmICWMaskEditor form = new frmICWMaskEditor(param.Substring(4), boolMemberOrEmp, bitOption, matrix, dimCount))
             {
-                if (fs.ShowDialog() == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     // A char plus a string concatenates, so mask "ABC" returns "1ABC".
-                    return '1' + fs.Mask;
+                    return '1' + form.Mask;
                 }
 
                 return null;
