@@ -305,7 +305,7 @@ namespace MELDADEX.RMS.Forms
 
             // Reused by each custom-field case. It is true only when that field has a non-empty
             // caption configured.
-            bool b = false;
+            bool hasCaption = false;
             foreach (UltraGridColumn column in layout.Bands[0].Columns)
             {
                 switch (column.Key)
@@ -371,33 +371,33 @@ namespace MELDADEX.RMS.Forms
                     // chooser. One with an empty caption is hidden and left out of the chooser.
                     case "CustomText1":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text1];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text1]);
-                        column.Hidden = !b;
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text1]);
+                        column.Hidden = !hasCaption;
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         break;
                     case "CustomText2":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text2];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text2]);
-                        column.Hidden = !b;
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text2]);
+                        column.Hidden = !hasCaption;
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         break;
                     case "CustomText3":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text3];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text3]);
-                        column.Hidden = !b;
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text3]);
+                        column.Hidden = !hasCaption;
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         break;
                     case "CustomText4":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text4];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text4]);
-                        column.Hidden = !b;
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text4]);
+                        column.Hidden = !hasCaption;
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         break;
                     case "CustomText5":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text5];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text5]);
-                        column.Hidden = !b;
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Text5]);
+                        column.Hidden = !hasCaption;
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         break;
 
                     // Custom number and date columns always start hidden. With a caption set they
@@ -405,63 +405,63 @@ namespace MELDADEX.RMS.Forms
                     // cannot.
                     case "CustomNumber1":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number1];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number1]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number1]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomNumber2":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number2];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number2]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number2]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomNumber3":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number3];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number3]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number3]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomNumber4":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number4];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number4]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number4]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomNumber5":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number5];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number5]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Number5]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
 
                     case "CustomDate1":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date1];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date1]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date1]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomDate2":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date2];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date2]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date2]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomDate3":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date3];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date3]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date3]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomDate4":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date4];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date4]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date4]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     case "CustomDate5":
                         column.Header.Caption = CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date5];
-                        b = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date5]);
-                        column.ExcludeFromColumnChooser = (b) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
+                        hasCaption = !string.IsNullOrEmpty(CustomCaptionHelper.CustomerCustomCaptions[CustomCaptionStyleCustomer.Date5]);
+                        column.ExcludeFromColumnChooser = (hasCaption) ? ExcludeFromColumnChooser.False : ExcludeFromColumnChooser.True;
                         column.Hidden = true;
                         break;
                     default:
@@ -554,16 +554,16 @@ namespace MELDADEX.RMS.Forms
             }
 
             // The cell must hold a boxed int. A null or DBNull value throws on the cast.
-            int v = (int)this.ListGrid.ActiveRow.Cells["ID"].Value;
+            int id = (int)this.ListGrid.ActiveRow.Cells["ID"].Value;
             // For the RDB database type, the card is opened with the AutoID column value in place
             // of ID.
             if ( MELDADEX.APP.Core.Shared.AppSettings.Database.DatabaseType == MELDADEX.APP.Core.Shared.Contracts.DatabaseType.RDB )
             {
-                v = (int)this.ListGrid.ActiveRow.Cells["AutoID"].Value;
+                id = (int)this.ListGrid.ActiveRow.Cells["AutoID"].Value;
             }
 
             this.InitCardForm();
-            this._custDialog?.Invoke("CUSTOMER", 'E', v);
+            this._custDialog?.Invoke("CUSTOMER", 'E', id);
         }
 
         protected override void CopyRecord()
@@ -620,8 +620,7 @@ namespace MELDADEX.RMS.Forms
 
         protected override void ToolbarClicked(ToolClickEventArgs e)
         {
-            string key = e.Tool.Key;
-            switch ( key )
+            switch ( e.Tool.Key )
             {
                 // RecDel is caught here so every toolbar delete goes through the global-customer
                 // check. All other tools keep the base behaviour.
