@@ -354,7 +354,7 @@ namespace MELDADEX.RMS.Forms
 			ToolBar.Ribbon.Tabs["HOME"].Groups["DATAOPT"].Visible = true;
 			ToolBar.Tools["RecAdd"].SharedProps.Visible = true;
 			ToolBar.Tools["RecDel"].SharedProps.Visible = true;
-			((ToolPropsBase)ToolBar.Tools["RecSave"].SharedProps).Caption = AppResource.CMD_SAVE;
+			ToolBar.Tools["RecSave"].SharedProps.Caption = AppResource.CMD_SAVE;
 			btnDelete = (ButtonTool)ToolBar.Tools["RecDel"];
 			btnCreate = (ButtonTool)ToolBar.Tools["RecAdd"];
 
@@ -436,9 +436,8 @@ namespace MELDADEX.RMS.Forms
 		protected override void ToolbarClicked(ToolClickEventArgs  e)
 		{
 			int lnResult;
-			string lcTool = e.Tool.Key;
 			
-			switch(lcTool)
+			switch(e.Tool.Key)
 			{
 				// RecAdd and TOOL_CREATE share one path. A nonzero result is treated as the new
 				// record's ID, so FindByID can select the new row after the full refresh.

@@ -931,10 +931,9 @@ namespace MELDADEX.RMS.Forms
 			if (e.ListChangedType != ListChangedType.ItemChanged)
 				return;
 
-			string _prop = e.PropertyDescriptor.DisplayName;
 			// Only a DepartmentID change sets the flag. Other property changes leave it null, so
 			// gridItem_InitializeRow keeps skipping their re-initialisations.
-			if (_prop == "DepartmentID")
+			if (e.PropertyDescriptor.DisplayName == "DepartmentID")
 				_valueChanged = e.PropertyDescriptor.DisplayName;
 		}
 
