@@ -200,8 +200,8 @@ namespace MELDADEX.RMS.Forms
 		protected override rrListLayout GetGridLayout(int index)
 		{
 			//-------------------------------------------------
-			var hint = new rrListLayout();
-			rrGridBand band = hint.AddBand();
+			var layout = new rrListLayout();
+			rrGridBand band = layout.AddBand();
 			//-------------------------------------------------
 			// key,index,width,visible,sortable,wrap
 			band.AddColumn(new rrGridColumn("ItemLookupCode", 0, 150, true, true, false));
@@ -213,7 +213,7 @@ namespace MELDADEX.RMS.Forms
 			band.AddColumn(new rrGridColumn("Title1", 4, 120, true, true, false));
 			band.AddColumn(new rrGridColumn("Title2", 5, 120, true, true, false));
 			band.AddColumn(new rrGridColumn("Title3", 6, 120, true, true, false));
-			return hint;
+			return layout;
 		}
 		//=======================================================================
 		#endregion -------------------------------------------------------------
