@@ -87,69 +87,69 @@ namespace MELDADEX.RMS.Forms
             e.Layout.TabNavigation = TabNavigation.NextCell;
             // Only the listed columns are shown. Any other public property of the row type stays
             // hidden.
-            foreach (UltraGridColumn o in e.Layout.Bands[0].Columns)
-                switch (o.Key)
+            foreach (UltraGridColumn column in e.Layout.Bands[0].Columns)
+                switch (column.Key)
                 {
                     case "Mask":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_MASK.ToString();
-                        o.Width = 42;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_MASK.ToString();
+                        column.Width = 42;
                         // Token code and description are shown greyed and cannot be edited. They
                         // change only by adding or removing a token.
-                        o.CellActivation = Activation.ActivateOnly;
-                        o.CellAppearance.BackColor = MELDADEX.APP.Forms.GridFormat.DISABLED_COLOR;
+                        column.CellActivation = Activation.ActivateOnly;
+                        column.CellAppearance.BackColor = MELDADEX.APP.Forms.GridFormat.DISABLED_COLOR;
                         break;
 
                     case "Description":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.NEWMATRIX_LBL_DESC.ToString();
-                        o.Width = 160;
-                        o.CellActivation = Activation.ActivateOnly;
-                        o.CellAppearance.BackColor = MELDADEX.APP.Forms.GridFormat.DISABLED_COLOR;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.NEWMATRIX_LBL_DESC.ToString();
+                        column.Width = 160;
+                        column.CellActivation = Activation.ActivateOnly;
+                        column.CellAppearance.BackColor = MELDADEX.APP.Forms.GridFormat.DISABLED_COLOR;
                         break;
 
                     case "Length":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_LENGTH.ToString();
-                        o.Width = 50;
-                        o.CellAppearance.TextHAlign = HAlign.Right;
-                        o.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Nothing;
-                        o.Style = ColumnStyle.MaskedEdit;
-                        o.Format = MELDADEX.APP.Forms.FormHelper.GetIntegerFormat(true);
-                        o.MaskInput = MELDADEX.APP.Forms.FormHelper.GetIntegerMask(3, false);
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_LENGTH.ToString();
+                        column.Width = 50;
+                        column.CellAppearance.TextHAlign = HAlign.Right;
+                        column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Nothing;
+                        column.Style = ColumnStyle.MaskedEdit;
+                        column.Format = MELDADEX.APP.Forms.FormHelper.GetIntegerFormat(true);
+                        column.MaskInput = MELDADEX.APP.Forms.FormHelper.GetIntegerMask(3, false);
                         // Length is limited to 0 through 10, although the input mask allows three
                         // digits.
-                        o.MinValue = 0;
-                        o.MaxValue = 10;
-                        o.MaskDisplayMode = MaskMode.IncludeLiterals;
+                        column.MinValue = 0;
+                        column.MaxValue = 10;
+                        column.MaskDisplayMode = MaskMode.IncludeLiterals;
                         break;
 
                     case "Suffix":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_SUFFIX.ToString();
-                        o.Width = 60;
-                        o.Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_SUFFIX.ToString();
+                        column.Width = 60;
+                        column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
                         // Suffix is one of "-", "_" or "," from vlSuffix. Nullable.EmptyString
                         // stores a cleared cell as an empty string.
-                        o.ValueList = vlSuffix;
-                        o.Style = ColumnStyle.DropDown;
+                        column.ValueList = vlSuffix;
+                        column.Style = ColumnStyle.DropDown;
                         break;
 
                     case "Spaces":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_LIST_SPACES.ToString();
-                        o.Width = 50;
-                        o.CellAppearance.TextHAlign = HAlign.Right;
-                        o.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Nothing;
-                        o.Style = ColumnStyle.MaskedEdit;
-                        o.Format = MELDADEX.APP.Forms.FormHelper.GetIntegerFormat(true);
-                        o.MaskInput = MELDADEX.APP.Forms.FormHelper.GetIntegerMask(3, false);
-                        o.MaskDisplayMode = MaskMode.IncludeLiterals;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.COL_LIST_SPACES.ToString();
+                        column.Width = 50;
+                        column.CellAppearance.TextHAlign = HAlign.Right;
+                        column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Nothing;
+                        column.Style = ColumnStyle.MaskedEdit;
+                        column.Format = MELDADEX.APP.Forms.FormHelper.GetIntegerFormat(true);
+                        column.MaskInput = MELDADEX.APP.Forms.FormHelper.GetIntegerMask(3, false);
+                        column.MaskDisplayMode = MaskMode.IncludeLiterals;
                         break;
 
                     case "Preview":
-                        o.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_PREVIEW.ToString();
-                        o.Width = 50;
-                        o.Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
+                        column.Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_PREVIEW.ToString();
+                        column.Width = 50;
+                        column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
                         break;
 
                     default:
-                        o.Hidden = true;
+                        column.Hidden = true;
                         break;
                 }
         }
@@ -166,23 +166,23 @@ namespace MELDADEX.RMS.Forms
 
         private void cmbMask_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
-            foreach (UltraGridColumn o in e.Layout.Bands[0].Columns)
-                switch (o.Key)
+            foreach (UltraGridColumn column in e.Layout.Bands[0].Columns)
+                switch (column.Key)
                 {
                     case "Mask":
                         // Captions are set by column position, so this relies on Mask and
                         // Description being the first two columns of the token list.
                         e.Layout.Bands[0].Columns[0].Header.Caption = MELDADEX.APP.Resources.AppResource.LBL_MASK.ToString();
-                        o.Width = 40;
+                        column.Width = 40;
                         break;
 
                     case "Description":
                         e.Layout.Bands[0].Columns[1].Header.Caption = MELDADEX.APP.Resources.AppResource.NEWMATRIX_LBL_DESC.ToString();
-                        o.Width = 160;
+                        column.Width = 160;
                         break;
 
                     default:
-                        o.Hidden = true;
+                        column.Hidden = true;
                         break;
                 }
         }
