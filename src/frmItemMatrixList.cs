@@ -200,8 +200,8 @@ namespace MELDADEX.RMS.Forms
 		protected override rrListLayout GetGridLayout(int index)
 		{
 			//-------------------------------------------------
-			var hint = new rrListLayout();
-			rrGridBand band = hint.AddBand();
+			var layout = new rrListLayout();
+			rrGridBand band = layout.AddBand();
 			//-------------------------------------------------
 			// key,index,width,visible,sortable,wrap
 			band.AddColumn(new rrGridColumn("ItemLookupCode", 0, 150, true, true, false));
@@ -213,7 +213,7 @@ namespace MELDADEX.RMS.Forms
 			band.AddColumn(new rrGridColumn("Title1", 4, 120, true, true, false));
 			band.AddColumn(new rrGridColumn("Title2", 5, 120, true, true, false));
 			band.AddColumn(new rrGridColumn("Title3", 6, 120, true, true, false));
-			return hint;
+			return layout;
 		}
 		//=======================================================================
 		#endregion -------------------------------------------------------------
@@ -303,11 +303,11 @@ namespace MELDADEX.RMS.Forms
 				// Without an active record the quantity command does nothing. Otherwise the record
 				// ID is passed as a string.
 				if (rec == null) break;
-				CTX.VBApp.Execute(11, Convert.ToString(rec.ID));
+				CTX.VBApp.Execute(VBAppCommand.MatrixQtyView, Convert.ToString(rec.ID));
 				break;
 			case TOOL_LAYOUT:
 				// The layout command needs no selected row, so it also works on an empty list.
-				CTX.VBApp.Execute(12);
+				CTX.VBApp.Execute(VBAppCommand.MatrixLayout);
 				break;
 			default:
 				// Unhandled keys go to the base class, which keeps the standard toolbar commands
