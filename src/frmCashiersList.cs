@@ -76,7 +76,7 @@ namespace MELDADEX.RMS.Forms //Project Name
             // start so no filter applies.
             _context = context;
 
-            ((ComboBoxTool)((ComboBoxTool)this.ToolBar.Tools["cmbFilter"])).ToolValueChanged += new ToolEventHandler(frmCashiersList_ToolValueChanged);
+            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ToolValueChanged += new ToolEventHandler(frmCashiersList_ToolValueChanged);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Active, AppResource.CHK_ACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Inactive, AppResource.CARD_COLUMN_INACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.All, AppResource.CMD_ALL);
@@ -496,8 +496,7 @@ namespace MELDADEX.RMS.Forms //Project Name
         private void frmCashiersList_ToolValueChanged(object sender, ToolEventArgs e)
         {
             // The selected index, not the item's data value, decides the filter.
-            int status= ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex; ;
-            ChangesForFilter(status);
+            ChangesForFilter(((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex);
         }
 
         public void ChangesForFilter(int status)
@@ -512,11 +511,11 @@ namespace MELDADEX.RMS.Forms //Project Name
                 {
                     return;
                 }
-                var showActiveAndInactive = new rrFilterCondition(new rrTableColumn("Inactive", "Inactive", rrTableColumnType.Integer), rrFilterComparisionOperator.Equals, (int)status);
+                var statusFilter = new rrFilterCondition(new rrTableColumn("Inactive", "Inactive", rrTableColumnType.Integer), rrFilterComparisionOperator.Equals, status);
                 // Clearing first keeps a single Inactive condition instead of stacking one per
                 // change.
                 _list.View.Filters.Clear();
-                _list.View.Filters.Add(showActiveAndInactive);
+                _list.View.Filters.Add(statusFilter);
                 _list.View.ApplyFilters();
                 RefreshData();
             }
