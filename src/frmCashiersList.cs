@@ -80,7 +80,7 @@ namespace MELDADEX.RMS.Forms //Project Name
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Active, AppResource.CHK_ACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Inactive, AppResource.CARD_COLUMN_INACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.All, AppResource.CMD_ALL);
-            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex = 2;
+            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex = (int)EnumStatusInfo.All;
 
             MinimumSize = new System.Drawing.Size(640, 400);
 
@@ -503,7 +503,7 @@ namespace MELDADEX.RMS.Forms //Project Name
         {
             // Index 0 filters on Inactive = 0 and index 1 on Inactive = 1. Any other value below
             // 2, such as -1 when nothing is selected, is compared the same way.
-            if (status < 2)
+            if (status < (int)EnumStatusInfo.All)
             {
                 // Before the list is loaded there is nothing to filter, so the selection takes
                 // effect only on a later change.
