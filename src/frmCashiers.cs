@@ -285,14 +285,14 @@ namespace MELDADEX.RMS.Forms
         /// </summary>
         private void txtPOSTaskpad_EditorButtonClick(object sender, EditorButtonEventArgs e)
         {
-            switch (((IKeyedSubObject)e.Button).Key)
+            switch (e.Button.Key)
             {
                 case "lookup":
                     recLookup record = new recLookup() ;
                     DateTime businessDate = DateTime.Now;
                     // Extra filter that keeps the ID 1 entry in the lookup results.
                     string whereString = "or A.ID = 1";
-                    if ((GlobalRMS.Lookup.POSTaskPad((RMSPOP.Common.ILookupable)record, businessDate, whereString)))
+                    if ((GlobalRMS.Lookup.POSTaskPad(record, businessDate, whereString)))
                     {
                         this.txtPOSTaskpad.Text = Convert.ToString(record.Name);
                         BOR.POSTaskpad = record.ID;
@@ -370,9 +370,9 @@ namespace MELDADEX.RMS.Forms
                     DateTime businessDate = System.DateTime.Now;
                     if (LookupApp.UserRole(recordLookup, businessDate, 0))
                     {
-                        System.Data.DataRowView drvRMHPOSRole = (System.Data.DataRowView)recordLookup.ObjectType;
-                        BOR.StoreManagerID = Convert.ToInt32(drvRMHPOSRole["ID"]);
-                        txtMELDADEXStoreManagerRole.Value = Convert.ToString(drvRMHPOSRole["Name"]);
+                        System.Data.DataRowView drvStoreManagerRole = (System.Data.DataRowView)recordLookup.ObjectType;
+                        BOR.StoreManagerID = Convert.ToInt32(drvStoreManagerRole["ID"]);
+                        txtMELDADEXStoreManagerRole.Value = Convert.ToString(drvStoreManagerRole["Name"]);
                     }
                     break;
 
