@@ -254,17 +254,17 @@ namespace MELDADEX.RMS.Forms
         /// Sets the value mask for column 3 of the extended-properties grid. MaskInput is set on
         /// the column, not the cell, so it applies to every row in that column.
         /// </summary>
-        private void ExtendedObject_FormatExtendedGrid(UltraGrid obj)
+        private void ExtendedObject_FormatExtendedGrid(UltraGrid grid)
         {
-            var c = System.Globalization.CultureInfo.CurrentCulture;
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
 
             var sb = new System.Text.StringBuilder();
             // Eight integer places, then as many decimals as the current culture uses. With 2
             // decimal digits the mask is "nnnnnnnn.nn".
             sb.Append("".PadRight(8, 'n'));
-            sb.Append("." + "".PadRight(c.NumberFormat.NumberDecimalDigits, 'n'));
+            sb.Append("." + "".PadRight(culture.NumberFormat.NumberDecimalDigits, 'n'));
 
-            foreach (var row in obj.Rows)
+            foreach (var row in grid.Rows)
             {
                 if (row.Cells[1].Text == AppResource.LBL_MAXDISCAMOUT)
                 {
@@ -627,15 +627,15 @@ namespace MELDADEX.RMS.Forms
                 var NoOfUpperCase = Convert.ToInt16(_context.POPModule.POPSession.Store.NoOfUpperCase);
                 var NoOfNumeric = Convert.ToInt16(_context.POPModule.POPSession.Store.NoOfNumeric);
                 var NoOfSpecialChar = Convert.ToInt16(_context.POPModule.POPSession.Store.NoOfSpecialChar);
-                var PasswordLenght = Convert.ToInt16(_context.POPModule.POPSession.Store.PasswordLength);
+                var PasswordLength = Convert.ToInt16(_context.POPModule.POPSession.Store.PasswordLength);
                 var KeepPasswordHistory = Convert.ToInt16(_context.POPModule.POPSession.Store.KeepPasswordHistory);
                 var config = new Configuration_PasswordPolicy
                 {
-                    NoOfUpperCase = (int)NoOfUpperCase,
-                    NoOfNumeric = (int)NoOfNumeric,
-                    NoOfSpecialChar = (int)NoOfSpecialChar,
-                    PasswordLength = (int)PasswordLenght,
-                    KeepPasswordHistory = (int)KeepPasswordHistory,
+                    NoOfUpperCase = NoOfUpperCase,
+                    NoOfNumeric = NoOfNumeric,
+                    NoOfSpecialChar = NoOfSpecialChar,
+                    PasswordLength = PasswordLength,
+                    KeepPasswordHistory = KeepPasswordHistory,
                     ComplexityRequired = ComplexityRequired
                 };
                 var newPassword = this.txtPassword.Text;
