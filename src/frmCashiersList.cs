@@ -76,11 +76,11 @@ namespace MELDADEX.RMS.Forms //Project Name
             // start so no filter applies.
             _context = context;
 
-            ((ComboBoxTool)((ComboBoxTool)this.ToolBar.Tools["cmbFilter"])).ToolValueChanged += new ToolEventHandler(frmCashiersList_ToolValueChanged);
+            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ToolValueChanged += new ToolEventHandler(frmCashiersList_ToolValueChanged);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Active, AppResource.CHK_ACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.Inactive, AppResource.CARD_COLUMN_INACTIVE);
             ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).ValueList.ValueListItems.Add(EnumStatusInfo.All, AppResource.CMD_ALL);
-            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex = 2;
+            ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex = (int)EnumStatusInfo.All;
 
             MinimumSize = new System.Drawing.Size(640, 400);
 
@@ -496,15 +496,14 @@ namespace MELDADEX.RMS.Forms //Project Name
         private void frmCashiersList_ToolValueChanged(object sender, ToolEventArgs e)
         {
             // The selected index, not the item's data value, decides the filter.
-            int status= ((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex; ;
-            ChangesForFilter(status);
+            ChangesForFilter(((ComboBoxTool)this.ToolBar.Tools["cmbFilter"]).SelectedIndex);
         }
 
         public void ChangesForFilter(int status)
         {
             // Index 0 filters on Inactive = 0 and index 1 on Inactive = 1. Any other value below
             // 2, such as -1 when nothing is selected, is compared the same way.
-            if (status < 2)
+            if (status < (int)EnumStatusInfo.All)
             {
                 // Before the list is loaded there is nothing to filter, so the selection takes
                 // effect only on a later change.
@@ -512,11 +511,11 @@ namespace MELDADEX.RMS.Forms //Project Name
                 {
                     return;
                 }
-                var showActiveAndInactive = new rrFilterCondition(new rrTableColumn("Inactive", "Inactive", rrTableColumnType.Integer), rrFilterComparisionOperator.Equals, (int)status);
+                var statusFilter = new rrFilterCondition(new rrTableColumn("Inactive", "Inactive", rrTableColumnType.Integer), rrFilterComparisionOperator.Equals, status);
                 // Clearing first keeps a single Inactive condition instead of stacking one per
                 // change.
                 _list.View.Filters.Clear();
-                _list.View.Filters.Add(showActiveAndInactive);
+                _list.View.Filters.Add(statusFilter);
                 _list.View.ApplyFilters();
                 RefreshData();
             }
