@@ -195,16 +195,16 @@ namespace MELDADEX.RMS.Forms
                   ManagerRights.Setup.InventoryAndPurchasing.ORDER_SETTING));
               // This item is held in a variable instead of being added inline, so its Enabled flag
               // can be narrowed before it goes into the list.
-              rrApplicationItem re = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(951004203), rrAppItemType.Form,
+              rrApplicationItem importOrdersMenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(951004203), rrAppItemType.Form,
                     AppResource.FRM_IMPORT_ORDERS, "GINV", null, Properties.Resources.import_file_1_16a),
                     ManagerRights.Setup.InventoryAndPurchasing.IMPORT_ORDERS);
               // The item is disabled when the user has view-only access in general or view-only
               // access for this right. The existing Enabled value is kept through the &&, so an
               // item GetApplicationItem already disabled stays disabled.
-              re.Enabled = re.Enabled && !this.AccessManager.HasViewOnlyAccess &&
+              importOrdersMenu.Enabled = importOrdersMenu.Enabled && !this.AccessManager.HasViewOnlyAccess &&
                   !this.AccessManager.CheckHasViewOnlyAccess(ManagerRights.Setup.InventoryAndPurchasing.IMPORT_ORDERS);
 
-              list.Add(re);
+              list.Add(importOrdersMenu);
             
             
             //Financial

@@ -673,11 +673,11 @@ namespace MELDADEX.RMS.Forms
                     }
                 case 941000110:
                     {
-                        var tm = (ContextAccessManagerRms)Context.Access;
-                        var cashier = tm._Cashier.ID;
+                        var access = (ContextAccessManagerRms)Context.Access;
+                        var cashier = access._Cashier.ID;
                         // The session user is set to the logged-in cashier before the item screen
                         // opens. 941000171 does the same before its wizard.
-                        GlobalRMS.DbRms.Session.UserID = tm._Cashier.ID;
+                        GlobalRMS.DbRms.Session.UserID = access._Cashier.ID;
                         POP.Global.FormApp.OpenRMSItem(Manager.Controller, cashier);
                         return;
                     }
@@ -992,16 +992,16 @@ namespace MELDADEX.RMS.Forms
                     }
                 case 951004202:
                     {
-                        var tm = (ContextAccessManagerRms)Context.Access;
-                        var cashier = tm._Cashier.ID;
+                        var access = (ContextAccessManagerRms)Context.Access;
+                        var cashier = access._Cashier.ID;
                         POP.Global.FormApp.OpenOfflineInv(this.Manager.Controller, cashier );
                         return;
                     }
                 case 951004201:
                     {
-                        var tm = (ContextAccessManagerRms)Context.Access;
-                        var cashier = tm._Cashier.ID;
-                        bool viewright = tm.CheckHasViewOnlyAccess(ManagerRights.InventoryAndPurchase.INV_PHYSICALINVENTORY);
+                        var access = (ContextAccessManagerRms)Context.Access;
+                        var cashier = access._Cashier.ID;
+                        bool viewright = access.CheckHasViewOnlyAccess(ManagerRights.InventoryAndPurchase.INV_PHYSICALINVENTORY);
                         // Example: cashier 12 with view-only access gives "12 True". A custom
                         // config that exists adds " -c " and the quoted file name.
                         string args = cashier.ToString() + " " + viewright;
@@ -1018,9 +1018,9 @@ namespace MELDADEX.RMS.Forms
                     }
                 case 951004203:
                     {
-                        frmProcessdisplay tm = new frmProcessdisplay();
-                        tm.ShowDialog();
-                        tm.Dispose();
+                        frmProcessdisplay frm = new frmProcessdisplay();
+                        frm.ShowDialog();
+                        frm.Dispose();
                         return;
                     }
                 case 951005013:
@@ -1065,15 +1065,15 @@ namespace MELDADEX.RMS.Forms
                 case 941000277:
                     {
                         string snapin = @"Import Utility\MELDADEX.App.Store.ImportUtility.exe";
-                        string params1;
+                        string args;
                         // The import utility gets either "-c" with the config file, when the
                         // manager was started with a custom config that exists, or "-f
                         // StartFromManager" otherwise, never both.
                         if (ConfigurationManagement.loadedWithCustomCommandLineArgs
                             && ConfigurationManagement.ConfigFileExists(ConfigurationManagement.currentConfigFileName))
                         {
-                            params1 = "-c" + " \"" + ConfigurationManagement.currentConfigFileName + "\"";
-                            System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, snapin), params1);
+                            args = "-c" + " \"" + ConfigurationManagement.currentConfigFileName + "\"";
+                            System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, snapin), args);
 
                         }
                         else

@@ -30,15 +30,15 @@ namespace MELDADEX.RMS.Forms
             Close();
             if (String.IsNullOrEmpty(connection)) throw new ArgumentNullException("connection");
 
-            string[] temp = connection.Split(';');
-            if (temp == null || temp.Length < 4) throw new ArgumentOutOfRangeException("connection");
+            string[] fields = connection.Split(';');
+            if (fields == null || fields.Length < 4) throw new ArgumentOutOfRangeException("connection");
 
             // token type convert -- begin
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = temp[0];
-            builder.InitialCatalog = temp[1];
-            builder.UserID = temp[2];
-            builder.Password = temp[3];
+            builder.DataSource = fields[0];
+            builder.InitialCatalog = fields[1];
+            builder.UserID = fields[2];
+            builder.Password = fields[3];
 
             return true;
         }

@@ -157,9 +157,9 @@ namespace MELDADEX.APP.Forms
         private ValueList GetPrinterList()
         {
             ValueList valueList = new ValueList();
-            foreach (string items in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+            foreach (string printerName in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
-                valueList.ValueListItems.Add(new ValueListItem(items));
+                valueList.ValueListItems.Add(new ValueListItem(printerName));
             }
            
             return valueList;
