@@ -100,7 +100,7 @@ namespace MELDADEX.RMS.Forms
               // The merchandising reason codes screen has its own right. Granting receivables
               // reason codes does not show this entry.
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000143), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ReasonCodes), rrAppItemType.Form,
                    AppResource.MERCH_REASONCODES, "GMERCH", null, Properties.Resources.reason_code),
                   ManagerRights.Setup.Merchandising.MERCH_REASONCODES));
 
@@ -108,12 +108,12 @@ namespace MELDADEX.RMS.Forms
               // disabled. The other merchandising entries appear on every database type.
               if(AppSettings.Database.DatabaseType!=MELDADEX.APP.Core.Shared.Contracts.DatabaseType.SQLite)
               list.Add(
-                  GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000163), rrAppItemType.Form,
+                  GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ItemSettings), rrAppItemType.Form,
                      AppResource.LBL_ITEM_SETTINGS, "GMERCH", null, Properties.Resources.item),
                     ManagerRights.Setup.Merchandising.ITEM_CREATION_SETTING));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000162), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Tares), rrAppItemType.Form,
                    AppResource.FRM_TARES, "GMERCH", null, Properties.Resources.Tare_16),
                   ManagerRights.Setup.Merchandising.MERCH_TARES));
 
@@ -125,33 +125,33 @@ namespace MELDADEX.RMS.Forms
                   ManagerRights.Setup.PeopleAndSecurity.KEY));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000136), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.SalesReps), rrAppItemType.Form,
                    AppResource.MERCH_SALESREPS, "GSECURITY", null, Properties.Resources.SalesRep),
                   ManagerRights.Setup.PeopleAndSecurity.SALES_REPS));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000137), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.TimeClock), rrAppItemType.Form,
                    AppResource.MERCH_TIMECLOCK, "GSECURITY", null, Properties.Resources.Time_clock),
                   ManagerRights.Setup.PeopleAndSecurity.TIME_CLOCK));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000275), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.PasswordPolicy), rrAppItemType.Form,
                    AppResource.SUB_MNU_PASS_POLICY, "GSECURITY", null, Properties.Resources.Change_password_1_16),
                   ManagerRights.Setup.PeopleAndSecurity.PASSWORD_POLICY));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000146), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.POSUserRoles), rrAppItemType.Form,
                    AppResource.FRM_POS_USER_ROLES, "GSECURITY", null, Properties.Resources.POS_Roles_2_16),
                   ManagerRights.Setup.PeopleAndSecurity.POS_User_Roles));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000147), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ManagerUserRoles), rrAppItemType.Form,
                    AppResource.FRM_MANAGER_USER_ROLES, "GSECURITY", null, Properties.Resources.Manager_Roles_3_16),
                   ManagerRights.Setup.PeopleAndSecurity.Manager_User_Roles));
 
               // The bold menu group label is passed only on this entry within the security group.
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000135), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Cashiers), rrAppItemType.Form,
                    AppResource.MNU_SEC_USER1, "GSECURITY", null, Properties.Resources.Cashiers, new rrMenuGroup(menuGroupType.Bold, "People & Security")),
                   ManagerRights.Setup.PeopleAndSecurity.USERS));
 
@@ -165,37 +165,37 @@ namespace MELDADEX.RMS.Forms
               // The first entry of the inventory group carries the bold menu group label for the
               // group.
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000152), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Shipping), rrAppItemType.Form,
                    AppResource.MERCH_SHIPMETHODS, "GINV", null, Properties.Resources.Shipping, new rrMenuGroup(menuGroupType.Bold, "Inventory/Purchase")),
                   ManagerRights.Setup.InventoryAndPurchasing.MERCH_SHIPMETHODS));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000156), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ShipCarriers), rrAppItemType.Form,
                    AppResource.MERCH_SHIP_CARRIERS, "GINV", null, Properties.Resources.Shipping),
                   ManagerRights.Setup.InventoryAndPurchasing.MERCH_SHIP_CARRIERS));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000153), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.PayTerm), rrAppItemType.Form,
                    AppResource.MERCH_PAY_TERM, "GINV", null, Properties.Resources.Payment_Terms_4_16),
                   ManagerRights.Setup.InventoryAndPurchasing.MERCH_PAY_TERM));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000154), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Purchasers), rrAppItemType.Form,
                   AppResource.MERCH_PURCHASERS, "GINV", null, Properties.Resources.Shipping),
                   ManagerRights.Setup.InventoryAndPurchasing.MERCH_PURCHASERS));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000111), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Charges), rrAppItemType.Form,
                    AppResource.MERCH_CHARGES, "GINV", null, Properties.Resources.Payment_Terms),
                   ManagerRights.Setup.InventoryAndPurchasing.MERCH_CHARGES));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000159), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Order), rrAppItemType.Form,
                    AppResource.LBL_ORDER_SETTING, "GINV", null, Properties.Resources.SETTING_1_16),
                   ManagerRights.Setup.InventoryAndPurchasing.ORDER_SETTING));
               // This item is held in a variable instead of being added inline, so its Enabled flag
               // can be narrowed before it goes into the list.
-              rrApplicationItem importOrdersMenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(951004203), rrAppItemType.Form,
+              rrApplicationItem importOrdersMenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Inventory.Import_Orders), rrAppItemType.Form,
                     AppResource.FRM_IMPORT_ORDERS, "GINV", null, Properties.Resources.import_file_1_16a),
                     ManagerRights.Setup.InventoryAndPurchasing.IMPORT_ORDERS);
               // The item is disabled when the user has view-only access in general or view-only
@@ -216,22 +216,22 @@ namespace MELDADEX.RMS.Forms
 
               // The first entry of the financial group carries the bold menu group label.
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000131), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ItemTaxes), rrAppItemType.Form,
                   AppResource.MERCH_ITEM_TAXES, "GFINANCIAL", null, Properties.Resources.Item_Taxes, new rrMenuGroup(menuGroupType.Bold, "Financial")),
                  ManagerRights.Setup.Financial.MERCH_ITEM_TAXES));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000132), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.SalesTaxes), rrAppItemType.Form,
                     AppResource.MERCH_SALES_TAXES, "GFINANCIAL", null, Properties.Resources.Sales_Taxes),
                   ManagerRights.Setup.Financial.MERCH_SALES_TAXES));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000133), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Currencies), rrAppItemType.Form,
                    AppResource.MERCH_CURRENCIES, "GFINANCIAL", null, Properties.Resources.Currencies),
                   ManagerRights.Setup.Financial.MERCH_CURRENCIES));
 
               list.Add(
-                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000134), rrAppItemType.Form,
+                GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.TenderTypes), rrAppItemType.Form,
                    AppResource.MERCH_TENDER_TYPES, "GFINANCIAL", null, Properties.Resources.Tender_types),
                   ManagerRights.Setup.Financial.MERCH_TENDER_TYPES));
 
@@ -253,7 +253,7 @@ namespace MELDADEX.RMS.Forms
 
               // Customer policy hangs directly off GCUST, not off the receivables group, and opens
               // as a Window, not a Form.
-              list.Add(GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001223), rrAppItemType.Window,
+              list.Add(GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.CustomerPolicy), rrAppItemType.Window,
                    AppResource.MENU_CUSTOMER_POLICY, "GCUST", null, Properties.Resources.Account_Manager_2_16),
                     ManagerRights.Setup.Customer.CustomerPolicy.KEY));
 
@@ -340,37 +340,37 @@ namespace MELDADEX.RMS.Forms
 
               // The first entry of the hardware group carries the bold menu group label.
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001210), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.Registers), rrAppItemType.Form,
                   AppResource.SUB_MNU_REGISTER_LIST, "GHARDWARE", null, Properties.Resources.register_6_16, new rrMenuGroup(menuGroupType.Bold, "Hardware")),
                  ManagerRights.Setup.Hardware.REGISTERS));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001211), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.PoleDisplayMessage), rrAppItemType.Form,
                   AppResource.SUB_MNU_POLE_DISPLAY_MSG, "GHARDWARE", null, Properties.Resources.Item_messages_3_16),
                  ManagerRights.Setup.Hardware.POLE_DISP_MESSAGES));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001212), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.NetDisplayChannel), rrAppItemType.Form,
                   AppResource.SUB_MNU_NET_DISPLAY_CHANNELS, "GHARDWARE", null, Properties.Resources.Net_Display_2_16),
                  ManagerRights.Setup.Hardware.NET_DISP_CHANNELS));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001214), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.ReceiptFormats), rrAppItemType.Form,
                   AppResource.SUB_MNU_RECEIPT_FORMAT, "GHARDWARE", null, Properties.Resources.Receipt_Formats),
                  ManagerRights.Setup.Hardware.RECEIPT_FORMATS));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001217), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.POSProfile), rrAppItemType.Form,
                   AppResource.LBL_PORFILES_SETTING, "GHARDWARE", null, Properties.Resources.Pos_Administrator_7_16),
                  ManagerRights.Setup.Hardware.POS_PROFILE));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001213), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.CustomPOSButtons), rrAppItemType.Form,
                   AppResource.LBL_TITLE_CUSTOM_POS_BUTTON, "GHARDWARE", null, Properties.Resources.custom_button_16),
                  ManagerRights.Setup.Hardware.CUSTOM_POS_BUTTON));
 
               list.Add(
-               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941001215), rrAppItemType.Form,
+               GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.POSTaskPad), rrAppItemType.Form,
                    AppResource.MSG_POSTASK_PADS, "GHARDWARE", null, Properties.Resources.form_2_16),
                  ManagerRights.Setup.Hardware.POSTASKPAD));
 
@@ -437,7 +437,7 @@ namespace MELDADEX.RMS.Forms
             // The password change entry depends on direct access alone, with no admin check.
             // NewGroup starts a new group, which sets it apart from the login and role entries
             // above it.
-            subitems.Add(new rrMainMenuItem(CreateMenuKey(901003019), frmPasswordChange.FORM_NAME, string.Empty, _module.Context.Access.IsDirect) { NewGroup = true });
+            subitems.Add(new rrMainMenuItem(CreateMenuKey(FormLoginManager.FORM_PASSWORD), frmPasswordChange.FORM_NAME, string.Empty, _module.Context.Access.IsDirect) { NewGroup = true });
 
             // This is the single top-level entry that holds all the sub-items, and its flag is
             // always true. It is attached under the File menu, not under this module's tree.

@@ -43,28 +43,28 @@ namespace MELDADEX.RMS.Forms {
             // Merchandising: Item Selector
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000110), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.Item), rrAppItemType.Standard,
                     AppResource.MERCH_ITEM, null, null, RMS.Forms.Properties.Resources.item),
                 new string[] { ManagerRights.Merchandising.ITEM }));
 
             // Merchandising: Item Messages
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000112), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.ItemMessage), rrAppItemType.Standard,
                     AppResource.MERCH_ITEM_MSGS, null, null, Forms.Properties.Resources.Item_messages),
                 new string[] { ManagerRights.Merchandising.ITEM_MESSAGES}));
 
             // Merchandising: Item Matrices
             items.Add(GetApplicationItem(
                 new rrApplicationItem( // 20-12-03
-                    ModuleAppHelper.CreateFormKey(201203001), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Wizard.ItemMatrices), rrAppItemType.NonMouseClick,
                     AppResource.MERCH_ITEM_MATRICES, null, null, RMS.Forms.Properties.Resources.item),
                 new string[] { ManagerRights.Merchandising.ITEM_MATRICES}));
 
             // Merchandising: Departments
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000120), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.Department), rrAppItemType.Standard,
                     AppResource.MERCH_DEPT, null, null, Forms.Properties.Resources.login, 
                     new rrMenuGroup(menuGroupType.Button)),
                 new string[] { ManagerRights.Merchandising.MERCH_DEPT }));
@@ -72,14 +72,14 @@ namespace MELDADEX.RMS.Forms {
             // Merchandising: Categories
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000130), rrAppItemType.Standard, 
+                    ModuleAppHelper.CreateFormKey(Database.Category), rrAppItemType.Standard, 
                     AppResource.MERCH_CATEGORY, null, null, Forms.Properties.Resources.Category),
                 new string[] { ManagerRights.Merchandising.MERCH_CATEGORY}));
 
             // Merchandising: Discounts
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000140), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.Discounts), rrAppItemType.Standard,
                     AppResource.MERCH_DISCOUNTS, null, null, Forms.Properties.Resources.Discounts, 
                     new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.Merchandising.MERCH_DISCOUNTS }));
@@ -87,14 +87,14 @@ namespace MELDADEX.RMS.Forms {
             // Merchandising: Schedules
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000141), rrAppItemType.Standard, 
+                    ModuleAppHelper.CreateFormKey(Database.Schedules), rrAppItemType.Standard, 
                     AppResource.MERCH_SCHEDULES, null, null, Forms.Properties.Resources.Schedules),
                 new string[] { ManagerRights.Merchandising.MERCH_SCHEDULES }));
 
             // Merchandising: Advanced Item Update Wizard
             rrApplicationItem appItem = GetApplicationItem(
                 new rrApplicationItem( // 94-10-07-1
-                    ModuleAppHelper.CreateFormKey(941000171), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Wizard.AdvItemUpdateWizard), rrAppItemType.NonMouseClick,
                     AppResource.MERCH_ADV_ITEM_UPDATE_WIZARD, null, null, null, new rrMenuGroup(menuGroupType.Group, AppResource.MNU_GRP_WIZ)
                 ),
                 new string[] {ManagerRights.Merchandising.MERCH_ADV_ITEM_UPDATE_WIZARD, ManagerRights.Merchandising.ITEM});
@@ -114,7 +114,7 @@ namespace MELDADEX.RMS.Forms {
             // Merchandising: Label Wizard
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(941000160), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Wizard.LabelWizard), rrAppItemType.NonMouseClick,
                     AppResource.MERCH_LBL_WIZARD, null, null, Forms.Properties.Resources.labels,
                     new rrMenuGroup(menuGroupType.Button)),
                 new string[] { ManagerRights.Merchandising.MERCH_LBL_WIZARD});
@@ -141,7 +141,7 @@ namespace MELDADEX.RMS.Forms {
                 // Merchandising: Inventory Wizard
                 items.Add(GetApplicationItem(
                     new rrApplicationItem(
-                        ModuleAppHelper.CreateFormKey(941000161), rrAppItemType.NonMouseClick,
+                        ModuleAppHelper.CreateFormKey(Wizard.InventoryWizard), rrAppItemType.NonMouseClick,
                         AppResource.MERCH_INV_WIZ, null, null, Forms.Properties.Resources.labels,
                         new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.Merchandising.MERCH_INV_WIZ, ManagerRights.Merchandising.ITEM }

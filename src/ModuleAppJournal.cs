@@ -40,18 +40,18 @@ namespace MELDADEX.RMS.Forms
 
             List<rrApplicationItem> items = new List<rrApplicationItem>();
 
-            rrApplicationItem view = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(971001111), rrAppItemType.Form, AppResource.FRM_VIEW, null, null, Properties.Resources.Batch_List_3_16), new string[] { ManagerRights.Journal.VIEW });
+            rrApplicationItem view = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Journal.View_Journal), rrAppItemType.Form, AppResource.FRM_VIEW, null, null, Properties.Resources.Batch_List_3_16), new string[] { ManagerRights.Journal.VIEW });
             // The item stays enabled only if the rights check already allowed it, the user has no
             // global view-only access, and this right is not granted view-only.
             view.Enabled = view.Enabled && !base.AccessManager.HasViewOnlyAccess && !base.AccessManager.CheckHasViewOnlyAccess(ManagerRights.Journal.VIEW);
             items.Add(view);
 
             // This entry and the next share one icon, but each is gated by its own right.
-            rrApplicationItem postclosedbatches = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000278), rrAppItemType.Form, AppResource.MENU_POST_CLOSED_BATCHES, null, null, Properties.Resources.close_legder7_16), new string[] { ManagerRights.Journal.POST_CLOSED_BATCHES });
+            rrApplicationItem postclosedbatches = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.PostClosedBatches), rrAppItemType.Form, AppResource.MENU_POST_CLOSED_BATCHES, null, null, Properties.Resources.close_legder7_16), new string[] { ManagerRights.Journal.POST_CLOSED_BATCHES });
             postclosedbatches.Enabled = postclosedbatches.Enabled && !base.AccessManager.HasViewOnlyAccess && !base.AccessManager.CheckHasViewOnlyAccess(ManagerRights.Journal.POST_CLOSED_BATCHES);
             items.Add(postclosedbatches);
 
-            rrApplicationItem updateBatchInfo = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000279), rrAppItemType.Form, AppResource.LBL_UPDATE_BATCH_INFO, null, null, Properties.Resources.close_legder7_16), new string[] { ManagerRights.Journal.UPDATE_BATCH_INFO });
+            rrApplicationItem updateBatchInfo = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Database.UpdateBatchInfo), rrAppItemType.Form, AppResource.LBL_UPDATE_BATCH_INFO, null, null, Properties.Resources.close_legder7_16), new string[] { ManagerRights.Journal.UPDATE_BATCH_INFO });
             updateBatchInfo.Enabled = updateBatchInfo.Enabled && !base.AccessManager.HasViewOnlyAccess && !base.AccessManager.CheckHasViewOnlyAccess(ManagerRights.Journal.UPDATE_BATCH_INFO);
             items.Add(updateBatchInfo);
 

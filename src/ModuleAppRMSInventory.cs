@@ -46,7 +46,7 @@ namespace MELDADEX.RMS.Forms {
             //
             rrApplicationItem appItem = GetApplicationItem(
                 new rrApplicationItem( // form 63-10-15
-                    ModuleAppHelper.CreateFormKey(941000151), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.Suppliers), rrAppItemType.Standard,
                     AppResource.MERCH_SUPPLIERS, null, null, Forms.Properties.Resources.Suppliers
                 ),
                 new string[] { ManagerRights.InventoryAndPurchase.MERCH_SUPPLIERS });
@@ -57,7 +57,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // form 63-10-15
-                    ModuleAppHelper.CreateFormKey(941000155), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Database.SupplierWorksheet), rrAppItemType.Standard,
                     AppResource.MERCH_SUPP_WKSH, null, null, Forms.Properties.Resources.Shipping
                 ),
                 new string[] { ManagerRights.InventoryAndPurchase.MERCH_SUPP_WKSH });
@@ -83,7 +83,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // form 95-10-04-3
-                    ModuleAppHelper.CreateFormKey(951004030), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.PurchaseOrders), rrAppItemType.Standard,
                     AppResource.INV_PURCHASE_ORDERS, null, null, Forms.Properties.Resources.purchase_order,
                     new rrMenuGroup(menuGroupType.Button)
                 ),
@@ -95,7 +95,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // 63-12
-                    ModuleAppHelper.CreateFormKey(951004012), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Inventory.InventoryPurchaseWksh), rrAppItemType.NonMouseClick,
                     AppResource.INV_WKSH_PURCHASE, null, null, Forms.Properties.Resources.Purchase_worksheet_1),
                 new string[] { ManagerRights.InventoryAndPurchase.INV_WKSH_PURCHASE });
 
@@ -119,7 +119,7 @@ namespace MELDADEX.RMS.Forms {
             //
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004010), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.TransferIn), rrAppItemType.Standard,
                     AppResource.INV_TRANSFER_INS, null, null, RMS.Forms.Properties.Resources.transfer_in),
                     new string[] { ManagerRights.InventoryAndPurchase.INV_TRANSFER_INS }));
 
@@ -128,7 +128,7 @@ namespace MELDADEX.RMS.Forms {
             //
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004020), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.TransferOut), rrAppItemType.Standard,
                     AppResource.INV_TRANSFER_OUTS, null, null, RMS.Forms.Properties.Resources.transfer_out), 
                     new string[] { ManagerRights.InventoryAndPurchase.INV_TRANSFER_OUTS }));
 
@@ -138,7 +138,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // 63-12-25
-                    ModuleAppHelper.CreateFormKey(951004011), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Inventory.InventoryWksh), rrAppItemType.NonMouseClick,
                     AppResource.INV_PURCHASING_TASKS, null, null, Forms.Properties.Resources.Inventory_Wizard_3_16,
                     new rrMenuGroup(menuGroupType.Button)
                 ),
@@ -159,7 +159,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // 63-12-25
-                    ModuleAppHelper.CreateFormKey(951004013), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Inventory.InventoryTranferInWksh), rrAppItemType.NonMouseClick,
                     AppResource.INV_WKSH_TRIN, null, null, Forms.Properties.Resources.Inventory_Wizard_1_16),
                 new string[] { ManagerRights.InventoryAndPurchase.INV_WKSH_TRIN });
 
@@ -178,7 +178,7 @@ namespace MELDADEX.RMS.Forms {
             //
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004111), rrAppItemType.Standard, 
+                    ModuleAppHelper.CreateFormKey(Inventory.Invoice), rrAppItemType.Standard, 
                     AppResource.INV_INVOICE, null, null, Forms.Properties.Resources.Receipt_3_16,
                     new rrMenuGroup(menuGroupType.Button)),
                 new string[] { ManagerRights.InventoryAndPurchase.INV_INVOICE }));
@@ -190,7 +190,7 @@ namespace MELDADEX.RMS.Forms {
 
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004112), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.CreditNote), rrAppItemType.Standard,
                     AppResource.INV_CR_NOTE, null, null, Forms.Properties.Resources.Receipt_enquiry_4_16),
                 new string[] { ManagerRights.InventoryAndPurchase.INV_CR_NOTE }));
 
@@ -199,7 +199,7 @@ namespace MELDADEX.RMS.Forms {
             //
             appItem = GetApplicationItem(
                 new rrApplicationItem( // 63-15
-                    ModuleAppHelper.CreateFormKey(951004113), rrAppItemType.NonMouseClick,
+                    ModuleAppHelper.CreateFormKey(Inventory.CostAdjustment), rrAppItemType.NonMouseClick,
                     AppResource.INV_COST_ADJ, null, null, Forms.Properties.Resources.Cost_analysis_1_16),
                 new string[] { ManagerRights.InventoryAndPurchase.INV_COST_ADJ });
             // Cost adjustment uses the same gate as the worksheets. The receipt and credit note
@@ -221,7 +221,7 @@ namespace MELDADEX.RMS.Forms {
             //
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004201), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.PhysicalInventory), rrAppItemType.Standard,
                     AppResource.INV_PHYSICALINVENTORY, null, null, Forms.Properties.Resources.Inventory_Wizard_5_16,
                     new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.InventoryAndPurchase.INV_PHYSICALINVENTORY }));
@@ -232,7 +232,7 @@ namespace MELDADEX.RMS.Forms {
             //
             items.Add(GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951004202), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(Inventory.OfflineInventory), rrAppItemType.Standard,
                     AppResource.INV_OFFLINEINVENTORY, null, null, Forms.Properties.Resources.Inventory_Management_1_16),
                     new string[] { ManagerRights.InventoryAndPurchase.INV_OFFLINEINVENTORY }));
 
@@ -243,7 +243,7 @@ namespace MELDADEX.RMS.Forms {
             // Purchase Orders
             appItem = GetApplicationItem(
                new rrApplicationItem(
-                   ModuleAppHelper.CreateFormKey(951005010), rrAppItemType.Standard,
+                   ModuleAppHelper.CreateFormKey(History.Purch_Orders), rrAppItemType.Standard,
                    AppResource.INV_PURCHASE_ORDERS, null, null, Forms.Properties.Resources.Inventory_Management_1_16,
                    new rrMenuGroup(menuGroupType.Group, AppResource.ITEMCARD_GRB_HISTORY)),
                    new string[] { ManagerRights.InventoryAndPurchase.History.INV_PURCHASE_ORDERS });
@@ -265,7 +265,7 @@ namespace MELDADEX.RMS.Forms {
             // Transfer outs
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951005015), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(History.Transfer_Out), rrAppItemType.Standard,
                     AppResource.INV_TRANSFER_OUTS, null, null, Forms.Properties.Resources.transfer_out,
                     new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.InventoryAndPurchase.History.INV_TRANSFER_OUTS });
@@ -284,7 +284,7 @@ namespace MELDADEX.RMS.Forms {
             // Transfer ins
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951005014), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(History.Trnsfer_In), rrAppItemType.Standard,
                     AppResource.INV_TRANSFER_INS, null, null, Forms.Properties.Resources.transfer_in),
                     new string[] { ManagerRights.InventoryAndPurchase.History.INV_TRANSFER_INS });
 
@@ -302,7 +302,7 @@ namespace MELDADEX.RMS.Forms {
             // Purchase Reciepts
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951005011), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(History.Posted_Receipts), rrAppItemType.Standard,
                     AppResource.HIST_POSTED_RCPTS, null, null, Forms.Properties.Resources.Receipt_detail_4_16,
                     new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.InventoryAndPurchase.History.HIST_POSTED_RCPTS });
@@ -321,7 +321,7 @@ namespace MELDADEX.RMS.Forms {
             // Posted Stocktakes
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951005012), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(History.Posted_Invoices), rrAppItemType.Standard,
                     AppResource.HIST_POSTED_INVS, null, null, Forms.Properties.Resources.Receipt_Formats,
                     new rrMenuGroup(menuGroupType.Button)),
                     new string[] { ManagerRights.InventoryAndPurchase.History.HIST_POSTED_INVS });
@@ -340,7 +340,7 @@ namespace MELDADEX.RMS.Forms {
             // Posted Credit Notes
             appItem = GetApplicationItem(
                 new rrApplicationItem(
-                    ModuleAppHelper.CreateFormKey(951005013), rrAppItemType.Standard,
+                    ModuleAppHelper.CreateFormKey(History.Credit_Notes), rrAppItemType.Standard,
                     AppResource.HIST_POSTED_CRNOTES, null, null, Forms.Properties.Resources.Receipt_enquiry_1_16),
                     new string[] { ManagerRights.InventoryAndPurchase.History.HIST_POSTED_CRNOTES });
 

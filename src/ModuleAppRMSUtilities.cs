@@ -55,20 +55,20 @@ namespace MELDADEX.RMS.Forms
 			//-------------------------------------------------
 			rrApplicationItem entry;
 			//-------------------------------------------------
-			entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000274), rrAppItemType.Menu, AppResource.MENU_BACKUP_DB, null, null, Resources.import_file_1_24, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.BACKUP_DB);
+			entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Utilities.BackupDb), rrAppItemType.Menu, AppResource.MENU_BACKUP_DB, null, null, Resources.import_file_1_24, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.BACKUP_DB);
 			// The item is enabled only if GetApplicationItem enabled it for the right and the user
 			// has neither global view-only access nor view-only access for this right. View-only
 			// users see the tool disabled.
 			entry.Enabled = entry.Enabled && !AccessManager.HasViewOnlyAccess && !AccessManager.CheckHasViewOnlyAccess(ManagerRights.Tools.BACKUP_DB);
 			entries.Add(entry);
 			//-------------------------------------------------
-			entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000270), rrAppItemType.Menu, AppResource.MERCH_LBL_DESIGNER, null, null, Resources.labels, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.LABLE_DESIGNER);
+			entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Utilities.LabelDesigner), rrAppItemType.Menu, AppResource.MERCH_LBL_DESIGNER, null, null, Resources.labels, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.LABLE_DESIGNER);
 			entry.Enabled = entry.Enabled && !AccessManager.HasViewOnlyAccess && !AccessManager.CheckHasViewOnlyAccess(ManagerRights.Tools.LABLE_DESIGNER);
 			entries.Add(entry);
 			//-------------------------------------------------
 			if (AppSettings.Database.DatabaseType != DatabaseType.Store)
 			{
-				entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(941000277), rrAppItemType.Menu, AppResource.MENU_IMPORT_UTILITY, null, null, Resources.import_file_1_24, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.IMPORT_UTILITY);
+				entry = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(Utilities.ImportUtility), rrAppItemType.Menu, AppResource.MENU_IMPORT_UTILITY, null, null, Resources.import_file_1_24, new rrMenuGroup(menuGroupType.ExpensesRibbon)), ManagerRights.Tools.IMPORT_UTILITY);
 				entry.Enabled = entry.Enabled && !AccessManager.HasViewOnlyAccess && !AccessManager.CheckHasViewOnlyAccess(ManagerRights.Tools.IMPORT_UTILITY);
 				entries.Add(entry);
 			}
