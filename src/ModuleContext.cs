@@ -493,7 +493,7 @@ namespace MELDADEX.RMS.Forms
                     frmLoginRoleEdit.Open(this, Context.Dictionary.Get<loLogin>().Select());
                     break;
                 // OBJECT_SECURITY_CASHIER
-                case 901003011:
+                case frmLoginCashierListEdit.FORM_ID:
                     FormFactory.OpenListDialog(this, typeof(frmLoginCashierListEdit));
                     break;
                 default:
@@ -602,26 +602,26 @@ namespace MELDADEX.RMS.Forms
                         }
                         return;
                     }
-                case 101113053:
+                case Setup.ItemCustomProperties:
                     {
                         POP.Global.FormApp.OpenItemProperties(Manager.Controller);
 
                         return;
                     }
-                case 201203010:
+                case Wizard.NewItemWksh:
                     {
                         FormFactory.OpenList(this, typeof (frmICWItemListEdit),
-                                             201203010);
+                                             frmICWItemListEdit.FORM_ID);
                         return;
                     }
-                case 201203001:
+                case Wizard.ItemMatrices:
                     {
-                        FormFactory.OpenList(this, typeof (frmItemMatrixList), 201203001);
+                        FormFactory.OpenList(this, typeof (frmItemMatrixList), frmItemMatrixList.FORM_ID);
                         return;
                     }
-                case 201203040:
+                case frmHQItemLinkWksh.FORM_ID:
                     {
-                        FormFactory.OpenList(this, typeof (frmHQItemLinkWksh), 201203040);
+                        FormFactory.OpenList(this, typeof (frmHQItemLinkWksh), frmHQItemLinkWksh.FORM_ID);
                         return;
                     }
                 case 101113101:
@@ -638,7 +638,7 @@ namespace MELDADEX.RMS.Forms
                         }
                         break;
                     }
-                case 901003095:
+                case frmCommunication.FORM_ID:
                     {
                         using (frmCommunication frm = new frmCommunication(this))
                         {
@@ -649,7 +649,7 @@ namespace MELDADEX.RMS.Forms
                         }
                         break;
                     }
-                case 901003094:
+                case frmPOS2009AddIn.FORM_ID:
                     {
                         using (frmPOS2009AddIn frm = new frmPOS2009AddIn(this))
                         {
@@ -660,18 +660,18 @@ namespace MELDADEX.RMS.Forms
                         }
                         break;
                     }
-                case 941000139:
+                case Database.AccountTypes:
                     {
                         // This list opens under id 101113014, not under this command's own number.
-                        FormFactory.OpenList(this, typeof (frmAccountTypeList), 101113014);
+                        FormFactory.OpenList(this, typeof (frmAccountTypeList), frmAccountTypeList.FORM_ID);
                         return;
                     }
-                case 941000141:
+                case Database.Schedules:
                     {
-                        FormFactory.OpenList(this, typeof(frmScheduleList), 941000141);
+                        FormFactory.OpenList(this, typeof(frmScheduleList), frmScheduleList.FORM_ID);
                         return;
                     }
-                case 941000110:
+                case Database.Item:
                     {
                         var access = (ContextAccessManagerRms)Context.Access;
                         var cashier = access._Cashier.ID;
@@ -681,17 +681,17 @@ namespace MELDADEX.RMS.Forms
                         POP.Global.FormApp.OpenRMSItem(Manager.Controller, cashier);
                         return;
                     }
-                case 941000150:
+                case Database.ItemWizard:
                     {
                         POP.Global.FormApp.OpenItemWizard(Manager.Controller);
                         return;
                     }
-                case 941000160:
+                case Wizard.LabelWizard:
                     {
                         MELDADEX.POP.FormData.DrillDownHelper.OpenPrintLabelWizard(null, null);
                         return;
                     }
-                case 941000161:
+                case Wizard.InventoryWizard:
                     {
                         try
                         {
@@ -712,159 +712,159 @@ namespace MELDADEX.RMS.Forms
                         }
                         break;
                     }
-                case 941000270:
+                case Utilities.LabelDesigner:
                     {
                         POP.Global.FormApp.OpenLabelDesigner();
                         return;
                     }
-                case 941000171:
+                case Wizard.AdvItemUpdateWizard:
                     {
                         GlobalRMS.DbRms.Session.UserID = ((ContextAccessManagerRms)Context.Access)._Cashier.ID;
                         POP.Global.FormApp.OpenAdvItemUpdateWizard(Manager.Controller);
                         return;
                     }
-                case 941000120:
+                case Database.Department:
                     {
                         POP.Global.FormApp.OpenRMSDepartment(Manager.Controller);
                         return;
                     }
-                case 941000130:
+                case Database.Category:
                     {
                         POP.Global.FormApp.OpenRMSCategory(Manager.Controller);
                         return;
                     }
-                case 941000111:
+                case Database.Charges:
                     {
                         /*transaction code for Non merchandising items*/
                         POP.Global.FormApp.OpenCharge(Manager.Controller);
                         return;
                     }
-                case 941000159:
+                case Database.Order:
                     {
                         POP.Global.FormApp.OpenStoreConfiguration(Manager.Controller, LoadMaskEditor, this,EnumDisplayStoreDetails.ItemMask);
                         return;
                     }
-                case 941000133:
+                case Database.Currencies:
                     {
-                        FormFactory.OpenList(this, typeof (frmCurrenciesList), 941000133);
+                        FormFactory.OpenList(this, typeof (frmCurrenciesList), frmCurrenciesList.FORM_ID);
                         return;
                     }
-                case 941000135:
+                case Database.Cashiers:
                     {
-                        FormFactory.OpenList(this, typeof (frmCashiersList), 941000135);
+                        FormFactory.OpenList(this, typeof (frmCashiersList), frmCashiersList.FORM_ID);
                         return;
                     }
-                case 941000112:
+                case Database.ItemMessage:
                     {
                         POP.Global.FormApp.OpenItemMessage(Manager.Controller);
                         return;
                     }
-                case 941000131:
+                case Database.ItemTaxes:
                     {
                         POP.Global.FormApp.OpenItemTax(Manager.Controller);
                         return;
                     }
-                case 941000136:
+                case Database.SalesReps:
                     {
                         POP.Global.FormApp.OpenSalesRepresentative(Manager.Controller);
                         return;
                     }
-                case 941000132:
+                case Database.SalesTaxes:
                     {
                         POP.Global.FormApp.OpenSalesTax(Manager.Controller);
                         return;
                     }
-                case 941000140:
+                case Database.Discounts:
                     {
                         POP.Global.FormApp.OpenQuantityDiscount(Manager.Controller);
                         return;
                     }
-                case 941000134:
+                case Database.TenderTypes:
                     {
                         POP.Global.FormApp.OpenTenderTypes(Manager.Controller);
                         return;
                     }
-                case 941001216:
+                case Database.Check:
                     {
                         POP.Global.FormApp.OpenChecks(Manager.Controller);
                         return;
                     }
-                case 941001213:
+                case Database.CustomPOSButtons:
                     {
                         POP.Global.FormApp.OpenCustomPosButton(Manager.Controller);
                         return;
                     }
-                case 941000146:
+                case Database.POSUserRoles:
                     {
                         POP.Global.FormApp.OpenPOSUserRoles(Manager.Controller);
                         return;
                     }
-                case 941000278:
+                case Database.PostClosedBatches:
                     {
                             POP.Global.FormApp.OpenPostClosedBatches(Manager.Controller);
                             return;
                     }
-                case 941000279:
+                case Database.UpdateBatchInfo:
                     {
                         POP.Global.FormApp.OpenUpdateBatchInfoList(Manager.Controller);
                         return;
                     }
-                case 941000148:
+                case Database.Layouts:
                     {
                         POP.Global.FormApp.OpenLayouts(Manager.Controller);
                         return;
                     }
-                case 941000149:
+                case Database.Panels:
                     {
                         POP.Global.FormApp.OpenPanels(Manager.Controller);
                         return;
                     }
-                case 941000162:
+                case Database.Tares:
                     {
                         POP.Global.FormApp.OpenTares(Manager.Controller);
                         return;
                     }
-                case 941000147:
+                case Database.ManagerUserRoles:
                     {
                         POP.Global.FormApp.OpenManagerUserRoles(Manager.Controller);
                         return;
                     }
-                case 941000151:
+                case Database.Suppliers:
                     {
                         POP.Global.FormApp.OpenSupplier(Manager.Controller);
                         return;
                     }
-                case 941000152:
+                case Database.Shipping:
                     {
                         POP.Global.FormApp.OpenShipVia(Manager.Controller);
                         return;
                     }
-                case 941000156:
+                case Database.ShipCarriers:
                     {
                         POP.Global.FormApp.OpenShippingCarrier(Manager.Controller);
                         return;
                     }
-                case 941000153:
+                case Database.PayTerm:
                     {
                         POP.Global.FormApp.OpenPayTerm(Manager.Controller);
                         return;
                     }
-                case 941000154:
+                case Database.Purchasers:
                     {
                         POP.Global.FormApp.OpenPurchaser(Manager.Controller);
                         return;
                     }
-                case 941000155:
+                case Database.SupplierWorksheet:
                     {
                         POP.Global.FormApp.OpenSupplierWksh(Manager.Controller);
                         return;
                     }
-                case 941001212:
+                case Database.NetDisplayChannel:
                     {
                         POP.Global.FormApp.OpenNetDisplayChannels(Manager.Controller);
                         return;
                     }
-                case 941000143:
+                case Database.ReasonCodes:
                     {
                         POP.Global.FormApp.OpenReasonCode(Manager.Controller);
                         return;
@@ -874,130 +874,130 @@ namespace MELDADEX.RMS.Forms
                         POP.Global.FormApp.OpenStoreConfiguration(Manager.Controller, LoadMaskEditor, this, EnumDisplayStoreDetails.Application);
                         return;
                     }
-                case 941000163:
+                case Database.ItemSettings:
                     {
                         POP.Global.FormApp.OpenItemSettings(Manager.Controller, LoadMaskEditor, this, EnumDisplayStoreDetails.Application);
                         return;
                     }
-                case 941001211:
+                case Database.PoleDisplayMessage:
                     {
                         POP.Global.FormApp.OpenPoleDisplay(Manager.Controller);
                         return;
                     }
-                case 941001217:
+                case Database.POSProfile:
                     {
                         POP.Global.FormApp.OpenPOSProfile(Manager.Controller);
                         return;
                     }
-                case 941000137:
+                case Database.TimeClock:
                     {
                         POP.Global.FormApp.OpenTimeClock(Manager.Controller, showCashierList);
                         return;
                     }
-                case 941000275:
+                case Database.PasswordPolicy:
                     {
                         POP.Global.FormApp.OpenPasswordPolicy(Manager.Controller);
                         return;
                     }
-                case 941001210:
+                case Database.Registers:
                     {
                         POP.Global.FormApp.OpenRegister(Manager.Controller);
                         return;
                     }
-                case 941001215:
+                case Database.POSTaskPad:
                     {
                         POP.Global.FormApp.OpenPOSTaskPad(Manager.Controller);
                         return;
                     }
-                case 941000138:
+                case Database.Checks:
                     {
                         // Opens the same checks screen as 941001216.
                         POP.Global.FormApp.OpenChecks(Manager.Controller);
                         return;
                     }
-                case 941001214:
+                case Database.ReceiptFormats:
                     {
                         POP.Global.FormApp.OpenReceiptFormats(Manager.Controller);
                         return;
                     }
-                case 941000142:
+                case Database.LimitPurchase:
                     {
                         POP.Global.FormApp.OpenPurchaseLimit(Manager.Controller);
                         return;
                     }
-                case 101119011:
+                case Database.Customers:
                     {
                         POP.Global.FormApp.OpenCustomers(Manager.Controller, ShowAccountRecord, showCashierList);
                         return;
                     }
-                case 941001220:
+                case Database.PaymentProfile:
                     {
                         POP.Global.FormApp.OpenProfile(Manager.Controller, ShowTokenList);
                         return;
                     }
-                case 941001221:
+                case Database.PaymentDeviceProfile:
                     {
                         POP.Global.FormApp.OpenDeviceProfile(Manager.Controller);
                         return;
                     }
-                case 941001222:
+                case Database.PaymentFunctionalityProfile:
                     {
                         POP.Global.FormApp.OpenfunctProfile(Manager.Controller);
                         return;
                     }
-                case 951004010:
+                case Inventory.TransferIn:
                     {   // new return order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.Return, true );
                         return;
                     }
-                case 951004020:
+                case Inventory.TransferOut:
                     {   // new sales order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.SalesOrder, true); 
                         return;
                     }
-                case 951004030:
+                case Inventory.PurchaseOrders:
                     {   // new purchase order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.Purchase, true); 
                         return;
                     }
-                case 951004111:
+                case Inventory.Invoice:
                     {   // new purchase invoice
                         POP.Global.FormApp.OpenInvoice(this.Manager.Controller , InvoiceType.Purchase, true);
                         return;
                     }
-                case 951004112:
+                case Inventory.CreditNote:
                     {   // new return invoice
                         POP.Global.FormApp.OpenInvoice(this.Manager.Controller, InvoiceType.Return, true); 
                         return;
                     }
-                case 951004011:
+                case Inventory.InventoryWksh:
                     {   // new inventory worksheet
                         POP.Global.FormApp.OpenInvtWksh(this.Manager.Controller);
                         return;
                     }
-                case 951004012:
+                case Inventory.InventoryPurchaseWksh:
                     {   // new requisition worksheet
                         POP.Global.FormApp.OpenReqWksh(this.Manager.Controller, 0, PurchaseOrderType.Purchase);
                         return;
                     }
-                case 951004013:
+                case Inventory.InventoryTranferInWksh:
                     {   // new requisition worksheet (return)
                         POP.Global.FormApp.OpenReqWksh(this.Manager.Controller, 0, PurchaseOrderType.Return);
                         return;
                     }
-                case 951004113:
+                case Inventory.CostAdjustment:
                     {   // new invoice worksheet
                         POP.Global.FormApp.OpenInvWksh(this.Manager.Controller, 0);
                         return;
                     }
-                case 951004202:
+                case Inventory.OfflineInventory:
                     {
                         var access = (ContextAccessManagerRms)Context.Access;
                         var cashier = access._Cashier.ID;
                         POP.Global.FormApp.OpenOfflineInv(this.Manager.Controller, cashier );
                         return;
                     }
-                case 951004201:
+                case Inventory.PhysicalInventory:
                     {
                         var access = (ContextAccessManagerRms)Context.Access;
                         var cashier = access._Cashier.ID;
@@ -1016,53 +1016,53 @@ namespace MELDADEX.RMS.Forms
                         Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Inventory Count\\MELDADEX Physical Inventory.exe"), args);
                         return;
                     }
-                case 951004203:
+                case Inventory.Import_Orders:
                     {
                         frmProcessdisplay frm = new frmProcessdisplay();
                         frm.ShowDialog();
                         frm.Dispose();
                         return;
                     }
-                case 951005013:
+                case History.Credit_Notes:
                     {
                         // Same screens as the 951004 group, but with the last flag false instead
                         // of true.
                         POP.Global.FormApp.OpenInvoice(this.Manager.Controller, InvoiceType.Return, false);
                         return;
                     }
-                case 951005012:
+                case History.Posted_Invoices:
                     {
                         POP.Global.FormApp.OpenInvoice(this.Manager.Controller, InvoiceType.Purchase, false);
                         return;
                     }
-                case 951005011:
+                case History.Posted_Receipts:
                     {
                         POP.Global.FormApp.OpenReceipt(this.Manager.Controller, ReceiptType.Purchase );
                         return;
                     }
-                case 951005010:
+                case History.Purch_Orders:
                     {   // new purchase order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.Purchase, false);
                         return;
                     }
-                case 951005015:
+                case History.Transfer_Out:
                     {   // new sales order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.SalesOrder, false);
                         return;
                     }
-                case 951005014:
+                case History.Trnsfer_In:
                     {   // new return order
                         POP.Global.FormApp.OpenOrder(this.Manager.Controller, PurchaseOrderType.Return, false);
                         return;
                     }
 
-                case 941000274:
+                case Utilities.BackupDb:
                     {
                         // Same backup as the DB_BACKUP name below.
                         POP.Global.FormApp.BackupDatbase();
                         return;
                     }
-                case 941000277:
+                case Utilities.ImportUtility:
                     {
                         string snapin = @"Import Utility\MELDADEX.App.Store.ImportUtility.exe";
                         string args;
@@ -1084,18 +1084,18 @@ namespace MELDADEX.RMS.Forms
                         }
                         return;
                     }
-                case 971001111:
+                case Journal.View_Journal:
                     {
                         POP.Global.FormApp.Open_JournalViewer(this.Manager.Controller);
                         return;
                     }
-                case 941001223:
+                case Database.CustomerPolicy:
                     {
                         POP.Global.FormApp.OpenCustomerPolicy(this.Manager.Controller);
                         return;
                     }
                 // External Forms
-                case 101113054:
+                case Setup.RandomWeightEAN13ID:
                      {
                     // The form is disposed as soon as OpenDialog returns.
                     using (frmRandomWeightEAN13 frm = new frmRandomWeightEAN13(this))
