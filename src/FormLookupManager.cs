@@ -50,7 +50,7 @@ namespace MELDADEX.RMS.Forms
 		{			
 			// Subtype 0 opens form 951003020 and any other subtype opens 951003021. Prepare still
 			// receives the actual subtype.
-			frmItemList frm = FormFactory.CreateLookup<frmItemList>(CTX, 951003020 + (subtype == 0 ? 0 : 1));
+			frmItemList frm = FormFactory.CreateLookup<frmItemList>(CTX, frmItemList.FORM_ID + (subtype == 0 ? 0 : 1));
 
 			// Callers get null both when no form is created and when nothing is picked.
 			if (frm == null) return null;			
@@ -71,7 +71,7 @@ namespace MELDADEX.RMS.Forms
 
 		public borItemMessage ItemMessage(ILookupFormRule rule, string key)
 		{			
-			frmItemMessageList frm = FormFactory.CreateLookup<frmItemMessageList>(CTX, 951003024);
+			frmItemMessageList frm = FormFactory.CreateLookup<frmItemMessageList>(CTX, frmItemMessageList.FORM_ID);
 
 			if (frm == null) return null;
 
@@ -147,7 +147,7 @@ namespace MELDADEX.RMS.Forms
 
 		public borCustomerBase Customer(ILookupFormRule rule, string key, LookupFormAction action, LookupFormHandler<borCustomerBase> handler, string param)
 		{
-			frmCustomerList frm = FormFactory.CreateLookup<frmCustomerList>(CTX, 951003040);
+			frmCustomerList frm = FormFactory.CreateLookup<frmCustomerList>(CTX, frmCustomerList.FORM_ID);
 
 			if (frm == null) return null;
 
@@ -169,7 +169,7 @@ namespace MELDADEX.RMS.Forms
 
 		public borSupplierBase Supplier(ILookupFormRule rule, string key, LookupFormAction action, LookupFormHandler<borSupplierBase> handler, string param)
 		{	
-			frmSupplierList frm = FormFactory.CreateLookup<frmSupplierList>(CTX, 951003050);
+			frmSupplierList frm = FormFactory.CreateLookup<frmSupplierList>(CTX, frmSupplierList.FORM_ID);
 
 			if (frm == null) return null;
 
