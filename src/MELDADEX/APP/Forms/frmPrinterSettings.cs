@@ -130,8 +130,7 @@ namespace MELDADEX.APP.Forms
                 Init();
                 Text = AppResource.FRM_PRINTERSETTINGS;
                 BO.Load(name, fields);
-                // The same value as KEY.
-                result = OpenRecord(CardFormAction.Edit, 901000002);
+                result = OpenRecord(CardFormAction.Edit, KEY);
             }
             catch (Exception ex)
             {
