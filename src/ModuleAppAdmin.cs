@@ -40,7 +40,7 @@ namespace MELDADEX.RMS.Forms
         /// <summary>
         /// This ID is passed to CreateWorksheetKey, not CreateFormKey like the other IDs here.
         /// </summary>
-        private const Int32 frmRMSCustomerImport = 101113050;
+        private const Int32 frmRMSCustomerImportID = 101113050;
 
         private const Int32 frmPrinterSettingsID = 101113051;
 
@@ -48,8 +48,8 @@ namespace MELDADEX.RMS.Forms
 
         private const Int32 frmRandomWeightEAN13ID = 101113054;
 
-        private const Int32 frmEmailSettings = 101113101;
-        private const Int32 frmNumberSeriesListEdit = 901003001;
+        private const Int32 frmEmailSettingsID = 101113101;
+        private const Int32 frmNumberSeriesListEditID = 901003001;
 
         public ModuleAppAdmin(ModuleContext module)
             : base(module)
@@ -295,13 +295,13 @@ namespace MELDADEX.RMS.Forms
 
               // Its image comes from ImgAppMenu, not from Properties.Resources like the other
               // entries.
-              list.Add(GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(frmNumberSeriesListEdit), rrAppItemType.Form,
+              list.Add(GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(frmNumberSeriesListEditID), rrAppItemType.Form,
                    AppResource.LBL_NUMBERSERIES, "GACCREC", null, ImgAppMenu.NumberSeries),
                     ManagerRights.Setup.Customer.AccountReceivable.NUMBER_SERIES));
 
               // Unlike its neighbours, this entry uses a worksheet key and the Worksheet item
               // type, so the ID goes through CreateWorksheetKey, not CreateFormKey.
-              rrApplicationItem importmenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateWorksheetKey(frmRMSCustomerImport), rrAppItemType.Worksheet,
+              rrApplicationItem importmenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateWorksheetKey(frmRMSCustomerImportID), rrAppItemType.Worksheet,
                    AppResource.SUB_MNU_IMPORT_RMS_CUST, "GACCREC", null, Properties.Resources.Account_Statement_Types_6_16),
                   ManagerRights.Setup.Customer.AccountReceivable.IMPORT_RMS_CUSTOMER_WIZARD);
 
@@ -324,7 +324,7 @@ namespace MELDADEX.RMS.Forms
                   AppResource.MENU_ACC_DEFAULTS, "GACCREC", null, Properties.Resources.SETTING_3_16),
                  ManagerRights.Setup.Customer.AccountReceivable.ACCOUNTING_DEFAULTS));
 
-              rrApplicationItem emailmenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(frmEmailSettings), rrAppItemType.Form,
+              rrApplicationItem emailmenu = GetApplicationItem(new rrApplicationItem(ModuleAppHelper.CreateFormKey(frmEmailSettingsID), rrAppItemType.Form,
                   AppResource.MNU_EMAIL_MESSAGE, "GACCREC", null, Properties.Resources.email),
                  ManagerRights.Setup.Customer.AccountReceivable.EMAIL_MESSAGE);
 
