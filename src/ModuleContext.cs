@@ -443,17 +443,17 @@ namespace MELDADEX.RMS.Forms
             tree.ImageList = POP.Global.Report.Res.IconList;
             //
             UltraTreeNode newNode;
-            UltraTreeNode newRoot;
+            UltraTreeNode parentNode;
             foreach (MenuTreeItem lv_item in POP.Global.Report.Broker.List())
             {
-                newRoot = null;
+                parentNode = null;
                 if (lv_item.Parent != null)
                 {
-                    newRoot = tree.GetNodeByKey(lv_item.Parent);
+                    parentNode = tree.GetNodeByKey(lv_item.Parent);
                 }
 
-                if (newRoot != null)
-                    newNode = newRoot.Nodes.Add(lv_item.Key, lv_item.Title);
+                if (parentNode != null)
+                    newNode = parentNode.Nodes.Add(lv_item.Key, lv_item.Title);
                 else
                     newNode = tree.Nodes.Add(lv_item.Key, lv_item.Title);
 
