@@ -130,8 +130,7 @@ namespace MELDADEX.APP.Forms
                 Init();
                 Text = AppResource.FRM_PRINTERSETTINGS;
                 BO.Load(name, fields);
-                // The same value as KEY.
-                result = OpenRecord(CardFormAction.Edit, 901000002);
+                result = OpenRecord(CardFormAction.Edit, KEY);
             }
             catch (Exception ex)
             {
@@ -157,9 +156,9 @@ namespace MELDADEX.APP.Forms
         private ValueList GetPrinterList()
         {
             ValueList valueList = new ValueList();
-            foreach (string items in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+            foreach (string printerName in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
             {
-                valueList.ValueListItems.Add(new ValueListItem(items));
+                valueList.ValueListItems.Add(new ValueListItem(printerName));
             }
            
             return valueList;
@@ -192,68 +191,68 @@ namespace MELDADEX.APP.Forms
             ((System.ComponentModel.ISupportInitialize)txtlLabelHeight).BeginInit();
             ((System.ComponentModel.ISupportInitialize)cmbPrinters).BeginInit();
             base.SuspendLayout();
-            pnlCard.Controls.Add((System.Windows.Forms.Control)cmbPrinters);
-            pnlCard.Controls.Add((System.Windows.Forms.Control)txtLabelWidth);
-            pnlCard.Controls.Add((System.Windows.Forms.Control)txtlLabelHeight);
-            pnlCard.Controls.Add((System.Windows.Forms.Control)lblWidth);
-            pnlCard.Controls.Add((System.Windows.Forms.Control)lblHeight);
-            pnlCard.Controls.Add((System.Windows.Forms.Control)lblPrinterName);
+            pnlCard.Controls.Add(cmbPrinters);
+            pnlCard.Controls.Add(txtLabelWidth);
+            pnlCard.Controls.Add(txtlLabelHeight);
+            pnlCard.Controls.Add(lblWidth);
+            pnlCard.Controls.Add(lblHeight);
+            pnlCard.Controls.Add(lblPrinterName);
             pnlCard.Location = new System.Drawing.Point(8, 151);
             pnlCard.Size = new System.Drawing.Size(485, 121);
-            ((Infragistics.Win.AppearanceBase)appearance1).TextHAlignAsString = "Left";
-            ((Infragistics.Win.AppearanceBase)appearance1).TextVAlignAsString = "Middle";
-            ((Infragistics.Win.Misc.ControlBase)lblPrinterName).Appearance = appearance1;
-            ((System.Windows.Forms.Control)lblPrinterName).Location = new System.Drawing.Point(9, 11);
-            ((System.Windows.Forms.Control)lblPrinterName).Name = "lblPrinterName";
-            ((System.Windows.Forms.Control)lblPrinterName).Size = new System.Drawing.Size(100, 23);
-            ((System.Windows.Forms.Control)lblPrinterName).TabIndex = 3;
-            ((System.Windows.Forms.Control)lblPrinterName).Text = "Printer Name";
-            ((Infragistics.Win.AppearanceBase)appearance2).TextHAlignAsString = "Left";
-            ((Infragistics.Win.AppearanceBase)appearance2).TextVAlignAsString = "Middle";
-            ((Infragistics.Win.Misc.ControlBase)lblHeight).Appearance = appearance2;
-            ((System.Windows.Forms.Control)lblHeight).Location = new System.Drawing.Point(9, 39);
-            ((System.Windows.Forms.Control)lblHeight).Name = "lblHeight";
-            ((System.Windows.Forms.Control)lblHeight).Size = new System.Drawing.Size(100, 23);
-            ((System.Windows.Forms.Control)lblHeight).TabIndex = 4;
-            ((System.Windows.Forms.Control)lblHeight).Text = "Height";
-            ((System.Windows.Forms.Control)lblHeight).Visible = false;
-            ((Infragistics.Win.AppearanceBase)appearance3).TextHAlignAsString = "Left";
-            ((Infragistics.Win.AppearanceBase)appearance3).TextVAlignAsString = "Middle";
-            ((Infragistics.Win.Misc.ControlBase)lblWidth).Appearance = appearance3;
-            ((System.Windows.Forms.Control)lblWidth).Location = new System.Drawing.Point(9, 68);
-            ((System.Windows.Forms.Control)lblWidth).Name = "lblWidth";
-            ((System.Windows.Forms.Control)lblWidth).Size = new System.Drawing.Size(100, 23);
-            ((System.Windows.Forms.Control)lblWidth).TabIndex = 5;
-            ((System.Windows.Forms.Control)lblWidth).Text = "Width";
-            ((System.Windows.Forms.Control)lblWidth).Visible = false;
-            ((System.Windows.Forms.Control)txtLabelWidth).Location = new System.Drawing.Point(111, 68);
+            appearance1.TextHAlignAsString = "Left";
+            appearance1.TextVAlignAsString = "Middle";
+            lblPrinterName.Appearance = appearance1;
+            lblPrinterName.Location = new System.Drawing.Point(9, 11);
+            lblPrinterName.Name = "lblPrinterName";
+            lblPrinterName.Size = new System.Drawing.Size(100, 23);
+            lblPrinterName.TabIndex = 3;
+            lblPrinterName.Text = "Printer Name";
+            appearance2.TextHAlignAsString = "Left";
+            appearance2.TextVAlignAsString = "Middle";
+            lblHeight.Appearance = appearance2;
+            lblHeight.Location = new System.Drawing.Point(9, 39);
+            lblHeight.Name = "lblHeight";
+            lblHeight.Size = new System.Drawing.Size(100, 23);
+            lblHeight.TabIndex = 4;
+            lblHeight.Text = "Height";
+            lblHeight.Visible = false;
+            appearance3.TextHAlignAsString = "Left";
+            appearance3.TextVAlignAsString = "Middle";
+            lblWidth.Appearance = appearance3;
+            lblWidth.Location = new System.Drawing.Point(9, 68);
+            lblWidth.Name = "lblWidth";
+            lblWidth.Size = new System.Drawing.Size(100, 23);
+            lblWidth.TabIndex = 5;
+            lblWidth.Text = "Width";
+            lblWidth.Visible = false;
+            txtLabelWidth.Location = new System.Drawing.Point(111, 68);
             txtLabelWidth.MaxValue = 99999999;
             txtLabelWidth.MinValue = 1;
-            ((System.Windows.Forms.Control)txtLabelWidth).Name = "txtLabelWidth";
+            txtLabelWidth.Name = "txtLabelWidth";
             txtLabelWidth.Nullable = true;
             txtLabelWidth.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
-            ((Infragistics.Win.UltraWinEditors.UltraNumericEditorBase)txtLabelWidth).PromptChar = ' ';
-            ((System.Windows.Forms.Control)txtLabelWidth).Size = new System.Drawing.Size(81, 21);
-            ((System.Windows.Forms.Control)txtLabelWidth).TabIndex = 7;
+            txtLabelWidth.PromptChar = ' ';
+            txtLabelWidth.Size = new System.Drawing.Size(81, 21);
+            txtLabelWidth.TabIndex = 7;
             txtLabelWidth.Value = 1.0;
-            ((System.Windows.Forms.Control)txtLabelWidth).Visible = false;
-            ((Infragistics.Win.UltraWinEditors.UltraNumericEditorBase)txtLabelWidth).ValidationError += new Infragistics.Win.UltraWinEditors.UltraNumericEditorBase.ValidationErrorEventHandler(txtLabelWidth_ValidationError);
-            ((System.Windows.Forms.Control)txtlLabelHeight).Location = new System.Drawing.Point(111, 40);
+            txtLabelWidth.Visible = false;
+            txtLabelWidth.ValidationError += new Infragistics.Win.UltraWinEditors.UltraNumericEditorBase.ValidationErrorEventHandler(txtLabelWidth_ValidationError);
+            txtlLabelHeight.Location = new System.Drawing.Point(111, 40);
             txtlLabelHeight.MaxValue = 99999999;
             txtlLabelHeight.MinValue = 1;
-            ((System.Windows.Forms.Control)txtlLabelHeight).Name = "txtlLabelHeight";
+            txtlLabelHeight.Name = "txtlLabelHeight";
             txtlLabelHeight.Nullable = true;
             txtlLabelHeight.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
-            ((Infragistics.Win.UltraWinEditors.UltraNumericEditorBase)txtlLabelHeight).PromptChar = ' ';
-            ((System.Windows.Forms.Control)txtlLabelHeight).Size = new System.Drawing.Size(81, 21);
-            ((System.Windows.Forms.Control)txtlLabelHeight).TabIndex = 6;
+            txtlLabelHeight.PromptChar = ' ';
+            txtlLabelHeight.Size = new System.Drawing.Size(81, 21);
+            txtlLabelHeight.TabIndex = 6;
             txtlLabelHeight.Value = 1.0;
-            ((System.Windows.Forms.Control)txtlLabelHeight).Visible = false;
-            ((Infragistics.Win.UltraWinEditors.UltraNumericEditorBase)txtlLabelHeight).ValidationError += new Infragistics.Win.UltraWinEditors.UltraNumericEditorBase.ValidationErrorEventHandler(txtlLabelHeight_ValidationError);
-            ((System.Windows.Forms.Control)cmbPrinters).Location = new System.Drawing.Point(111, 12);
-            ((System.Windows.Forms.Control)cmbPrinters).Name = "cmbPrinters";
-            ((System.Windows.Forms.Control)cmbPrinters).Size = new System.Drawing.Size(368, 21);
-            ((System.Windows.Forms.Control)cmbPrinters).TabIndex = 8;
+            txtlLabelHeight.Visible = false;
+            txtlLabelHeight.ValidationError += new Infragistics.Win.UltraWinEditors.UltraNumericEditorBase.ValidationErrorEventHandler(txtlLabelHeight_ValidationError);
+            cmbPrinters.Location = new System.Drawing.Point(111, 12);
+            cmbPrinters.Name = "cmbPrinters";
+            cmbPrinters.Size = new System.Drawing.Size(368, 21);
+            cmbPrinters.TabIndex = 8;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.ClientSize = new System.Drawing.Size(501, 280);
