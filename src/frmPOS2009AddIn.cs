@@ -33,7 +33,7 @@ namespace MELDADEX.RMS.Forms {
 			this.BE.ChangeNotification = true;
 			this.BE.FieldChanged += new FieldChangedEventHandler(this.FieldChanged);
 
-			this.KeyUp += new KeyEventHandler(this.frmConfiguration_KeyUp);
+			this.KeyUp += new KeyEventHandler(this.frmPOS2009AddIn_KeyUp);
 
 			this.cmdTest.Visible = this.CTX.Context is IDatabaseContext;
 
@@ -107,7 +107,7 @@ namespace MELDADEX.RMS.Forms {
 			}
 		}
 
-		private void frmConfiguration_KeyUp(object sender, KeyEventArgs e) {
+		private void frmPOS2009AddIn_KeyUp(object sender, KeyEventArgs e) {
 			FormHelper.HandleEscapeKey(this, e);
 		}
 
